@@ -1,0 +1,5 @@
+namespace guiFramework
+{
+	// a parameterless callback
+	internal delegate void CallbackDelegate();
+}

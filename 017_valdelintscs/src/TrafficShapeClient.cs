@@ -1,0 +1,12 @@
+namespace valdelin.tscs
+{
+    /// <summary>
+    /// Plugin entry class with no logic of its own; behavior is inherited.
+    /// </summary>
+    public class TrafficShapeClient : TrafficShapeClientSkeleton
+    {
+        public TrafficShapeClient()
+        {
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using NUnit.Framework;
+using Csv = valdelin.ds.Csv ;
+using valdelin.ds;
+using valdelin.ct;
+using Activity = valdelin.tscs.ActivityConfigSkeleton.Activity;
+using ActivityModel = valdelin.tscs.ActivityConfigSkeleton.ActivityModel;
+using ActivityModelVector = valdelin.tscs.ActivityConfigSkeleton.ActivityModelVector;
+using eActivityType = valdelin.tscs.ActivityConfigSkeleton.eActivityType;
+using valdelin.tscs;
+	
+namespace valdelin.tscs.ut
+{
+	/////////////////////////////////////////////////////////////////////////////
+	// NUnit Fixture Section
+	/////////////////////////////////////////////////////////////////////////////
+	
+	[TestFixture]
+	public class TestFixture_Test
+	{
+		private GenericTestModel m_test = null;
+        private Session m_session = null;
+	
+
+		/////////////////////////////////////////////////////////////////////////////
+		// NUnit Fixture Section
+		/////////////////////////////////////////////////////////////////////////////
+
+		[SetUp]
+		public void Setup()
+		{
+			using (ExecContext unused1 = new ExecContext( null ) )
+			{
+                // Creates the test and its session together, so that SetActivityModels runs on the
+                // session tied to m_test.
+                TestServerPrivate.CreateUnitTestAndSession(out m_test, out m_session);
+            }
+		} //Setup
+
+		[TearDown]
+		public void TearDown()
+		{
+		} //TearDown
+
+
+		/////////////////////////////////////////////////////////////////////////////
+		// NUnit Test Section... these are each ran individually
+		/////////////////////////////////////////////////////////////////////////////
+
+		[Test]
+		public void SetActivityModels()
+		{
+			using (ExecContext unused1 = new ExecContext( null ) )
+			{
+				//Creat new agents which should be stored in the datastore.
+				Activity actAgent1   = new Activity( ) ;
+				// Builds a single activity model, traffic1, that holds one HTTP activity,
+				// newAgent1.
+				actAgent1.name      = "newAgent1";          
+				actAgent1.type      = eActivityType.eActivity;       
+				actAgent1.protocol  = "HTTP";		  
+				actAgent1.adapterId = "KSE";	
+				
+
+				ActivityModel actModTraffic1      = new ActivityModel();           
+				actModTraffic1.name               = "traffic1";                      
+				actModTraffic1.type               = eActivityType.eActivity; 
+				actModTraffic1.activities.Add(actAgent1) ; // traffic1 <= newAgent1
+
+				ActivityModelVector haveActivityModels = new ActivityModelVector();
+				haveActivityModels.Add(actModTraffic1);
+				
+				// The whole vector is passed to the session in one call.
+				m_session.SetActivityModels( haveActivityModels ) ;
+								
+			}
+		} //SetActivityModels
+	} //class
+}//namespace

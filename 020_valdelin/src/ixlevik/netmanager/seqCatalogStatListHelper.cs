@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using Middsol.CORBA;
+using Middsol.CORBA.portable;
+
+namespace ixlevik.netmanager  {
+/// <summary>
+/// Marshals a sequence of stCatalogStat as a count and then the elements in array order.
+/// </summary>
+public class seqCatalogStatListHelper
+{
+	private static string _id = "IDL:ixlevik/netmanager/seqCatalogStatList:1.0";
+
+	public static string id()
+	{
+		return _id;
+	}
+
+	private static  Middsol.CORBA.TypeCode _typeCode = null;
+	public static Middsol.CORBA.TypeCode type ()
+	{
+		if (_typeCode == null)
+		{
+			_typeCode = create_type();
+		}
+		return _typeCode;
+	}
+
+	public static Middsol.CORBA.TypeCode create_type()
+	{
+		Middsol.CORBA.TypeCode _tc0 = stCatalogStatHelper.create_type();
+		_tc0 = Middsol.CORBA._ORB.ORB().create_sequence_tc(0, _tc0);
+		_tc0 = Middsol.CORBA._ORB.ORB().create_alias_tc(id(), "seqCatalogStatList", _tc0);
+		return _tc0;
+	}
+
+	public static void insert(Middsol.CORBA.Any a, stCatalogStat[] s)
+	{
+		a.type(type());
+		write(a.create_output_stream(), s);
+	}
+
+	public static stCatalogStat[] extract(Middsol.CORBA.Any a)
+	{
+		return read(a.create_input_stream());
+	}
+
+	public static void write(Middsol.CORBA.portable.OutputStream outpStream, stCatalogStat[] s)
+	{
+		int _len0;
+		if (s == null)
+		{
+			// Null is written as count 0, so the reader cannot tell it apart from an empty list.
+			outpStream.write_long(0);
+			return;
+		}
+		else
+		{
+		_len0 = s.Length;
+		outpStream.write_long(_len0);
+		for (int i=0; i<_len0; ++i)
+		{
+			// A null entry makes stCatalogStatHelper.write throw after the count is already in the
+			// stream.
+			stCatalogStatHelper.write(outpStream,s[i]);
+		}
+		}
+	}
+
+	public static stCatalogStat[] read(Middsol.CORBA.portable.InputStream inpStream)
+	{
+		int _l_result0 = (int)0;
+		_l_result0 = inpStream.read_long();
+		// A negative count is taken as a corrupt stream and raises BAD_PARAM.
+		if (_l_result0 < 0)
+		{
+			throw new Middsol.CORBA.BAD_PARAM("Invalid sequence length");
+		}
+		List<stCatalogStat> _result = new List<stCatalogStat>();
+		for (int _i_result0=0; _i_result0<_l_result0; ++_i_result0)
+		{
+			_result.Add(stCatalogStatHelper.read(inpStream));
+		}
+		return _result.ToArray();
+	}
+}
+}

@@ -1,0 +1,8 @@
+namespace valdelin.ct
+{
+	public interface IInterfaceRangeHolder
+	{
+		int GetFirstInterfaceID();
+		int GetInterfaceRangeCount();
+	}
+}

@@ -1,0 +1,7 @@
+namespace valdelin.ct
+{
+	public interface IMacRangeHolder
+	{
+		ReservedMacRange GetMacRange();
+	}
+}

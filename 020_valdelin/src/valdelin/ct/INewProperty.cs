@@ -1,0 +1,11 @@
+using valdelin.scs;
+
+namespace valdelin.ct
+{
+	public interface INewProperty
+	{
+		string			Name {get;}
+		ServerObjectBase	Container {get;}
+		Schema	schema {get;}
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace valdelin.ct
+{
+	public interface IReservedResourceHolder
+	{
+		ArrayList ExpandToReservedResourceList();
+	}
+}

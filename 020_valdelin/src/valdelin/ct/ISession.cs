@@ -1,0 +1,7 @@
+namespace valdelin.ct
+{
+	public interface ISession
+	{
+		bool IsLicensed(string i_featureId);
+	}
+}

@@ -1,0 +1,8 @@
+namespace valdelin.ct
+{
+	public interface IWriteOwner
+	{
+		string LockOwnerId {get;}
+		bool Disposed {get;}
+	}
+}

@@ -1,0 +1,89 @@
+using valdelin.scs;
+using System;  
+
+namespace valdelin.ct
+	{
+	/// <summary>
+	/// Integer setting stored as long, with the same sequence as PropertyBool.
+	/// </summary>
+	public class PropertyInt : ct.INewProperty, System.IDisposable
+		{
+		public const string kNodeType = "Int";
+
+		public string Name
+			{
+			get
+				 { 
+				 return m_schema.PropertyName;
+				 }
+			}
+
+		public ServerObjectBase Container
+			{
+			get { return (ServerObjectBase)m_parentRef.Target; }
+			}
+
+		public Schema schema
+			{
+			get
+				{
+				return m_schema;
+				}
+			}
+
+		public long v
+			{
+			set
+				{
+				using ( new Lock( Container ) )
+					{
+					// Writing the current value is a no-op: no permission check, no validation and
+					// no change record.
+					if ( m_value != value )
+						{
+						ExecContext scon = ExecContext.CurrentContext;
+						scon.CheckWritePermission( Container );
+						m_schema.Validate( value );
+						m_value = value;
+						scon.AddChangedObject( Container );
+						}
+					}
+				}
+			get
+				{
+				using ( new Lock( Container ) )
+					{
+					return m_value;
+					}
+				}
+			}
+
+		////////////////////////////////////////////////////////
+
+		private long m_value;
+		private System.WeakReference m_parentRef = null;
+		private SchemaInt m_schema = null;
+
+		////////////////////////////////////////////////////////
+		
+		public PropertyInt( Schema i_schema, ServerObjectBase i_parent )
+			{
+			m_schema = (SchemaInt) i_schema;
+			// A weak link to the owner, so the property does not keep its owner alive.
+			m_parentRef = new System.WeakReference( i_parent );
+			}
+			
+		public PropertyInt( long i_value,
+		    Schema i_schema, ServerObjectBase i_parent )
+			: this ( i_schema, i_parent )
+			{
+			m_value = i_value;
+			}
+			
+		public void Dispose()
+			{
+			// Only drops the schema, so Name and Validate cannot be used afterwards.
+			m_schema = null;
+			}
+		} // end class PropertyInt
+	}

@@ -1,0 +1,30 @@
+using valdelin.ct;
+using valdelin.scs;
+
+
+namespace valdelin.tscs
+{
+///  <summary>
+///  This object is instantiated directly, or derived from and potentally
+///  overridden (<see cref="attributes.IsCpp"/>) to implement the object
+///  in native C++.  The implementations of all methods and events
+///  in the generated class are forwarded to this object.
+///  Derived from XPUnitTestC
+///  </summary>
+///  <remarks>
+///  Not yet documented
+///  </remarks>
+///  <seealso cref="XPUnitTestCSkeleton"/>
+public class XPUnitTestC : XPUnitTestCSkeleton
+{
+    ///  <summary>
+    ///  <see cref="XPUnitTestCSkeleton.GetTestStringC_impl"/>
+    ///  </summary>
+    protected override void GetTestStringC_impl (out string v)
+    {
+        // Returns the current value of stringVarC, which starts as the schema default until it is
+        // set.
+        v = stringVarC;
+    }
+}
+}

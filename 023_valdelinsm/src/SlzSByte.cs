@@ -1,0 +1,27 @@
+using System;
+
+namespace valdelin.sm
+{
+    class SlzSByte : ITypeSerializer
+    {
+        #region ITypeSerializer Members
+
+        public object Default(System.Type i_type)
+        {
+            return (sbyte)0;
+        }
+
+        public void Serialize(System.Xml.XmlTextWriter i_writer, object i_value)
+        {
+            i_writer.WriteAttributeString(XmlSerializeContext.kXmlAttrType, i_value.GetType().FullName);
+            i_writer.WriteString(System.Xml.XmlConvert.ToString((sbyte)i_value));
+        }
+
+        public object Deserialize(System.Xml.XmlElement i_parent, object i_oldValue)
+        {
+            return System.Xml.XmlConvert.ToSByte(i_parent.InnerText);
+        }
+
+        #endregion
+    }
+}

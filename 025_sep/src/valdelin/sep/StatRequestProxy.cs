@@ -1,0 +1,121 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace valdelin.sep
+{
+    //StatRequestProxy is a class for Managing Registration/De-Registration, Start/Stop of a Given 
+    //Request.
+    public class StatRequestProxy // the purpose of the Proxy class is to manage the release of memory
+    {
+        unsafe StatRequest* m_statRequest;
+
+        public unsafe StatRequestProxy(StatEngine* pEngine, uint dwRequestId)
+        {
+            // The request is built in unmanaged memory with a fixed address; this class never
+            // frees it.
+            m_statRequest = (StatRequest*)Marshal.AllocHGlobal(sizeof(StatRequest)).ToPointer();
+            *m_statRequest = new StatRequest(pEngine, dwRequestId);
+        }
+
+        public unsafe StatRequestProxy(StatEngine* pEngine)
+        {
+            m_statRequest = (StatRequest*)Marshal.AllocHGlobal(sizeof(StatRequest)).ToPointer();
+            *m_statRequest = new StatRequest(pEngine);
+
+        }
+        //default constructor
+        public unsafe StatRequestProxy()
+        {
+            m_statRequest = null;
+        }
+
+        //Method to separate the Registration of requests. Added as a extra
+        public unsafe Boolean Register()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->Register();
+            return false;
+        }
+
+        public unsafe Boolean Deregister()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->Deregister();
+            return false;
+        }
+
+        public unsafe Boolean IsChangable()
+        {
+            if (null != m_statRequest)
+            {
+                // A request counts as changable while it is registered or in the middle of
+                // registering or deregistering.
+                int iChangable = (m_statRequest->m_registered == true || m_statRequest->m_registering == true || m_statRequest->m_deregistering == true) ? 1 : 0;
+                return (iChangable != 0);
+            }
+            return false;
+        }
+
+        public unsafe Boolean AddReference(StatReferenceProxy @ref)
+        {
+            // Throws if the reference proxy is null; a proxy with no native reference just yields
+            // false.
+            StatReference* statref = @ref.getRef();
+            if (null != statref && null != m_statRequest)
+                return m_statRequest->AddReference(statref);
+            return false;
+        }
+
+        public unsafe Boolean RemoveReference(StatReferenceProxy @ref)
+        {
+            StatReference* statref = @ref.getRef();
+            if (null != statref && null != m_statRequest)
+                return m_statRequest->RemoveReference(statref);
+            return false;
+        }
+
+        public unsafe Boolean IsResultEnabled(uint index)
+        {
+            if (null != m_statRequest)
+                return m_statRequest->IsResultEnabled(index);
+            return false;
+        }
+
+        public unsafe Boolean Start()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->Start();
+            return false;
+        }
+
+        public unsafe Boolean Stop()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->Stop();
+            return false;
+        }
+        //gets
+        public unsafe uint GetId() { if (null != m_statRequest) return m_statRequest->m_id; return 100000; }
+        public unsafe uint GetReferencesCount()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->GetReferencesCount();
+            // 0 means either no native request or an empty request.
+            return 0;
+        }
+        public unsafe uint GetPeriod()
+        {
+            if (null != m_statRequest)
+                return m_statRequest->GetPeriod();
+            return 0;
+        }
+
+
+        public unsafe Boolean SetPeriod(uint dwPeriod)
+        {
+            if (null != m_statRequest)
+                return m_statRequest->SetPeriod(dwPeriod);
+            return false;
+        }
+    }
+}
