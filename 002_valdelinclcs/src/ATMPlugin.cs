@@ -1,12 +1,8 @@
 using System;
-using Metreos.Interfaces;
-using Metreos.XmlSchema;
 using System.Xml.Serialization;
-using Metreos.CoreServices;
 
 namespace valdelin.clcs
 {
-    using valdelin.Plugins;
 
     /// <summary>
     /// ATM Plugin

@@ -1,8 +1,5 @@
 using System;
-using Metreos.Interfaces;
-using Metreos.XmlSchema;
 using System.Xml.Serialization;
-using Metreos.CoreServices;
 
 namespace valdelin.clcs
 {

@@ -1,7 +1,4 @@
-using Metreos.Interfaces;
-using Metreos.XmlSchema;
 using System.Xml.Serialization;
-using Metreos.CoreServices;
 
 namespace valdelin.clcs
 {

@@ -1,5 +1,4 @@
 using System;
-using valdelin.util;
 using T = valdelin.clcs;
 namespace valdelin.clcs
 {

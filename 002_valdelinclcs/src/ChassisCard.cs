@@ -1,6 +1,4 @@
 using System;
-using valdelin.testapi;
-using valdelin.xpapi;
 using valdelin.clcs;
 
 namespace valdelin.clcs

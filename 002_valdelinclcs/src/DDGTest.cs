@@ -1,7 +1,4 @@
 using System;
-using valdelin.parser;
-using valdelin.procedure;
-using valdelin.namev2;
 
 namespace valdelin.clcs
 {

@@ -1,6 +1,3 @@
-using valdelin.parser;
-using valdelin.procedure;
-using valdelin.namev2;
 
 namespace valdelin.clcs
 {

@@ -1,8 +1,4 @@
 using System;
-using valdelin.parser;
-using valdelin.procedure;
-using valdelin.namev2;
-using valdelin.ct;
 
 namespace valdelin.clcs
 {

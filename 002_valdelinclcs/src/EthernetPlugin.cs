@@ -1,6 +1,5 @@
 using System;
 
-using valdelin.generalplugins;
 
 namespace valdelin.clcs { 
 /// <summary>

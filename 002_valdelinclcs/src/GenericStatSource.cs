@@ -1,7 +1,6 @@
 namespace valdelin.clcs
 {
     using System;
-    using Axiom.Structures;
 
     /// <summary>
     /// <para>Base interface for all additional Stat Sources used by GenericTestModel</para>

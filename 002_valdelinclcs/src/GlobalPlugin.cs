@@ -1,7 +1,3 @@
-using valdelin.parser;
-using valdelin.procedure;
-using valdelin.namev2;
-using valdelin.ct;
 
 namespace valdelin.clcs
 {

@@ -27,6 +27,7 @@ namespace valdelin.clcs
         /// implementation.
         /// </summary>
         void QueueRequest(IXProtocolRequest i_request, bool i_discrete, bool i_noFlush);
+        void QueueRequest(IXProtocolRequest i_request, bool i_discrete);
         void FlushAll();
         void SyncAll();
         void InvalidateAll();

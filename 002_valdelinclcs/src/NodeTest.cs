@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using valdelin.lib.csharp.util;
 
 namespace valdelin.clcs {
 	///<summary>

@@ -1,5 +1,4 @@
 namespace valdelin.clcs {
-using valdelin.core;
 
 
 /// <summary>

@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Text;using valdelin.cs;
+using System;using System.Collections;using System.Text;
 namespace valdelin.clcs {
 /// <summary>
 /// Client-side view of a PPP payload node; every typed property reads and writes through a Property

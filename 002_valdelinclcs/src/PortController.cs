@@ -1,5 +1,4 @@
 using System;
-using valdelin.lib.csharp.util;
 
 namespace valdelin.clcs {
 	/// <summary>

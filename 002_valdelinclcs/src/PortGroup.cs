@@ -1,8 +1,6 @@
 #pragma warning disable 1591, 0169
 
 using System.Collections;
-using valdelin.util;
-using valdelin.xprotocol;
 namespace valdelin.clcs { 
 	/// <summary>
 	/// Client proxy for the server-side PortGroup node. Every property and method below must match

@@ -1,6 +1,5 @@
 namespace valdelin.clcs {
 using System;
-using valdelin.core;
 
 
 /// <summary>

@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Text;using valdelin.cs;
+using System;using System.Collections;using System.Text;
 namespace valdelin.clcs {
 /// <summary>
 /// Describes a range of ATM PVCs generated from a first VPI/VCI, step counts and unique counts; the

@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Text;using valdelin.cs;
+using System;using System.Collections;using System.Text;
 namespace valdelin.clcs {
 /// <summary>
 /// Global plugin holding the list of routes configured on ports; its only property is the routes

@@ -2,7 +2,6 @@ using System;
 using System.Security.Permissions;
 using System.Xml.Serialization;
 using System.Net.Sockets;
-using valdelin.Utils;
 
 namespace valdelin.clcs
 {

@@ -1,11 +1,7 @@
-using Metreos.Interfaces;
-using Metreos.XmlSchema;
 using System.Xml.Serialization;
-using Metreos.CoreServices;
 
 namespace valdelin.clcs
 {
-    using valdelin.Plugins;
 
     /// <summary>
     /// Base Plugin for Sonet and ATM related datastructures

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using valdelin.metaschema;
-using valdelin.asn1wrapper;
-using valdelin.interfaces;
 using valdelin.clcs;
 
 namespace valdelin.clcs {

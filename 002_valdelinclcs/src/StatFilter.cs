@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using valdelin.metaschema;
-using valdelin.asn1wrapper;
-using valdelin.interfaces;
 using valdelin.clcs;
 
 namespace valdelin.clcs {

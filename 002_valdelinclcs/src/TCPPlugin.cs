@@ -1,4 +1,3 @@
-using valdelin.clcsService;
 
 namespace valdelin.clcs
 {

@@ -1,7 +1,6 @@
 namespace valdelin.clcs
 {
     using System;
-    using Axiom.Structures;
 
     /// <summary>
     /// <para>The base class for test configurations</para>

@@ -591,6 +591,11 @@ namespace valdelin.clcs
             SendMessage( i_request.GetMessage() );
         }
 
+        public void QueueRequest( IXProtocolRequest i_request, bool i_discrete )
+        {
+            QueueRequest( i_request, i_discrete, false );
+        }
+
         public void QueueEventRequest(IXProtocolRequest i_request)
         {
             FlushAll();

@@ -28,6 +28,16 @@ namespace valdelin.clcs
 			return result;
 		}
 
+		public static XmlElement GetChildElement(XmlElement i_parent)
+		{
+			return GetChildElement(i_parent, null);
+		}
+
+		public static XmlElement GetNextElement(XmlElement i_element)
+		{
+			return GetNextElement(i_element, null);
+		}
+
 		/// <summary>
 		/// Searches only the following siblings. A null start element gives null.
 		/// </summary>

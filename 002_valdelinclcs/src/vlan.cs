@@ -1,5 +1,4 @@
 using valdelin.clcs;
-using valdelin.util.serialize.xml;
 
 namespace valdelin.clcs
 {

@@ -1,7 +1,6 @@
 using System;
 
 using valdelin.clcs;
-using valdelin.util.serialize.xml;
 
 namespace valdelin.clcs
 {
