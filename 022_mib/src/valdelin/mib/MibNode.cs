@@ -80,6 +80,55 @@ namespace valdelin.mib {
             return retVal;
         }
  
+        public unsafe string Label { 
+            get { 
+                if (this.m_sLabel == null) {
+                    this.m_sLabel = (this.m_pNode == null) ? string.Empty : new string(this.m_pNode->label);
+                }
+                return this.m_sLabel; 
+            } 
+        } 
+ 
+        /// <summary>
+        /// Empty when the library kept no description for the node.
+        /// </summary>
+        public unsafe string Description { 
+            get { 
+                if (this.m_sDescription == null) {
+                    this.m_sDescription = (this.m_pNode == null || this.m_pNode->description == null)
+                        ? string.Empty : new string(this.m_pNode->description);
+                }
+                return this.m_sDescription; 
+            } 
+        } 
+ 
+        /// <summary>
+        /// The labels from the top of the tree down to this node, joined by dots.
+        /// </summary>
+        public string FullName { 
+            get { 
+                if (this.m_sFullName == null) {
+                    MibNode parent = this.GetParent();
+                    this.m_sFullName = (parent == null) ? this.Label : parent.FullName + "." + this.Label;
+                }
+                return this.m_sFullName; 
+            } 
+        } 
+ 
+        /// <summary>
+        /// The sub-identifiers from the top of the tree down to this node, joined by dots.
+        /// </summary>
+        public unsafe string OID { 
+            get { 
+                if (this.m_sOID == null) {
+                    MibNode parent = this.GetParent();
+                    string subId = (this.m_pNode == null) ? string.Empty : this.m_pNode->sub_id.ToString();
+                    this.m_sOID = (parent == null) ? subId : parent.OID + "." + subId;
+                }
+                return this.m_sOID; 
+            } 
+        } 
+ 
         public MibNode Parent { 
             get { 
                 return this.GetParent(); 

@@ -166,6 +166,22 @@ namespace valdelin.mib {
             return null;
         }
  
+        /// <summary>
+        /// The dotted name of a numeric or named OID, or an empty string for an unknown one.
+        /// </summary>
+        public static string ResolveToName(string sOIDText) {
+            MibNode node = Find(sOIDText);
+            return (node == null) ? string.Empty : node.FullName;
+        }
+ 
+        /// <summary>
+        /// The numeric form of a numeric or named OID, or an empty string for an unknown one.
+        /// </summary>
+        public static string ResolveToOID(string sOIDText) {
+            MibNode node = Find(sOIDText);
+            return (node == null) ? string.Empty : node.OID;
+        }
+ 
         private unsafe static tree* FindChild(tree* pTree, int lSubId) {
             tree* pTmp;
             // A null parent stands for the top level, so the search starts from the head node and
