@@ -300,6 +300,9 @@ namespace valdelin.gt
 
 		private void DoHelp()
 		{
+			// Without the help file (none set, or not installed) there is nothing to open.
+			if (!System.IO.File.Exists(HelpFilename))
+				return;
 			// The topic is the message id plus ".htm", so id "unknown" opens "unknown.htm".
 			Help.ShowHelp(this, HelpFilename, m_messageId.Text + ".htm");
 		}

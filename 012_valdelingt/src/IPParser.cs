@@ -13,7 +13,13 @@ namespace valdelin.gt
 			kValid		= 1 << 0,
 			kInvalid	= 1 << 1,
 			kComplete	= 1 << 2,
-			kIncomplete = 1 << 3
+			kIncomplete = 1 << 3,
+			// Masks a result is tested with: the error bits, and the bits of a result whose parsed
+			// text differs from the input (partial input is completed in ParsedIPString).
+			kError		= kInvalid,
+			kErrMask	= kInvalid,
+			kFormat		= kIncomplete,
+			kParsedChanged = kIncomplete
 		}
 
 		public enum eIPType

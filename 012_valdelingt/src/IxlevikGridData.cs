@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Data;
 using DevExpress.XtraEditors.Repository;
 
 		

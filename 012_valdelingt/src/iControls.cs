@@ -401,6 +401,19 @@ namespace valdelin.gt
 		private bool m_canCollapse;
 		private Brush m_backgroundBrush;
 
+		/// <summary>
+		/// A group starts expanded, with a 20 pixel header showing the title and no header images.
+		/// </summary>
+		public SplitterViewGroup( string title )
+		{
+			m_title = title;
+			m_headerHeight = 20;
+			ShowHeader = true;
+			m_expanded = true;
+			m_collapsedImageIndex = -1;
+			m_expandedImageIndex = -1;
+		}
+
         public Brush BackgroundBrush
         {
             get { return m_backgroundBrush; }
