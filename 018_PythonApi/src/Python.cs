@@ -40,9 +40,9 @@ namespace PythonApi
 
 			//get system objects from module
 			IntPtr modulesDict = RawPython.PyImport_GetModuleDict();
-			// This is the __builtin__ module object; None, True and False are read as its
+			// This is the builtins module object; None, True and False are read as its
 			// attributes.
-			IntPtr bDict = RawPython.PyDict_GetItemString(modulesDict, "__builtin__");
+			IntPtr bDict = RawPython.PyDict_GetItemString(modulesDict, "builtins");
 
 			PyNone = RawPython.PyObject_GetAttrString(bDict, "None");
 			PyTrue = RawPython.PyObject_GetAttrString(bDict, "True");
@@ -333,6 +333,16 @@ namespace PythonApi
 
 				int PyFunctionRef = Ref(PyFunction);
 					IntPtr ret = RawPython.PyObject_CallObject(PyFunction, the_args);
+
+				// No result means the call raised: the Python exception is taken off the
+				// interpreter and raised here as a .NET error.
+				if(ret == IntPtr.Zero)
+				{
+					IntPtr pyType, pyValue, pyTraceback;
+					RawPython.PyErr_Fetch(out pyType, out pyValue, out pyTraceback);
+					throw new Exception(RawPython.PyString_AsString(RawPython.PyObject_Str(pyType)) + ": " +
+						RawPython.PyString_AsString(RawPython.PyObject_Str(pyValue)));
+				}
 
 				// None gives null, str gives string, int gives int and bool gives bool. Bool must
 				// be tested after int only because the checks compare exact types. Any other

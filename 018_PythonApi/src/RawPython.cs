@@ -152,7 +152,7 @@ namespace PythonApi
 		/// <param name="iValue">Integer</param>
 		/// <returns>The Long object.</returns>
 		[DllImport ("python23.dll")]
-		public static extern IntPtr PyLong_FromLong(Int32 iValue);
+		public static extern IntPtr PyLong_FromLong(long iValue);
 
 		/// <summary>
 		/// Create a Python Long object
@@ -192,7 +192,7 @@ namespace PythonApi
 		/// <param name="iValue">Size of list</param>
 		/// <returns>The List object.</returns>
 		[DllImport ("python23.dll")]
-		public static extern IntPtr PyList_New(int iValue);
+		public static extern IntPtr PyList_New(long iValue);
 
 		/// <summary>
 		/// Get the size of a Python List object
@@ -219,7 +219,7 @@ namespace PythonApi
 		/// <param name="pyObj">The PyObject</param>
 		/// <returns>-1 if there is an error..</returns>
 		[DllImport ("python23.dll")]
-		public static extern int PyList_Insert(IntPtr pyList, int index, IntPtr pyObj);
+		public static extern int PyList_Insert(IntPtr pyList, long index, IntPtr pyObj);
 
 		/// <summary>
 		/// Gets the value in a list at a specified location
@@ -228,7 +228,7 @@ namespace PythonApi
 		/// <param name="index">The list index to return the object</param>
 		/// <returns>The PyObject</returns>
 		[DllImport ("python23.dll")]
-		public static extern IntPtr PyList_GetItem(IntPtr pyList, int index);
+		public static extern IntPtr PyList_GetItem(IntPtr pyList, long index);
 
 		/// <summary>
 		/// Replaces an list value at a specified location
@@ -238,7 +238,7 @@ namespace PythonApi
 		/// <param name="pyObj">The PyObject</param>
 		/// <returns></returns>
 		[DllImport ("python23.dll")]
-		public static extern int PyList_SetItem(IntPtr pyList, int index, IntPtr pyObj);
+		public static extern int PyList_SetItem(IntPtr pyList, long index, IntPtr pyObj);
 
 		/// <summary>
 		/// Deletes an item from a PyObject with int index.
@@ -247,7 +247,7 @@ namespace PythonApi
 		/// <param name="index">List index</param>
 		/// <returns></returns>
 		[DllImport ("python23.dll")]
-		public static extern int PySequence_DelItem(IntPtr pySeq, int index);
+		public static extern int PySequence_DelItem(IntPtr pySeq, long index);
 
 
 		/// <summary>
@@ -271,9 +271,14 @@ namespace PythonApi
 		/// This function returns a C string from a Python string object.
 		/// </summary>
 		/// <param name="PyObj">A pointer to the Python object.</param>
-		/// <returns>A pointer to the character string.</returns>
-		[DllImport ("python23.dll")]
-		public static extern string PyString_AsString(IntPtr PyObj);
+		/// <returns>A copy of the character string; the buffer itself stays Python's.</returns>
+		public static string PyString_AsString(IntPtr PyObj)
+		{
+			return Marshal.PtrToStringAnsi(PyString_AsCharPtr(PyObj));
+		}
+
+		[DllImport ("python23.dll", EntryPoint = "PyString_AsString")]
+		private static extern IntPtr PyString_AsCharPtr(IntPtr PyObj);
 
 		/// <summary>
 		/// This function converts a Python number object into an C integer value.
@@ -362,7 +367,7 @@ namespace PythonApi
 		/// <param name="len">Size of tuple.</param>
 		/// <returns>A pointer to a Python object of type tuple.</returns>
 		[DllImport ("python23.dll")]
-		public static extern IntPtr PyTuple_New(int len);
+		public static extern IntPtr PyTuple_New(long len);
 
 		/// <summary>
 		/// This function sets the value in a tuple.
@@ -372,7 +377,7 @@ namespace PythonApi
 		/// <param name="pyItem">Python formatted value to be set.</param>
 		/// <returns>none</returns>
 		[DllImport ("python23.dll")]
-		public static extern void PyTuple_SetItem(IntPtr pyTuple, int index, IntPtr pyItem);
+		public static extern void PyTuple_SetItem(IntPtr pyTuple, long index, IntPtr pyItem);
 
 		/// <summary>
 		/// This function calls a Python object that is an instance method with no arguments.
