@@ -34,6 +34,50 @@ namespace TestScheduler
         }
 
         /*
+         *  Func: GetTestDurationFromFile
+         *
+         *  Notes: Loads a test file into a scratch test object and reads how the
+         *  test ends and how long it runs. A fixed-duration test gives its duration;
+         *  on any engine error the description of the return code is handed back.
+         */
+        public static bool GetTestDurationFromFile(string testFileName, ref bool isFixedDuration, ref TimeSpan testDuration, ref string errDesc)
+        {
+            InitializeChariotAPI();
+
+            UInt32 testHandle = 0;
+            UInt32 runoptsHandle = 0;
+            UInt32 duration = 0;
+            IxChariotTypes.CHR_TEST_END testEnd = IxChariotTypes.CHR_TEST_END.WHEN_ALL_COMPLETE;
+
+            IxChariotTypes.CHR_RETURN_CODES rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_test_new(ref testHandle);
+            if (rc != IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
+            {
+                errDesc = GetErrorDescription(rc);
+                return false;
+            }
+
+            rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_test_load(testHandle, testFileName, (UInt32)testFileName.Length);
+            if (rc == IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
+                rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_test_get_runopts(testHandle, ref runoptsHandle);
+            if (rc == IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
+                rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_runopts_get_test_end(runoptsHandle, ref testEnd);
+            if (rc == IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
+                rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_runopts_get_test_duration(runoptsHandle, ref duration);
+
+            IxChariotAPIWrapper.CHR_test_delete(testHandle);
+
+            if (rc != IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
+            {
+                errDesc = GetErrorDescription(rc);
+                return false;
+            }
+
+            isFixedDuration = (testEnd == IxChariotTypes.CHR_TEST_END.AFTER_FIXED_DURATION);
+            testDuration = new TimeSpan(0, 0, (int)duration);
+            return true;
+        }
+
+        /*
          *  Func: InitializeChariotAPI
          * 
          *  Notes: Initializes the IxChariot API.  

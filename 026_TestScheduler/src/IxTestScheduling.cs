@@ -470,6 +470,17 @@ namespace TestScheduler
 			}
 		}
 
+		/// <summary>
+		/// A one-time scheduling with no start, duration or file yet. The end of recurrence starts
+		/// at the values the scheduling dialog can show: one completion, ending today.
+		/// </summary>
+		public IxTestScheduling()
+		{
+			noCompletionsToEnd = 1;
+			endDateTime = DateTime.Today;
+			tsAppointment = new TestSchedulingAppt(this);
+		}
+
 		public IxTestScheduling(XmlNode domTSNode)
 			: this()
 		{

@@ -18,6 +18,25 @@ namespace TestScheduler
         public IxTestScheduling testScheduling;
         readonly TimeSpan ONE_MINUTE = new TimeSpan(0, 1, 0);
 
+        /// <summary>
+        /// Builds the appointment of a scheduling from its fields. A rebuilt appointment (see
+        /// IxTestScheduling.StartDateTime) takes over the series of the one it replaces, which the
+        /// scheduling still holds while this runs.
+        /// </summary>
+        public TestSchedulingAppt(IxTestScheduling testScheduling)
+            : base(testScheduling.StartDateTime, testScheduling.StartDateTime + testScheduling.Duration)
+        {
+            this.testScheduling = testScheduling;
+            Subject = testScheduling.Description ?? String.Empty;
+            Description = testScheduling.TestFileName ?? String.Empty;
+            if (testScheduling.tsAppointment != null)
+            {
+                Recurrence = testScheduling.tsAppointment.Recurrence;
+                Locked = testScheduling.tsAppointment.Locked;
+            }
+            PropChanged += new Infragistics.Shared.PropChangeEventHandler(testScheduling.AppointmentDataChangedEventHandler);
+        }
+
         public void TSSetSubject(String newSubject)
         {
             if (Subject.Equals(newSubject))
@@ -362,9 +381,9 @@ namespace TestScheduler
             XmlTextReader xtr1 = new XmlTextReader(xmlFileName);
             XmlValidatingReader reader = new XmlValidatingReader( xtr1 );
             reader.ValidationType = ValidationType.Schema ;
-            // With a null resolver the reader never fetches the schemaLocation written by Save;
-            // the embedded schema added below is the only one used.
-            reader.XmlResolver = null;
+            // The reader keeps its resolver: it fetches a schemaLocation only for a namespace it has
+            // no schema for, so the embedded schema added below is the only one used (with a null
+            // resolver the reader would not use the added schema either).
 
             reader.Schemas.Add( xsd );
             reader.ValidationEventHandler += new ValidationEventHandler( XmlValidationHandler );
@@ -422,7 +441,7 @@ namespace TestScheduler
 
             System.Windows.Forms.DialogResult res = System.Windows.Forms.DialogResult.Yes;
 
-            if (testScheduling.RecurrencePattern != IxRecurrencePattern.NoRecurrence)
+            if (testScheduling.RecurrencePattern != RecurrencePattern.OneTimeOnly)
             {
                 res = System.Windows.Forms.MessageBox.Show( 
                     instance.tsForm, 

@@ -16,6 +16,20 @@ namespace TestScheduler {
         private const int DAY_VIEW = 2;
         private const int WM_QUERYENDSESSION = 0x11;
 
+        /// <summary>
+        /// The state images, by their index in imageList.
+        /// </summary>
+        public enum IconType
+        {
+            IConTypeRed,
+            IConTypeOrange,
+            IConTypeBlueDark,
+            ICOnTypeYellow,
+            IConTypeMagenta,
+            IConTypeGreen,
+            IConTypeBlueLight
+        }
+
         // Public members
         public NotifyIcon notifyIcon; 
         
@@ -26,6 +40,11 @@ namespace TestScheduler {
         /// </summary>
         private DateTime                popUpDay;
         private bool                    endSessionPending;
+        /// <summary>
+        /// Set by ExitHandler once the engine's exit work is done, so the close that
+        /// Application.Exit brings (Mono raises Closing for it) goes ahead.
+        /// </summary>
+        private bool                    exitPending;
         private FormWindowState         winState;
         private Form                    helpForm;
 
@@ -330,8 +349,16 @@ namespace TestScheduler {
         {
             base.OnHandleCreated(e);
             // The handle exists only from here on, so it is passed to the engine after the base
-            // call.
-            TestSchedulerEngine.GetInstance().PublishWindowHandle(this.Handle);
+            // call. Where the shared memory cannot be made (no Win32 file mappings, as under Mono)
+            // the handle stays unpublished, the case a later copy already handles in Main by
+            // abandoning activation.
+            try
+            {
+                TestSchedulerEngine.GetInstance().PublishWindowHandle(this.Handle);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -355,9 +382,13 @@ namespace TestScheduler {
             WindowState = FormWindowState.Minimized;
 
             // During a session end the engine's exit work runs, as in ExitHandler, and the close
-            // goes ahead. Otherwise the close is cancelled and the window goes to the tray.
+            // goes ahead; after ExitHandler it goes ahead as well. Otherwise the close is
+            // cancelled and the window goes to the tray.
             if (endSessionPending) {
                 TestSchedulerEngine.GetInstance().BeforeExiting();
+                e.Cancel = false;
+            }
+            else if (exitPending) {
                 e.Cancel = false;
             }
             else {
@@ -379,6 +410,7 @@ namespace TestScheduler {
         private void ExitHandler(System.Object sender, System.EventArgs e)
         {
             TestSchedulerEngine.GetInstance().BeforeExiting();
+            exitPending = true;
             Application.Exit();
         }
 
