@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraFrame;
-using DevExpress.XtraFrame.DrawFrame;
-using DevExpress.XtraFrame.Internal;
 
 namespace guiFramework
 {

@@ -2,16 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraFrame;
-using DevExpress.XtraFrame.DrawFrame;
-using DevExpress.XtraFrame.Internal;
 
 namespace guiFramework
 {

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Collections;
 using guiFramework.shared.framework;
 using guiFramework.shared.module;
-using guiFramework.shared.data;
 using System.Drawing;
 
 namespace guiFramework

@@ -14,7 +14,7 @@ using guiFramework.shared.framework;
 
 namespace guiFramework
 {
-	public class GuiFrameworkForm : IFramework
+	public partial class GuiFrameworkForm : IFramework
 	{
 		public static string ARG_APP_NAME = "app";
         public static string ARG_APP_VERSION = "ver";
@@ -1126,7 +1126,7 @@ namespace guiFramework
 					return (m_guiForms[0] as GuiForm).InvokeRequired; 
 			}
 		}
-		public object Invoke(Delegate i_callback, object[] i_args)
+		public object Invoke(Delegate i_callback, params object[] i_args)
 		{
 			try
 			{

@@ -14,7 +14,7 @@ namespace guiFramework
 		public ICommand CreateCommand(string i_commandId)
 		{
 			// This passes the call on to the command manager.
-			return m_commandManager.CreateCommand(i_commandId);
+			return m_BarManager.CreateCommand(i_commandId);
 		}
 		/// <summary>
 		/// create commandpopup from framework
@@ -22,7 +22,7 @@ namespace guiFramework
 		/// <returns></returns>
 		public ICommandPopup CreateCommandPopup()
 		{
-			return  m_commandManager.CreateCommandPopup();
+			return  m_BarManager.CreateCommandPopup();
 		}
 		/// <summary>
 		/// create persistent from framework

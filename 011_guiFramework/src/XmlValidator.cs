@@ -33,9 +33,10 @@ namespace guiFramework
 			XmlSchemaCollection schemas = new XmlSchemaCollection();
 			// Create a validating reader around the XmlTextReader
 			XmlValidatingReader vr = new XmlValidatingReader(tr);
-			// The validating reader also gets no resolver, so validation never fetches external
-			// resources.
-			vr.XmlResolver = null;
+			// The validating reader gets a resolver that serves nothing but its preloaded entries, so
+			// validation never fetches external resources. (With no resolver at all, the
+			// validating reader ignores the schemas added below.)
+			vr.XmlResolver = new System.Xml.Resolvers.XmlPreloadedResolver();
 
 			// Providing intellisense based on a schema
 			XmlTextReader asReader = new XmlTextReader(i_streamXsd);

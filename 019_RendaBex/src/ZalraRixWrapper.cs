@@ -51,6 +51,34 @@ namespace RendaBex
         {
         }
 
+        public bool Init(IFramework i_framework, Hashtable i_params, Hashtable i_CommandLines)
+        {
+            m_Framework = i_framework;
+            m_Id = Guid.NewGuid();
+
+            // Until EndInitThreads this thread holds the interpreter lock, so the raw calls need
+            // no AcquireLock. The app object gets the framework's handle.
+            Python.BeginInitThreads();
+            m_PythonCallback = new PythonCallback(new PythonCallback.Handler(CppCall));
+            ixSdkFrameWork.SetPythonCallback(m_PythonCallback);
+
+            m_pyIxMain = RawPython.PyImport_ImportModule("ZalraRix");
+            if (m_pyIxMain != IntPtr.Zero)
+            {
+                m_pyCommonDict = RawPython.PyModule_GetDict(m_pyIxMain);
+                GCHandle frameworkHandle = GCHandle.Alloc(i_framework);
+                m_ZalraRixApp = RawPython.PyObject_CallMethod(m_pyIxMain, "ZalraRixApp", "i", (int)(IntPtr)frameworkHandle);
+            }
+            if (m_ZalraRixApp == IntPtr.Zero)
+            {
+                RawPython.PyErr_Print();
+                return false;
+            }
+            RawPython.PyDict_SetItemString(m_pyCommonDict, "app", m_ZalraRixApp);
+            Python.EndInitThreads();
+            return true;
+        }
+
 
         public void OnModulesInitialized()
         {
@@ -932,9 +960,9 @@ namespace RendaBex
                     IntPtr type = Python.PyObject_Type(item);
                     IntPtr typeStr = RawPython.PyObject_Str( type );
                     string typeString = RawPython.PyString_AsString( typeStr );
-                    string objectTypeString = "";
-                    // Old-style Python 2 instances report this type string. Only for those is the
-                    // class name checked for the handle-wrapper marker.
+                    // A class instance's type string names its class; old-style Python 2
+                    // instances report this type string and are asked for their class.
+                    string objectTypeString = typeString;
                     if (typeString == "<type 'instance'>")
                     {
                         IntPtr objType = RawPython.PyObject_GetAttrString(item, "__class__");

@@ -1,0 +1,6 @@
+namespace guiFramework.shared.framework
+{
+    public interface ICommandEdit : ICommandEditBase
+    {
+    }
+}

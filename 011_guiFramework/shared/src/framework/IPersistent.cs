@@ -1,0 +1,9 @@
+namespace guiFramework.shared.framework
+{
+    /// <summary>
+    /// What the framework's CreatePersistent hands out.
+    /// </summary>
+    public interface IPersistent
+    {
+    }
+}
