@@ -6,7 +6,7 @@ using valdelin.ct;
 /// <summary>
 /// Test node whose validation rejects one specific stringVar value.
 /// </summary>
-public class NodeTest : NodeTestSkeleton
+public partial class NodeTest : NodeTestSkeleton
 {
 	protected override void Verifier(XProtocolObjectSkeleton.eValidateMode i_mode,
 									 System.Collections.Hashtable i_context,

@@ -5,7 +5,7 @@ namespace valdelin.tscs
 	///
 	/// Implementation of target object NodeTest
 	///
-	public class NodeTest : NodeTestSkeleton
+	public partial class NodeTest : NodeTestSkeleton
 	{
 		//=====================================================================
 		// public methods
@@ -23,7 +23,7 @@ namespace valdelin.tscs
 		/// Handler for a client disconnecting; it does nothing, so no per-client state is kept or
 		/// released here.
 		/// </summary>
-		public static void OnClientDisconnecting(object i_sender, ClientEvent i_event)
+		public static void OnClientDisconnecting(object i_sender, System.EventArgs i_event)
 		{
 		}
     }

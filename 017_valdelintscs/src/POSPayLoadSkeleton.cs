@@ -13,7 +13,7 @@ namespace valdelin.tscs
         #region Meta schema
 
         public const string kMetaSchema = @"
-            ﻿<?xml version=""1.0"" encoding=""UTF-8""?>
+            <?xml version=""1.0"" encoding=""UTF-8""?>
             
             <Node nodeType=""POSPayLoad"" baseType=""DataDrivenFormBase"">
             <description>Parent class for subtype POS Payload plugins of the various hardware plugins</description>

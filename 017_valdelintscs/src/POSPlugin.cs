@@ -38,7 +38,7 @@ public class POSPlugin : POSPluginSkeleton
 
     public override string GetLayer1Type()
     {
-	return ChassisConfig.GetLayer1TypeName(IChassisConfigPackage.Layer1Type.kPosLayer1Type);
+	return ChassisConfig.GetLayer1TypeName(IChassisConfigPackage.Layer1Type.POSGenericType);
     }
 
     ///////////////////////////////////////////////////////////////////////////

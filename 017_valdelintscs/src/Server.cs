@@ -102,7 +102,12 @@ internal class Server {
     if (m_launchTestSource) {
       // The window is matched by title, taken as the full executable path, so an already running
       // copy is reused.
-      int hwnd = FindWindowA(null, path + "\\StatTestSource.exe");
+      int hwnd = 0;
+      try {
+        hwnd = FindWindowA(null, path + "\\StatTestSource.exe");
+      } catch (DllNotFoundException) {
+        // No user32 (Mono on Linux): no window can be found, as when none has the title.
+      }
       if (hwnd == 0) {
         m_statTestSource = LaunchProcess(path, "StatTestSource.exe", "StatTestSource -client_port", false);
       }
@@ -278,7 +283,7 @@ internal class Server {
   /// process, the server start, plugin registration, the port file, and last the monitor threads.
   /// </summary>
   public void Run(String[] args) {
-    using (ExecContext aca = new ExecContext(null)) {
+    using (ExecContext aca = new ExecContext((ISession)null)) {
       new TestServerPrivate();
 
       ParseArguments(args, true);
@@ -342,8 +347,8 @@ internal class Server {
         Services.SendThroughPipe("\\\\.\\pipe\\TEST_SERVER_LAUNCH_PIPE", XPServer.Instance.Port.ToString());
       }
 
-      Services.Log.Write("Server running");
-      Console.WriteLine("Server running");
+      Services.Log.Write("Server running on port {0}", XPServer.Instance.Port);
+      Console.WriteLine("Server running on port {0}", XPServer.Instance.Port);
       ThreadStart threadDelegate = new ThreadStart(valdelin.ct.IMMonitor.StartCommunicationWithInterfaceManager);
       Thread t = new Thread(threadDelegate);
       t.Name = "IMMonitor Thread";

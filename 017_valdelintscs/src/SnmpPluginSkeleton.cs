@@ -313,23 +313,23 @@ namespace valdelin.tscs
             // Keys are the method name followed by one "/direction_type" segment per argument, in
             // schema order. The same string is passed to XRemoteMethod so the key and the method's
             // own fingerprint stay identical.
-            ms_Methods.Add("MibGetChildren/in_string/out_SnmpPlugin.MibVars", new ct.XRemoteMethod("MibGetChildren/in_string/out_SnmpPlugin.MibVars", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibGetChildren_1));
-            ms_Methods.Add("MibGetType/in_string/out_string", new ct.XRemoteMethod("MibGetType/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibGetType_2));
-            ms_Methods.Add("MibGetDescription/in_string/out_string", new ct.XRemoteMethod("MibGetDescription/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibGetDescription_3));
-            ms_Methods.Add("MibResolveToName/in_string/out_string", new ct.XRemoteMethod("MibResolveToName/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibResolveToName_4));
-            ms_Methods.Add("MibResolveToOID/in_string/out_string", new ct.XRemoteMethod("MibResolveToOID/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibResolveToOID_5));
-            ms_Methods.Add("MibAddNewMib/in_string/in_string", new ct.XRemoteMethod("MibAddNewMib/in_string/in_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_MibAddNewMib_6));
+            ms_Methods.Add("MibGetChildren/in_string/out_SnmpPlugin.MibVars", new ct.XRemoteMethod("MibGetChildren/in_string/out_SnmpPlugin.MibVars", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibGetChildren_1));
+            ms_Methods.Add("MibGetType/in_string/out_string", new ct.XRemoteMethod("MibGetType/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibGetType_2));
+            ms_Methods.Add("MibGetDescription/in_string/out_string", new ct.XRemoteMethod("MibGetDescription/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibGetDescription_3));
+            ms_Methods.Add("MibResolveToName/in_string/out_string", new ct.XRemoteMethod("MibResolveToName/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibResolveToName_4));
+            ms_Methods.Add("MibResolveToOID/in_string/out_string", new ct.XRemoteMethod("MibResolveToOID/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibResolveToOID_5));
+            ms_Methods.Add("MibAddNewMib/in_string/in_string", new ct.XRemoteMethod("MibAddNewMib/in_string/in_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_MibAddNewMib_6));
             // A method with no arguments is keyed by its bare name, with no trailing segments.
-            ms_Methods.Add("Init", new ct.XRemoteMethod("Init", ct.XRemoteMethod.eMethodType.eRegular, Xml_Init_7));
-            ms_Methods.Add("PopulateStatCatalog", new ct.XRemoteMethod("PopulateStatCatalog", ct.XRemoteMethod.eMethodType.eRegular, Xml_PopulateStatCatalog_8));
-            ms_Methods.Add("TmplGetTemplates/out_SnmpPlugin.SnmpTemplates", new ct.XRemoteMethod("TmplGetTemplates/out_SnmpPlugin.SnmpTemplates", ct.XRemoteMethod.eMethodType.eRegular, Xml_TmplGetTemplates_9));
-            ms_Methods.Add("TmplRename/in_string/in_string/in_string", new ct.XRemoteMethod("TmplRename/in_string/in_string/in_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_TmplRename_10));
-            ms_Methods.Add("TmplLoad/in_string/out_string", new ct.XRemoteMethod("TmplLoad/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_TmplLoad_11));
-            ms_Methods.Add("TmplSave/in_string/in_string/out_string", new ct.XRemoteMethod("TmplSave/in_string/in_string/out_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_TmplSave_12));
-            ms_Methods.Add("TmplRemove/in_string", new ct.XRemoteMethod("TmplRemove/in_string", ct.XRemoteMethod.eMethodType.eRegular, Xml_TmplRemove_13));
-            ms_Methods.Add("IsStarted/out_bool", new ct.XRemoteMethod("IsStarted/out_bool", ct.XRemoteMethod.eMethodType.eRegular, Xml_IsStarted_14));
-            ms_Methods.Add("IsSourceInUse/in_string/out_bool", new ct.XRemoteMethod("IsSourceInUse/in_string/out_bool", ct.XRemoteMethod.eMethodType.eRegular, Xml_IsSourceInUse_15));
-            ms_Methods.Add("IsStatInUse/in_string/in_string/out_bool", new ct.XRemoteMethod("IsStatInUse/in_string/in_string/out_bool", ct.XRemoteMethod.eMethodType.eRegular, Xml_IsStatInUse_16));
+            ms_Methods.Add("Init", new ct.XRemoteMethod("Init", ct.XRemoteMethod.eMethodType.kDefault, Xml_Init_7));
+            ms_Methods.Add("PopulateStatCatalog", new ct.XRemoteMethod("PopulateStatCatalog", ct.XRemoteMethod.eMethodType.kDefault, Xml_PopulateStatCatalog_8));
+            ms_Methods.Add("TmplGetTemplates/out_SnmpPlugin.SnmpTemplates", new ct.XRemoteMethod("TmplGetTemplates/out_SnmpPlugin.SnmpTemplates", ct.XRemoteMethod.eMethodType.kDefault, Xml_TmplGetTemplates_9));
+            ms_Methods.Add("TmplRename/in_string/in_string/in_string", new ct.XRemoteMethod("TmplRename/in_string/in_string/in_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_TmplRename_10));
+            ms_Methods.Add("TmplLoad/in_string/out_string", new ct.XRemoteMethod("TmplLoad/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_TmplLoad_11));
+            ms_Methods.Add("TmplSave/in_string/in_string/out_string", new ct.XRemoteMethod("TmplSave/in_string/in_string/out_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_TmplSave_12));
+            ms_Methods.Add("TmplRemove/in_string", new ct.XRemoteMethod("TmplRemove/in_string", ct.XRemoteMethod.eMethodType.kDefault, Xml_TmplRemove_13));
+            ms_Methods.Add("IsStarted/out_bool", new ct.XRemoteMethod("IsStarted/out_bool", ct.XRemoteMethod.eMethodType.kDefault, Xml_IsStarted_14));
+            ms_Methods.Add("IsSourceInUse/in_string/out_bool", new ct.XRemoteMethod("IsSourceInUse/in_string/out_bool", ct.XRemoteMethod.eMethodType.kDefault, Xml_IsSourceInUse_15));
+            ms_Methods.Add("IsStatInUse/in_string/in_string/out_bool", new ct.XRemoteMethod("IsStatInUse/in_string/in_string/out_bool", ct.XRemoteMethod.eMethodType.kDefault, Xml_IsStatInUse_16));
         }
         /// <summary>
         /// Returns null when the fingerprint is not in the table, because a Hashtable indexer

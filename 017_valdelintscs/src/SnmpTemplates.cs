@@ -1,7 +1,6 @@
 namespace valdelin.tscs
 {
 	using System;
-	using SnmpPluginSkeleton;
 	using valdelin.ct;
 	
 	using System.Xml;

@@ -29,7 +29,7 @@ namespace valdelin.tscs.ut
 		{
 			// The context is disposed when the block ends, so the unit test is created and checked
 			// inside it.
-			using (ExecContext unused1 = new ExecContext( null ) )
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
 			{
 				Session session = new Session();
 				

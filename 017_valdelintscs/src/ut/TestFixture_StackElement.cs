@@ -26,7 +26,7 @@ namespace valdelin.tscs.ut
 		{
 			// The test is created inside an ExecContext, which is disposed at the end of the
 			// block.
-			using (ExecContext unused1 = new ExecContext( null ) )
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
 			{
 				m_test = TestServerPrivate.CreateUnitTest();
 

@@ -1,8 +1,12 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
 using NUnit.Framework;
 using System.Collections;
 using valdelin.ct;
 using sep = valdelin.sep;
+using Assert = NUnit.Framework.Assert;
 	
 namespace valdelin.tscs.ut
 {
@@ -29,6 +33,43 @@ namespace valdelin.tscs.ut
         private sep.StatRequestProxy m_request = null;
         private long[] m_dataArray;
         private int m_count;
+
+        // The stand-in stat source (stubs/statsource) serves the "matrix" source on port 9102.
+        private const int kSourcePort = 9102;
+        private const int kTimeoutSeconds = 20;
+        private Process m_statSource;
+
+        [TestFixtureSetUp]
+        public void FixtureSetUp()
+        {
+            ProcessStartInfo si = new ProcessStartInfo(Path.Combine(valdelin.clcs.ServerProcess.ServerPath, "StandInStatSource.exe"));
+            si.UseShellExecute = false;
+            m_statSource = Process.Start(si);
+            for (int waited = 0; waited < kTimeoutSeconds * 1000; waited += 250)
+            {
+                try
+                {
+                    using (TcpClient probe = new TcpClient("127.0.0.1", kSourcePort))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    System.Threading.Thread.Sleep(250);
+                }
+            }
+            throw new Exception("stand-in stat source does not listen on port " + kSourcePort);
+        }
+
+        [TestFixtureTearDown]
+        public void FixtureTearDown()
+        {
+            if (m_statSource != null && !m_statSource.HasExited)
+            {
+                m_statSource.Kill();
+            }
+        }
 
 		/////////////////////////////////////////////////////////////////////////////
 		// NUnit Fixture Section
@@ -97,8 +138,8 @@ namespace valdelin.tscs.ut
             ArrayList stats = new ArrayList();  
             stats.Add("matrix/coolStats:monotonicallyIncreasing");
             CreateStats(stats);
-            // There is no timeout. The test blocks until three timestamped samples arrive.
-            while (m_count < 3)
+            // The test waits up to kTimeoutSeconds for three timestamped samples.
+            for (int waited = 0; m_count < 3 && waited < kTimeoutSeconds; waited++)
                 System.Threading.Thread.Sleep(1000);
 
             Assert.IsTrue(m_statReceivedCallback);
@@ -120,7 +161,7 @@ namespace valdelin.tscs.ut
             ArrayList stats = new ArrayList();  
             stats.Add("matrix/coolStats:monotonicallyDecreasing");
             CreateStats(stats);
-            while (m_count < 3)
+            for (int waited = 0; m_count < 3 && waited < kTimeoutSeconds; waited++)
                 System.Threading.Thread.Sleep(1000);
 
             Assert.IsTrue(m_statReceivedCallback);

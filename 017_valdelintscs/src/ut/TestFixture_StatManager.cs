@@ -65,7 +65,7 @@ namespace valdelin.tscs.ut
 				
 				// The view is serialized recursively and saved under the name kViewName with the
 				// same source type as the catalog item.
-				m_viewTemplate.Create( kAppName, templInfo, view1.GetInternalXML(XProtocolObjectSkeleton.eSerializationDepth.idRecursive, true) );
+				m_viewTemplate.Create( kAppName, templInfo, view1.GetInternalXML(XProtocolObjectSkeleton.eSerializationDepth.kDeep, true) );
 			}
 		} ////Setup
 

@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using Csv = valdelin.ds.Csv ;
 using valdelin.ds;
 using valdelin.ct;
 using Activity = valdelin.tscs.ActivityConfigSkeleton.Activity;
@@ -28,7 +27,7 @@ namespace valdelin.tscs.ut
 		[SetUp]
 		public void Setup()
 		{
-			using (ExecContext unused1 = new ExecContext( null ) )
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
 			{
                 // Creates the test and its session together, so that SetActivityModels runs on the
                 // session tied to m_test.
@@ -49,21 +48,21 @@ namespace valdelin.tscs.ut
 		[Test]
 		public void SetActivityModels()
 		{
-			using (ExecContext unused1 = new ExecContext( null ) )
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
 			{
 				//Creat new agents which should be stored in the datastore.
 				Activity actAgent1   = new Activity( ) ;
 				// Builds a single activity model, traffic1, that holds one HTTP activity,
 				// newAgent1.
 				actAgent1.name      = "newAgent1";          
-				actAgent1.type      = eActivityType.eActivity;       
+				actAgent1.type      = eActivityType.kTypeClient;       
 				actAgent1.protocol  = "HTTP";		  
 				actAgent1.adapterId = "KSE";	
 				
 
 				ActivityModel actModTraffic1      = new ActivityModel();           
 				actModTraffic1.name               = "traffic1";                      
-				actModTraffic1.type               = eActivityType.eActivity; 
+				actModTraffic1.type               = eActivityType.kTypeClient; 
 				actModTraffic1.activities.Add(actAgent1) ; // traffic1 <= newAgent1
 
 				ActivityModelVector haveActivityModels = new ActivityModelVector();

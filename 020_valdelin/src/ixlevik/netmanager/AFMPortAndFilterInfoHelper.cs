@@ -47,9 +47,6 @@ namespace ixlevik.netmanager {
         /// order, and read must consume them in exactly this order.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, AFMPortAndFilterInfo s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             ixlevik.netmanager.AFMPortAddressVectorHelper.write(outpStream, s.portList);
             ixlevik.netmanager.FilterMatcherTypeHelper.write(outpStream, s.matcherType);
             outpStream.write_string(s.xmlFilter);

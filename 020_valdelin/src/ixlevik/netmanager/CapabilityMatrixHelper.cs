@@ -45,10 +45,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.CapabilityMatrix s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // Field order on the wire is the attribute first, then the bit vector; read must match
             // it.
             ixlevik.netmanager.ePortAttributeHelper.write(outpStream, s.portAttrib);

@@ -34,9 +34,6 @@ namespace ixlevik.netmanager {
 		/// The card address goes before the detail strings; a null detail list is sent as empty.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, CardDetail s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			ixlevik.netmanager.CardAddressHelper.write(outpStream, s.caddr);
 			ixlevik.netmanager.stringListHelper.write(outpStream, s.cdetail);
 		}

@@ -48,7 +48,7 @@ namespace ixlevik.netmanager
     public virtual void TakeOwnership_V2(stPortAddress[] a_ports, bool a_forced, string a_client, out stPortAddress[] a_ports_out) { a_ports_out = null; }
     public virtual void ClearOwnership_V2(stPortAddress[] a_ports, bool a_forced, string a_client, out stPortAddress[] a_ports_out) { a_ports_out = null; }
     public virtual void GetPortOwnership(stPortAddress[] a_ports, string a_client, out string[] a_owner) { a_owner = null; }
-    public virtual void GetPortInformation(stPortAddress a_portAddrVector, string a_client, out stPort a_portInfo) { a_portInfo = null; }
+    public virtual void GetPortInformation(stPortAddress a_portAddrVector, string a_client, out stPort a_portInfo) { a_portInfo = default(stPort); }
     public virtual void GetPortsInformation(stPortAddress[] a_portAddrVector, string a_client, out stPort[] a_portInfoVector) { a_portInfoVector = null; }
     public virtual void GetPortsInformation_V2(stPortAddress[] a_portAddrVector, string a_client, out stPort_V2[] a_portInfoVector) { a_portInfoVector = null; }
     public virtual void GetPortsDetailedInformation(stPortAddress[] a_portAddrVector, string a_client, out PortInformation[] a_portVector) { a_portVector = null; }
@@ -66,9 +66,9 @@ namespace ixlevik.netmanager
     public virtual void WriteChangesToPort(stPortAddress[] a_ports, string a_client) { }
     public virtual void ClearPcpuGrpTimeStamp(string a_client) { }
     public virtual void EnableArp(stPortAddress a_port, string a_client) { }
-    public virtual void GetChassisTopology(string a_chassisIp, string a_client, out stChassis a_chassis) { a_chassis = null; }
-    public virtual void GetDetailedChassisTopology(string a_chassisIp, string a_client, out stChassis a_chassis, out int a_cableLength, out PortAddressWithProperties[] a_portVector) { a_chassis = null; a_cableLength = 0; a_portVector = null; }
-    public virtual void GetDetailedChassisTopology_V2(string a_chassisIp, string a_client, out stChassis_V2 a_chassis, out int a_cableLength, out PortAddressWithProperties[] a_portVector) { a_chassis = null; a_cableLength = 0; a_portVector = null; }
+    public virtual void GetChassisTopology(string a_chassisIp, string a_client, out stChassis a_chassis) { a_chassis = default(stChassis); }
+    public virtual void GetDetailedChassisTopology(string a_chassisIp, string a_client, out stChassis a_chassis, out int a_cableLength, out PortAddressWithProperties[] a_portVector) { a_chassis = default(stChassis); a_cableLength = 0; a_portVector = null; }
+    public virtual void GetDetailedChassisTopology_V2(string a_chassisIp, string a_client, out stChassis_V2 a_chassis, out int a_cableLength, out PortAddressWithProperties[] a_portVector) { a_chassis = default(stChassis_V2); a_cableLength = 0; a_portVector = null; }
     public virtual void GetPortsActiveCapability(stPortAddress[] a_ports, string a_client, out PortActiveCapability[] a_portVector) { a_portVector = null; }
     public virtual void EstablishChain(chassisChain[] a_chList, string a_client) { }
     public virtual void EstablishChainWithoutChainRefresh(chassisChain[] a_chList, string a_client) { }
@@ -167,7 +167,7 @@ namespace ixlevik.netmanager
     public virtual void GetInstalledPackagesOnChassisRemote_V2(string a_chassisIP, string a_client, string[] a_pkgNameList, out chassisPackageInfo[] a_pkgList) { a_pkgList = null; }
     public virtual SyncObject DeletePackagesRemote(string a_chassisIP, stPortAddress[] a_ports, string[] a_packages, string a_client) { return null; }
     public virtual string GetIxServerStatCatalogRemote(string a_chassisIp, out stLoadModule[] a_loadModuleList, out stCatalogItem[] a_catalogItemList) { a_loadModuleList = null; a_catalogItemList = null; return null; }
-    public virtual string GetIxServerCardStatCatalogRemote(string a_chassisIp, int a_cardId, out stLoadModule a_catalogModule, out stCatalogItem a_catalogItemList) { a_catalogModule = null; a_catalogItemList = null; return null; }
+    public virtual string GetIxServerCardStatCatalogRemote(string a_chassisIp, int a_cardId, out stLoadModule a_catalogModule, out stCatalogItem a_catalogItemList) { a_catalogModule = default(stLoadModule); a_catalogItemList = default(stCatalogItem); return null; }
 
     public virtual TMObject CreateTMObjectRemote(string a_chassisIp, string a_client) { return null; }
     public virtual HCObject CreateHCObjectRemote(string a_chassisIp, string a_client) { return null; }

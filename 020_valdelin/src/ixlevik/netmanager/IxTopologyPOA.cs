@@ -76,7 +76,7 @@ namespace ixlevik.netmanager
     /// </summary>
     public virtual void getChassisTopology(string a_chassisIp, out stChassis a_chassis)
     {
-      a_chassis = null;
+      a_chassis = default(stChassis);
     }
 
     public virtual void setBaseAddress(string a_chassisIp, string a_baseIpAddress)

@@ -42,10 +42,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.Layer1Info s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // The xml string is written before the port list; read follows the same order.
             outpStream.write_string(s.xml);
             seqPortAddressVectorHelper.write(outpStream, s.ports);

@@ -1,5 +1,5 @@
 namespace ixlevik.netmanager {
-using Middsol.Corba;
+using Middsol.CORBA;
 using Middsol.PortableServer;
 
   /// <summary>

@@ -42,10 +42,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.Operation s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // The type string is written before the value string; read relies on this order.
             outpStream.write_string(s.type);
             outpStream.write_string(s._value);

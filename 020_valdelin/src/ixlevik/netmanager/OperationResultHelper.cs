@@ -43,10 +43,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.OperationResult s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // The operation goes first, then the error string; read follows the same order.
             ixlevik.netmanager.OperationHelper.write(outpStream, s.op);
             outpStream.write_string(s.error);

@@ -42,10 +42,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.PortActiveCapability s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // The port address goes first, then the capability vector; read must keep this order.
             ixlevik.netmanager.stPortAddressHelper.write(outpStream, s.paddr);
             ixlevik.netmanager.CapabilityMatrixVectorHelper.write(outpStream, s.capabilityVector);

@@ -43,10 +43,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.PortAddressWithProperties s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // Order is card id, port id, then the capability vector; read follows the same order.
             outpStream.write_long(s.cardID);
             outpStream.write_long(s.portID);

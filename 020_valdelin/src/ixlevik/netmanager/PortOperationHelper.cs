@@ -42,10 +42,6 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, ixlevik.netmanager.PortOperation s)
         {
-            if (s == null)
-            {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             // The address goes first, then the list of operation strings; read must keep this
             // order.
             ixlevik.netmanager.stPortAddressHelper.write(outpStream, s.addr);

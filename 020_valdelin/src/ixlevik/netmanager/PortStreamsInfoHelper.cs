@@ -34,9 +34,6 @@ namespace ixlevik.netmanager {
 		/// The port address is written before the stream list, and read keeps that same order.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, PortStreamsInfo s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			ixlevik.netmanager.stPortAddressHelper.write(outpStream, s.portAddress);
 			// A null stream list is sent as an empty sequence rather than rejected.
 			ixlevik.netmanager.seqStreamInfoVectorHelper.write(outpStream, s.streamInfoList);

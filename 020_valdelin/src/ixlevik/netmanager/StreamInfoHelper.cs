@@ -35,11 +35,6 @@ namespace ixlevik.netmanager {
 		/// exactly this sequence; reordering either side shifts every later field.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, StreamInfo s) {
-			// A null struct has no wire form, so it is rejected here rather than written as an
-			// empty record.
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.streamID);
 			outpStream.write_string(s.name);
 			outpStream.write_boolean(s.enabled);

@@ -50,9 +50,9 @@ namespace ixlevik.netmanager {
 		/// <exception cref="valdelin.Error"> thrown with appropriate error message if failure</exception>
 		public virtual SyncObjectPackage.SyncStatus Wait(int a_timeoutms) {
 
-			// The base class has no result; a servant that does not override Wait replies with a
-			// null status.
-			return null;
+			// The base class has no result; a servant that does not override Wait replies with
+			// status 0, S_COMPLETED_NO_ERROR.
+			return default(SyncObjectPackage.SyncStatus);
 	    } // Wait
 
 		

@@ -3,9 +3,7 @@ namespace ixlevik.netmanager
   #region Using Directives...
   using System.Net.Sockets;
   using Middsol.CORBA;
-  using Middsol.CORBA.IOP;
   using Middsol.CORBA.portable;
-  using Middsol.CORBA.Util;
   using valdelin;
   #endregion
 

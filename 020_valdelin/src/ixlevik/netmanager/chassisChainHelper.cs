@@ -40,11 +40,6 @@ public partial class chassisChainHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, chassisChain s)
 	{
-		// A null struct cannot be encoded, unlike a null sequence, which is written as empty.
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		outpStream.write_string(s.chassisIP);
 		outpStream.write_long(s.cableLength);
 	}

@@ -40,10 +40,6 @@ public partial class chassisPackageInfoHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, chassisPackageInfo s)
 	{
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		outpStream.write_string(s.packageName);
 		outpStream.write_long(s.size);
 		// crc goes out as an unsigned long, while size is a signed long.

@@ -45,12 +45,6 @@ namespace ixlevik.netmanager
 		// read/write with streams
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, AFMPortAddress s)
 		{
-			// A null structure cannot be marshalled, so the caller gets a BAD_PARAM error instead
-			// of an empty value.
-			if(s == null)
-			{
-				throw new Middsol.CORBA.BAD_PARAM();
-	    			}
 
 			// Sends the fields as one string followed by three 32-bit integers. read must take
 			// them in this same order.

@@ -45,11 +45,6 @@ namespace ixlevik.netmanager
 		// read/write with streams
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, ChassisOperationResults s)
 		{
-			// A null structure cannot be marshalled, so the caller gets a BAD_PARAM error.
-			if(s == null)
-			{
-				throw new Middsol.CORBA.BAD_PARAM();
-	    			}
 
 			// The chassis address comes before the result list. read must use the same order.
 			outpStream.write_string(s.chassisIp);

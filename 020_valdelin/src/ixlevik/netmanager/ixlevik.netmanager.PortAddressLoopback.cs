@@ -45,12 +45,6 @@ namespace ixlevik.netmanager
 		// read/write with streams
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, PortAddressLoopback s)
 		{
-			// A null structure cannot be marshalled, so the caller gets a BAD_PARAM error instead
-			// of an empty value.
-			if(s == null)
-			{
-				throw new Middsol.CORBA.BAD_PARAM();
-	    			}
 
 			// The port address comes before the loopback flag. read must use the same order.
 			stPortAddressHelper.write(outpStream, s.addr);

@@ -45,11 +45,6 @@ namespace ixlevik.netmanager
 		// read/write with streams
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, PortOpWithLayer1 s)
 		{
-			// A null structure cannot be marshalled, so the caller gets a BAD_PARAM error.
-			if(s == null)
-			{
-				throw new Middsol.CORBA.BAD_PARAM();
-	    			}
 
 			// The xml string comes before the port operation list. read must use the same order.
 			outpStream.write_string(s.xml);

@@ -40,12 +40,6 @@ public partial class portPackageHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, portPackage s)
 	{
-		// A null portPackage cannot be encoded and throws, whereas a null packages list would be
-		// sent as empty by the list helper.
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		stPortAddressHelper.write(outpStream, s.portAddr);
 		stringListHelper.write(outpStream, s.packages);
 	}

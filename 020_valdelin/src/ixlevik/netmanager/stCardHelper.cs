@@ -34,9 +34,6 @@ namespace ixlevik.netmanager {
 		/// The port vector comes after the two version numbers; a null vector is sent as empty.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, stCard s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.cardId);
 			outpStream.write_string(s.typeName);
 			outpStream.write_long(s.cardVersion);

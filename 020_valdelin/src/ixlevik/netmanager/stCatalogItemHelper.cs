@@ -40,10 +40,6 @@ public partial class stCatalogItemHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, stCatalogItem s)
 	{
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		outpStream.write_string(s.moduleName);
 		outpStream.write_string(s.sourceType);
 		outpStream.write_string(s.description);

@@ -41,10 +41,6 @@ public partial class stCatalogStatHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, stCatalogStat s)
 	{
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		outpStream.write_string(s.name);
 		outpStream.write_string(s.description);
 		// statId, indexMin and indexMax go out as 64-bit longlong, while the enums go as 32-bit

@@ -35,9 +35,6 @@ namespace ixlevik.netmanager {
 		/// card has been consumed.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, stChassis s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.chassisId);
 			outpStream.write_string(s.chassisName);
 			outpStream.write_string(s.managementIp);

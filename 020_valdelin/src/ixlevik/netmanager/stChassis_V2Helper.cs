@@ -34,9 +34,6 @@ namespace ixlevik.netmanager {
 		/// The layout is stChassis with the time source appended as a long at the end.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, stChassis_V2 s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.chassisId);
 			outpStream.write_string(s.chassisName);
 			outpStream.write_string(s.managementIp);

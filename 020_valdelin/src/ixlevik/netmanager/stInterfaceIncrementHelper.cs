@@ -44,9 +44,6 @@ namespace ixlevik.netmanager {
         /// increment strings in declaration order.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, stInterfaceIncrement s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             outpStream.write_long(s.count);
             outpStream.write_string(s.addressIncrement);
             outpStream.write_string(s.gatewayIncrement);

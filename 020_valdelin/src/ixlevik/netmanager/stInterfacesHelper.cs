@@ -49,9 +49,6 @@ namespace ixlevik.netmanager {
         /// ipAddressType is encoded as a long ordinal through its helper.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, stInterfaces s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             outpStream.write_string(s.description);
             outpStream.write_boolean(s.enable);
             outpStream.write_boolean(s.enableVlan);

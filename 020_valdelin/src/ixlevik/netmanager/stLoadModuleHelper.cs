@@ -40,10 +40,6 @@ public partial class stLoadModuleHelper
 	/// </summary>
 	public static void write(Middsol.CORBA.portable.OutputStream outpStream, stLoadModule s)
 	{
-		if (s == null)
-		{
-			throw new Middsol.CORBA.BAD_PARAM();
-		}
 		outpStream.write_string(s.name);
 		outpStream.write_string(s.xmlPath);
 		// A null cardList is written as an empty sequence by the list helper and reads back empty.

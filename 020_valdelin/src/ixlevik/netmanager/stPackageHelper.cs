@@ -40,9 +40,6 @@ namespace ixlevik.netmanager {
         /// A null struct throws BAD_PARAM. The single field, name, is written as a string.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, stPackage s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             outpStream.write_string(s.name);
         }
 

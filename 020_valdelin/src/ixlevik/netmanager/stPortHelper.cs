@@ -35,9 +35,6 @@ namespace ixlevik.netmanager {
 		/// their prefix.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, stPort s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.portId);
 			outpStream.write_string(s.typeName);
 			outpStream.write_string(s.owner);

@@ -34,9 +34,6 @@ namespace ixlevik.netmanager {
 		/// The first eight fields match stPort; the two booleans are appended after them.
 		/// </summary>
 		public static void write(Middsol.CORBA.portable.OutputStream outpStream, stPort_V2 s) {
-			if (s == null)  { 
-				throw new Middsol.CORBA.BAD_PARAM();
-			}
 			outpStream.write_long(s.portId);
 			outpStream.write_string(s.typeName);
 			outpStream.write_string(s.owner);

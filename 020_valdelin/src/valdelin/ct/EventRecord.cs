@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using log4net;
-using Valdelin.Services;
-using Valdelin.Resources;
 
 namespace valdelin.ct {
     /// <summary>

@@ -383,11 +383,11 @@ namespace valdelin.ct
       }
 
       IWriteOwner l_owner;
-      // On kNone, l_owner names the current holder and is used in the error text.
+      // On kFailed, l_owner names the current holder and is used in the error text.
       WriteLockable.eLockResult l_result = i_object.Lock(l_locker,out l_owner,0);
       switch(l_result)
       {
-        case WriteLockable.eLockResult.kNone:
+        case WriteLockable.eLockResult.kFailed:
         {
           string l_msg = "Valdelin.TestServer.FailedToGetWriteLock";
           object[] l_args = new object[3];

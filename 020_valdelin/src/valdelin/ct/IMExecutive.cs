@@ -5,12 +5,7 @@ using System.Collections;
 using System.Net.Sockets;
 using System.Threading;
 using log4net;
-using Valdelin.Framework;
-using Valdelin.Resources;
-using Valdelin.Utility;
-using Valdelin.Services;
 using valdelin.tscs;
-using Valdelin.ST;
 
 namespace valdelin.ct
 {

@@ -357,7 +357,7 @@ namespace valdelin.ct
 
             PropertyInfo property = GetType().GetProperty( i_xref, BindingFlags.Instance | BindingFlags.Public ) ;
 
-            if( property != null && Attribute.GetCustomAttribute( property, typeof( SerializableProperty ) ) != null )
+            if( property != null && Attribute.GetCustomAttribute( property, typeof( SerializablePropertyAttribute ) ) != null )
             {
                 // The check is on the declared property type; a property whose type is assignable
                 // to i_type passes.
@@ -389,7 +389,7 @@ namespace valdelin.ct
             {
                 PropertyInfo property = GetType().GetProperty( i_xref, BindingFlags.Instance | BindingFlags.Public ) ;
 
-                if( property != null && Attribute.GetCustomAttribute( property, typeof( SerializableProperty ) ) != null )
+                if( property != null && Attribute.GetCustomAttribute( property, typeof( SerializablePropertyAttribute ) ) != null )
                 {
                     property.SetValue( this, i_value, null ) ;
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using valdelin.ct.Address;
-using valdelin.tscs.PortGroupSkeleton;
+using static valdelin.tscs.PortGroupSkeleton;
 
 
 namespace valdelin.ct

@@ -60,7 +60,7 @@ namespace valdelin.ct
 
         private static bool isSerializable(PropertyInfo i_property)
         {
-            return (Attribute.GetCustomAttribute(i_property, typeof(SerializableProperty)) != null);
+            return (Attribute.GetCustomAttribute(i_property, typeof(SerializablePropertyAttribute)) != null);
         }
 
         private static bool isObsolete(PropertyInfo i_property)

@@ -216,7 +216,7 @@ namespace valdelin.ct
 
         private static bool isSerializable( PropertyInfo i_property )
         {
-            return System.Attribute.GetCustomAttribute( i_property, typeof(SerializableProperty) ) != null;
+            return System.Attribute.GetCustomAttribute( i_property, typeof(SerializablePropertyAttribute) ) != null;
         }
         private static bool isObsolete( PropertyInfo i_property )
         {

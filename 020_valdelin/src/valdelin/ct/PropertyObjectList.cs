@@ -3,7 +3,6 @@ using System.Collections;
 using System.Threading;
  
 using valdelin.scs;
-using valdelin.db;
 using valdelin.ct;
 
 namespace valdelin.ct

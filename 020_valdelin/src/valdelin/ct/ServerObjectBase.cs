@@ -252,7 +252,7 @@ namespace valdelin.ct
         /// <returns></returns>
         internal string GetManagedXML(bool i_deep)
         {
-            XProtocolObjectSkeleton.eSerializationDepth depth = i_deep ? XProtocolObjectSkeleton.eSerializationDepth.TRAVERSAL_DEPTH_FULL : XProtocolObjectSkeleton.eSerializationDepth.TRAVERSAL_DEPTH_CURRENT;
+            XProtocolObjectSkeleton.eSerializationDepth depth = i_deep ? XProtocolObjectSkeleton.eSerializationDepth.kDeep : XProtocolObjectSkeleton.eSerializationDepth.kPrefetch;
             SerializationContext context = new SerializationContext(depth, true);
             return getXML(context);
         }
@@ -534,7 +534,7 @@ namespace valdelin.ct
                     {
                         // Only properties marked SerializableProperty are followed. Other
                         // object-valued properties are not walked.
-                        Attribute sp = Attribute.GetCustomAttribute(pi, typeof(SerializableProperty));
+                        Attribute sp = Attribute.GetCustomAttribute(pi, typeof(SerializablePropertyAttribute));
                         if(sp != null)
                         {
                             object version = pi.GetValue(this, null);
@@ -658,7 +658,7 @@ namespace valdelin.ct
             PropertyInfo[] props = GetType().GetProperties(BindingFlags.Public|BindingFlags.Instance);
             foreach (PropertyInfo pi in props)
             {
-                Attribute sp = Attribute.GetCustomAttribute(pi, typeof(SerializableProperty));
+                Attribute sp = Attribute.GetCustomAttribute(pi, typeof(SerializablePropertyAttribute));
                 if (sp != null)
                 {
                     // Only direct ServerObjectBase values and PropertyObjectList contents are

@@ -210,7 +210,7 @@ namespace valdelin.ct
         ExecContext.CurrentContext.ChannelWriteLock = false;
       }
     
-      if(i_context.requestType == eRequestType.kMethod)
+      if(i_context.requestType == XmlRequestContext.eRequestType.kMethod)
       {
         XRemoteMethod l_method = l_object.GetRemoteMethod(i_context.fingerprint);
         if(l_method == null)

@@ -1,4 +1,4 @@
-using Tr=IxTrace;
+using Tr=valdelin.ct.Trace;
 using System;
 using System.IO;
 using System.Collections;

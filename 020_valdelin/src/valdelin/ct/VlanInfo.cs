@@ -1,4 +1,4 @@
-using valdelin.tscs.PortGroupSkeleton;
+using static valdelin.tscs.PortGroupSkeleton;
 
 namespace valdelin.ct
 {

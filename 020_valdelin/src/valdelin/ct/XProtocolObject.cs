@@ -23,7 +23,7 @@ namespace valdelin.ct
 
          IWriteOwner owner;
          WriteLockable.eLockResult result = Lock(execContext.Channel, out owner, i_timeout);
-         if (result == WriteLockable.eLockResult.Failure)
+         if (result == WriteLockable.eLockResult.kFailed)
          {
             throw new ServerException("Valdelin.TestServer.FailedToGetWriteLock", this.typeName, this.objectId, owner.LockOwnerId);
          }

@@ -35,7 +35,11 @@ namespace valdelin.ct
 			kError = 100,
 			kWarning = 200,
 			kInfo = 300,
-			kTrace = 400
+			kTrace = 400,
+			// Other names the callers use for these levels.
+			kBasic = kError,
+			kNotification = kInfo,
+			kDebug = kTrace
 		}
 		/// <summary>
 		/// Longer entries are cut to this many characters plus "..." before they go to the event

@@ -25,6 +25,15 @@ namespace valdelin.ds
         private TimeSpan timeOfDayForArchivingData;
 
         #region Construction and Destruction
+        public Application()
+        {
+            m_useDB = DataStore.UseDB;
+            if (m_useDB)
+            {
+                m_tblApp = new ApplicationTable();
+            }
+        }
+
         #region Public Methods
         public void Dispose()
         {

@@ -14,10 +14,10 @@ namespace valdelin.ds
 			get
 			{
 				bool useDb = false;
-				// CodeBase is a file URI, so the joined path is passed through Uri and LocalPath
-				// turns it into a file-system path.
+				// The config file lies next to the assembly, and LocalPath gives the file-system
+				// path.
 				string configPath = Path.Combine(
-					Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()),
+					Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
 					"IxValdelinTestServer.exe.config");
 				valdelin.ct.ConfigSettings settings = new valdelin.ct.ConfigSettings();
 				Uri configUri = new Uri(configPath);

@@ -443,13 +443,11 @@ namespace valdelin.ds
 				//create file path
 				iniFilePath = System.IO.Path.Combine(
 					Path.GetDirectoryName(
-					Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()),
+					Assembly.GetExecutingAssembly().Location),
 					INI_FILE_NAME);
 
-				//to strip off the "file://" string
 				Uri iniUri = new Uri(iniFilePath);
-				// CodeBase is a file URI; LocalPath turns it into a plain path that File.Exists
-				// accepts.
+				// LocalPath gives the plain path that File.Exists accepts.
 				iniFilePath = iniUri.LocalPath;
 				Services.Log.Write(Log.eLevel.kDebug, 
 					"INI File : {0}",
@@ -475,7 +473,7 @@ namespace valdelin.ds
 				string configFile
 					= System.IO.Path.Combine
 						(Path.GetDirectoryName(
-							Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()),
+							Assembly.GetExecutingAssembly().Location),
 							CFG_FILE_NAME);
 
 				ConfigSettings localConfig = new ConfigSettings();

@@ -535,11 +535,11 @@ namespace valdelin.ds
 					// nonzero Demo_endTimeStamp also limits it to the demo range.
 					long demo_beginTimeStamp = 0;
 					long demo_endTimeStamp = 0;
-					string executingDir = executingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()); 
+					string executingDir = executingDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location); 
 					string strConfigFile = System.IO.Path.Combine(executingDir, "IxValdelinTestServer.exe.config");
 
 					ConfigSettings settings = new ConfigSettings();
-					// CodeBase is a file URI; LocalPath turns it back into a plain file path.
+					// LocalPath gives the plain file path.
 					Uri uri = new System.Uri(strConfigFile);
 					strConfigFile = uri.LocalPath;
 					settings.dataSource= strConfigFile;
@@ -647,10 +647,10 @@ namespace valdelin.ds
 						{
 							if (nextStatSet != null)
 							{
-								StatConsumerSkeleton.StatValue statValue = new StatConsumerSkeleton.StatValue();
-								statValue.type = 0;
-								statValue.intValue = long.MaxValue;
-								nextStatSet.stats.Add(statValue);
+								StatConsumerSkeleton.StatValue missingValue = new StatConsumerSkeleton.StatValue();
+								missingValue.type = 0;
+								missingValue.intValue = long.MaxValue;
+								nextStatSet.stats.Add(missingValue);
 							}
 						}
 					}

@@ -4,8 +4,8 @@ using System.Data;
 using System.Collections;
 using valdelin.ct;
 using valdelin.tscs;
-using valdelin.tscs.StatConsumerSkeleton;
-using valdelin.tscs.StatViewSkeleton;
+using static valdelin.tscs.StatConsumerSkeleton;
+using static valdelin.tscs.StatViewSkeleton;
 
 namespace valdelin.ds
 {
@@ -14,8 +14,8 @@ namespace valdelin.ds
   /// </summary>
   public class TestResult : TestBase, IDisposable
   {
-    protected TestResultTable m_tblTestResult=null;
-    protected StatConsumerTable m_tblStatConsumer=null;
+    internal TestResultTable m_tblTestResult=null;
+    internal StatConsumerTable m_tblStatConsumer=null;
     protected bool m_useDB=false;
     public void Dispose() {
       Dispose(true);
@@ -329,7 +329,7 @@ namespace valdelin.ds
     protected ArrayList m_statConsumerList;
     protected Hashtable m_iidMap = null;
     protected ArrayList m_IIDList = null;
-    protected TestResultStatSetTable m_tblStatSet=null;
+    internal TestResultStatSetTable m_tblStatSet=null;
     public void LogStats(StatSetList i_statSetList)
     {
       Services.Log.Write("ds.TestResult.LogStats()", Log.eLevel.kTrace);

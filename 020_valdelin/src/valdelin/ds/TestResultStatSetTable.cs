@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using valdelin.ct;
-using Curl.Dyn;
 using valdelin.ds;
 using System.Collections;
 
@@ -488,7 +487,7 @@ namespace valdelin.ds
 			// consumer, in SeqNum order.
 			string iCommandText = @"SELECT i.IID, i.TestResultId, i.FilterListId, i.StatConsumerId, i.SeqNum, i.StatId, 
             i. ChangeMsgTimeStamp, i.StatSpecCaption as StatViewCaption, i.statSpecIndex_View, i.FilterGroupTooltip as StatViewToolTip ,
-            i.ResultIndex, s.[Name] As StatName, t.[Name] As StatSourceType, f.[Name] As FilterGroupCaption
+            i.ResultIndex, s.Name As StatName, t.Name As StatSourceType, f.Name As FilterGroupCaption
             FROM vwIID i left outer join Stats_MD s ON i.StatId = s.StatId
             full outer join StatSourceTypes_MD t ON s.StatSourceTypeId = t.StatSourceTypeId
             left outer join FilterLists f ON i.FilterListId = f.FilterListId

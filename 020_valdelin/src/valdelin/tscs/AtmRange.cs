@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using valdelin.ct;
 using valdelin.tscs;
-using valdelin.mp;
 using valdelin.scs;
 using System.Collections;
 
@@ -386,7 +385,7 @@ namespace valdelin.tscs {
 		/// </summary>
 		private void macChanging(object i_sender, ValueChangeEvent i_event)
 		{
-			string validateResult=ValidateUtils.Check.MacAddress((string)i_event.NewValue);
+			string validateResult=ct.ValidateUtils.Check.MacAddress((string)i_event.NewValue);
 			if (validateResult!=null)
 				throw new ValidationException("Valdelin.Property.Invalid.MacAddress", new object[] {i_event.PropertyName, (string)i_event.NewValue, validateResult});
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using valdelin.ct;
 using valdelin.tscs;
-using valdelin.mp;
 using valdelin.scs;
 using System.Collections;
 

@@ -1,9 +1,5 @@
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.log;
-using valdelin.sci;
-using valdelin.system;
-using valdelin.tscs.xstblClient;
 //======================================================================
 	//  C#    SSSSSSSSSS    CCCCCCCCCC      SSSSSSSSSS   KK        KK
 	// C# C#  S            CC            SS            KK      KK

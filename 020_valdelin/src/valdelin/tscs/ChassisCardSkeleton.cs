@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using valdelin.ct;
-using valdelin.pkgManager;
 using valdelin.scs;
-using valdelin.sharedClientServer;
 
 namespace valdelin.tscs
 {

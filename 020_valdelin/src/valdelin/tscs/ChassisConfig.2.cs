@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Threading;
 using ixlevik.netmanager;
+using SyncObjectPackage = ixlevik.netmanager.SyncObjectPackage;
 using valdelin.ct;
 
 namespace valdelin.tscs
@@ -36,7 +37,7 @@ namespace valdelin.tscs
 					cc = getNetManager((string)chassisEnumerator.Key);
 					((ConfigChassisOperations)cc).GetPortsInformation(portAddrList,_userName(),out gotPorts);
 				}
-				catch(ixlevik.netmanager.Error e)
+				catch(valdelin.Error e)
 				{
 					failed = true;
 				}

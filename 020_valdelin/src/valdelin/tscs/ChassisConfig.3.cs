@@ -31,7 +31,7 @@ namespace valdelin.tscs
                     so = nm.SetFactoryDefaults_V2((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                     // Waits at most 1000 ms. getPortList is read whatever the outcome, so an
                     // operation that is still running may report only part of its ports.
-                    status = so.Wait((UInt32)1000);
+                    status = so.Wait(1000);
                     ixlevik.netmanager.stPortAddress[] p_addr;
                     so.getPortList(out p_addr);
                     for (int i = 0; i < p_addr.Length; i++)
@@ -40,7 +40,7 @@ namespace valdelin.tscs
                         vecPortList.Add(info);
                     }
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -100,9 +100,9 @@ namespace valdelin.tscs
 					try
 					{
 						so = nm.SetModeDefaults((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
-						status = so.Wait((UInt32)1000);
+						status = so.Wait(1000);
 					}
-					catch (ixlevik.netmanager.Error e)
+					catch (valdelin.Error e)
 					{
 						expandTextAndThrow(e);
 					}
@@ -154,7 +154,7 @@ namespace valdelin.tscs
                 try
                 {
                     so = nm.SetModeDefaults_V2((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
-                    status = so.Wait((UInt32)1000);
+                    status = so.Wait(1000);
                     ixlevik.netmanager.stPortAddress[] p_addr;
                     so.getPortList(out p_addr);
                     for (int i = 0; i < p_addr.Length; i++)
@@ -163,7 +163,7 @@ namespace valdelin.tscs
                         vecPortList.Add(info);
                     }
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -214,7 +214,7 @@ namespace valdelin.tscs
 					{
 						nm.ConfigurePhysical((ixlevik.netmanager.stPortAddress[])iter.Value, xml, _userName());
 					}
-					catch (ixlevik.netmanager.Error e)
+					catch (valdelin.Error e)
 					{
 						expandTextAndThrow(e);
 					}
@@ -266,7 +266,7 @@ namespace valdelin.tscs
                             vecPortList.Add(info);
                         }
                     }
-                    catch (ixlevik.netmanager.Error e)
+                    catch (valdelin.Error e)
                     {
                         expandTextAndThrow(e);
                     }
@@ -380,7 +380,7 @@ namespace valdelin.tscs
                             }
                         }
                     }
-                    catch (ixlevik.netmanager.Error e)
+                    catch (valdelin.Error e)
                     {
                         expandTextAndThrow(e);
                     }
@@ -415,7 +415,7 @@ namespace valdelin.tscs
                 // nm is not checked for null here, unlike the port-based methods.
                 nm.SetBaseAddress(a_chassisIp, a_baseIpAddress, _userName());
             }
-            catch (ixlevik.netmanager.Error e)
+            catch (valdelin.Error e)
             {
                 expandTextAndThrow(e);
             }
@@ -457,7 +457,7 @@ namespace valdelin.tscs
                 {
                     nm.WriteChangesToPort((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -501,7 +501,7 @@ namespace valdelin.tscs
                         nm.ClearTimeStamp(portAddresses, _userName());
                     }
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -523,7 +523,7 @@ namespace valdelin.tscs
                 ixlevik.netmanager.ConfigChassis nm = getNetManager(i_chassisIP);
                 nm.ClearPcpuGrpTimeStamp(_userName());
             }
-            catch (ixlevik.netmanager.Error e)
+            catch (valdelin.Error e)
             {
                 expandTextAndThrow(e);
             }
@@ -694,7 +694,7 @@ namespace valdelin.tscs
                 {
                     nm.StartCapture((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -718,7 +718,7 @@ namespace valdelin.tscs
                 {
                     nm.StopCapture((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -743,7 +743,7 @@ namespace valdelin.tscs
                 {
                     nm.StartTransmit((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -768,7 +768,7 @@ namespace valdelin.tscs
                 {
                     nm.StopTransmit((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -793,7 +793,7 @@ namespace valdelin.tscs
                 {
                     nm.StartLatency((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -817,7 +817,7 @@ namespace valdelin.tscs
                 {
                     nm.StopLatency((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -843,7 +843,7 @@ namespace valdelin.tscs
                 {
                     nm.ClearTimeStamp((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }
@@ -868,7 +868,7 @@ namespace valdelin.tscs
                 {
                     nm.SwitchToCapture((ixlevik.netmanager.stPortAddress[])iter.Value, _userName());
                 }
-                catch (ixlevik.netmanager.Error e)
+                catch (valdelin.Error e)
                 {
                     expandTextAndThrow(e);
                 }

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using valdelin.ct;
 using System.IO;
-using valdelin.NetManagerProxy;
 using ixlevik.netmanager;
-using Middsol.CORBA.Naming;
 using Middsol.CORBA;
 using log4net;
 
@@ -36,7 +34,7 @@ namespace valdelin.tscs
                retPorts.Add(retPort);
              }
              }
-             catch (valdelin.NetManagerProxy.Error e)
+             catch (valdelin.Error e)
              {
                 this.expandTextAndThrow(e);
               }
@@ -80,7 +78,7 @@ namespace valdelin.tscs
                retPorts.Add(retPort);
              }
              }
-             catch (valdelin.NetManagerProxy.Error e)
+             catch (valdelin.Error e)
              {
                 this.expandTextAndThrow(e);
               }
@@ -115,7 +113,7 @@ namespace valdelin.tscs
              {
                 chassis.SwitchToPacketStreams((stPortAddress[])en.Value, _userName());
              }
-             catch (valdelin.NetManagerProxy.Error e)
+             catch (valdelin.Error e)
              {
                 this.expandTextAndThrow(e);
               }
@@ -138,7 +136,7 @@ namespace valdelin.tscs
                 {
                     chassis.SwitchToAdvancedScheduler((stPortAddress[])en.Value, _userName());
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
      }
@@ -162,7 +160,7 @@ namespace valdelin.tscs
              {
                 chassis.SimulateLinkState((stPortAddress[])en.Value, _userName(), linkStateUp);
              }
-             catch (valdelin.NetManagerProxy.Error e)
+             catch (valdelin.Error e)
              {
                 this.expandTextAndThrow(e);
               }
@@ -216,7 +214,7 @@ namespace valdelin.tscs
                     }
                     chassis.EndCaptureFile(exportFileName_TS);
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                 }
@@ -288,7 +286,7 @@ namespace valdelin.tscs
                     }
                     chassis.EndCaptureFile(exportFileName_TS);
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                 }
@@ -319,7 +317,7 @@ namespace valdelin.tscs
                     chassis.GetPortMemory(((stPortAddress[])en.Value)[0], this._userName(),
                                                               out mbytes);
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                 }
@@ -348,7 +346,7 @@ namespace valdelin.tscs
                               retVal.Add(outports[i]);
 
             }
-            catch (valdelin.NetManagerProxy.Error e)
+            catch (valdelin.Error e)
                         {
                this.expandTextAndThrow(e);
             }
@@ -382,7 +380,7 @@ namespace valdelin.tscs
             {
                     chassis.ClearStatistics((stPortAddress[])en.Value, _userName());
             }
-            catch (valdelin.NetManagerProxy.Error e)
+            catch (valdelin.Error e)
             {
                this.expandTextAndThrow(e);
             }
@@ -417,7 +415,7 @@ namespace valdelin.tscs
                  }
 
              }
-             catch (valdelin.NetManagerProxy.Error e)
+             catch (valdelin.Error e)
              {
                 this.expandTextAndThrow(e);
               }
@@ -452,7 +450,7 @@ namespace valdelin.tscs
             {
                   chassis.StartTrafficGeneration((stPortAddress[])en.Value, _userName());
             }
-            catch (valdelin.NetManagerProxy.Error e)
+            catch (valdelin.Error e)
             {
                this.expandTextAndThrow(e);
             }
@@ -475,7 +473,7 @@ namespace valdelin.tscs
             {
                 outString = chassis.InvokeTranslatorModuleFunction(i_chassisHostName, _userName(), i_xmlStream);
             }
-            catch (valdelin.NetManagerProxy.Error e)
+            catch (valdelin.Error e)
             {
                this.expandTextAndThrow(e);
             }
@@ -499,7 +497,7 @@ namespace valdelin.tscs
                 {
                     a_obj = chassis.CreateTMObject(_userName());
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
             {
                     this.expandTextAndThrow(e);
                 }
@@ -540,7 +538,7 @@ namespace valdelin.tscs
                     }
                     a_obj.EndOutputDownload();
                 }
-                    catch (valdelin.NetManagerProxy.Error e)
+                    catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                     }
@@ -653,7 +651,7 @@ namespace valdelin.tscs
                     chassis.fileEndDownLoad(mySessionID);
                     chassis.importPrtFile((stPortAddress[])en.Value, mySessionID);
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                 }
@@ -698,7 +696,7 @@ namespace valdelin.tscs
                     chassis.fileEndDownLoad(mySessionID);
                     chassis.importPrtFile((stPortAddress[])en.Value, mySessionID);
                 }
-                catch (valdelin.NetManagerProxy.Error e)
+                catch (valdelin.Error e)
                 {
                     this.expandTextAndThrow(e);
                 }

@@ -3,7 +3,6 @@ using System;
 namespace valdelin.tscs {
 	using System.Collections;
 	using valdelin.IChassisConfigPackage;
-	using valdelin.IProtocolProcessMgmt;
 	using valdelin.ct;
 	using CfgNetworkManager = ixlevik.netmanager;
 #region class ChassisConfig
@@ -496,7 +495,7 @@ SessionSkeleton.SupportedCardList cardsSupportedByApplication
 	/////////////////////////////////////////////////
 	void FillPortCapabilityVector(
 	
-			ref CapabilityMatrix[] result,
+			ref valdelin.IChassisConfigPackage.CapabilityMatrix[] result,
 			ixlevik.netmanager.CapabilityMatrix[]  input
 		
 	)

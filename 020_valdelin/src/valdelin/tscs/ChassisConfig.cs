@@ -5,8 +5,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
 using valdelin.IChassisConfigPackage;
-using StatEngineProxyPackage;
-using StatEngineProxy;
 using valdelin.ct;
 using ixlevik.netmanager;
 using Middsol.CORBA;
@@ -403,12 +401,12 @@ namespace valdelin.tscs
                     Console.WriteLine(e.ToString());
                     throwCannotConnect(iterator.Key, e.ToString());
                 }
-                // The first port that is not Up, across all chassis, ends the search, so downPorts
-                // names just one port, and which one depends on the order of the Hashtable
-                // enumeration.
+                // The first port whose CPU is not ready, across all chassis, ends the search, so
+                // downPorts names just one port, and which one depends on the order of the
+                // Hashtable enumeration.
                 foreach (PortInformation p in pInfo)
                 {
-                    if (p.portStatus != PortStatus.Up)
+                    if (p.portStatus != PortCpuStatus.kCpuReady)
                     {
                         downPorts = "chassis: " + (string)iterator.Key
                                     + " port id: " + p.portId;
@@ -504,9 +502,9 @@ namespace valdelin.tscs
                 for (int i = 0; i < portInfo.Length; ++i)
                 {
                     stPort info = portInfo[i];
-                    // Only kLinkDown counts as down here; loopback and PPP-up states are not
+                    // Only LinkDown counts as down here; loopback and PPP-up states are not
                     // listed, unlike IsAnyPortDown, which treats anything other than Up as down.
-                    if (ConvertLinkState(info.linkState) == ChassisConfigSkeleton.eLinkState.kLinkDown)
+                    if (ConvertLinkState(info.linkState) == IChassisConfigPackage.LinkState.LinkDown)
                     {
                         if (portCntr > 0)
                             result += ", ";

@@ -70,6 +70,9 @@ namespace valdelin.tscs
 		#endregion
 		
 		#region Events
+		private ValueChangeHandler m_eventUseConfigLayerV2Changing;
+		private ValueChangeHandler m_eventUseConfigLayerV2Changed;
+
 		/// <summary>
 		/// Add and remove are marked Synchronized, so they lock on this instance. Subscribers
 		/// attached concurrently from other threads are therefore not lost.

@@ -27,11 +27,11 @@ namespace valdelin.tscs {
 				// Internal observers run before the field changes, so they still read the old
 				// value through the getter. They are skipped while the current execution context
 				// has events disabled.
-				if ( useConfigLayerV2_internalObservers != null &&
+				if ( m_eventUseConfigLayerV2Changing != null &&
 				     !valdelin.ct.ExecContext.CurrentContext.DisableEvents ) {
 					// The event carries the field's registered name together with both the old and
 					// the new value.
-					useConfigLayerV2_internalObservers( this,
+					m_eventUseConfigLayerV2Changing( this,
 							new valdelin.ct.ValueChangeEvent( m_useConfigLayerV2.Name, oldVal, value ) );
 				}
 				// The field is written only after the internal observers return. If one of them
@@ -40,9 +40,9 @@ namespace valdelin.tscs {
 				// Public observers are not invoked directly. They are handed to the execution
 				// context's ProcessEvent after the new value is stored, and the DisableEvents flag
 				// is not checked on this path.
-				if ( useConfigLayerV2_publicObservers != null ) {
+				if ( m_eventUseConfigLayerV2Changed != null ) {
 					valdelin.ct.ExecContext.CurrentContext.ProcessEvent(
-							useConfigLayerV2_publicObservers, this,
+							m_eventUseConfigLayerV2Changed, this,
 							new valdelin.ct.ValueChangeEvent(
 									m_useConfigLayerV2.Name, oldVal, value ) );
 				}

@@ -1,6 +1,5 @@
 using System;
  
-using valdelin.db;
 using valdelin.scs;
 using valdelin.ct;
  

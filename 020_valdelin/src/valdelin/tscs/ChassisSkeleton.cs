@@ -2,10 +2,6 @@ using System;
 using System.Collections;
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.log;
-using valdelin.sci;
-using valdelin.system;
-using valdelin.tscs.xstblClient;
 //======================================================================
 	//  C#    SSSSSSSSSS    CCCCCCCCCC      SSSSSSSSSS   KK        KK 
 	// C# C#  S            CC            SS            KK      KK   

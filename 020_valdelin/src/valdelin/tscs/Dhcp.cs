@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 using valdelin.ct;
+using Address = valdelin.ct.Address;
 using IMDirective = valdelin.ct.IMExecutive.IMDirective;
 
 
@@ -432,7 +433,7 @@ namespace valdelin.tscs
 						e.eventMessage = thePortGroup.name
 							+ " DHCP addresses: " 
 							+ ( m_interfaceIdToDhcpInterfaceInfoMap.Count).ToString();
-						m_session.SystemEvent(e);
+						m_session.SystemEvent.Invoke(e);
 					}
 					whenToTell = (m_interfaceIdToDhcpInterfaceInfoMap.Count / 10);
 				}
@@ -734,7 +735,7 @@ namespace valdelin.tscs
 					new SessionSkeleton.EventData();
 				theEvent.eventType = SessionSkeleton.eEventType.kPluginError;
 				theEvent.eventMessage = "Valdelin.Dhcp.LeaseExpired";
-				m_session.SystemEvent(theEvent);
+				m_session.SystemEvent.Invoke(theEvent);
 			}
 		}
 		void performDeleteDiscoveredInfo(XmlElement xmlElement)
@@ -776,7 +777,7 @@ namespace valdelin.tscs
 						new SessionSkeleton.EventData();
 					theEvent.eventType = SessionSkeleton.eEventType.kPluginError;
 					theEvent.eventMessage = "Valdelin.Dhcp.LeaseExpired";
-					m_session.SystemEvent(theEvent);
+					m_session.SystemEvent.Invoke(theEvent);
 				}
 			} 
 			/*
@@ -839,7 +840,7 @@ namespace valdelin.tscs
 						new SessionSkeleton.EventData();
 					theEvent.eventType = SessionSkeleton.eEventType.kPluginError;
 					theEvent.eventMessage = "Valdelin.Dhcp.LeaseExpired";
-					m_session.SystemEvent(theEvent);
+					m_session.SystemEvent.Invoke(theEvent);
 				}
 			}
 		}

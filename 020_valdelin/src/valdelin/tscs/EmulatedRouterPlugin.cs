@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 namespace valdelin.tscs
 {
 	using valdelin.ct;
+	using Address = valdelin.ct.Address;
 
 
 	public class EmulatedRouterPlugin : EmulatedRouterPluginSkeleton

@@ -2,9 +2,6 @@ namespace valdelin.tscs
 {
     using System;
     using System.Collections;
-    using valdelin.svi.sel.api;
-    using valdelin.ct.enums;
-    using valdelin.svi.sel.api.enums;
     using valdelin.scs;
     using valdelin.ct;
 

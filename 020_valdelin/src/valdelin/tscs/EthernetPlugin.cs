@@ -448,5 +448,20 @@ namespace valdelin.tscs {
                 macRange = i_macRange;
             }
         }
+
+        /// <summary>
+        /// Ethernet plugin request for MACs generated from an IP range (autoMacGeneration). This
+        /// is generated in the CreateRangeRequest function.
+        /// </summary>
+        public class RangeRequestAutogenerateFromIp : RangeRequest {
+            public string ipType;
+            public string ipAddress;
+            public string incrementBy;
+            public RangeRequestAutogenerateFromIp(string i_ipType, string i_ipAddress, string i_incrementBy) {
+                ipType = i_ipType;
+                ipAddress = i_ipAddress;
+                incrementBy = i_incrementBy;
+            }
+        }
     }
 }

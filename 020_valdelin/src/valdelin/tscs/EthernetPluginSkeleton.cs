@@ -5,7 +5,6 @@ namespace valdelin.tscs
     using System.Runtime.CompilerServices;
     using valdelin.scs;
     using valdelin.ct;
-    using valdelin.ip;
 
     /// <summary>
     /// Interface for interacting with the EthernetPlugin.

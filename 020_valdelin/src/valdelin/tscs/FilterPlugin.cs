@@ -7,7 +7,6 @@ using log4net.Config;
 using valdelin.ct;
 using log4net.Core;
 using valdelin.scs;
-using valdelin.tscs.decorators;
 
 namespace valdelin.tscs
 {  

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Middsol.CORBA;
 
 using valdelin.ct;
 using ixlevik.netmanager;

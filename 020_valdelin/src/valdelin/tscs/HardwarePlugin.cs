@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using valdelin.tscs;
 using  valdelin.ct;
-using valdelin.evi;
 using valdelin.scs;
-using valdelin.tscs.commands;
-using valdelin.ssl;
 using System.Runtime.CompilerServices;
 
 namespace valdelin.tscs
@@ -47,7 +44,7 @@ public class HardwarePlugin : HardwarePluginSkeleton
         /// </summary>
         static void getChildRequirements(StackElementPlugin i_childElement, Hashtable i_context, System.Collections.ArrayList i_results)
         {
-            IpDistributionInfo[] portList = i_childElement.im_GetDistributionInfoList(i_context);
+            System.Collections.ArrayList portList = i_childElement.im_GetDistributionInfoList(i_context);
 
             foreach (IpDistributionInfo t in portList)
                 i_results.Add(t);

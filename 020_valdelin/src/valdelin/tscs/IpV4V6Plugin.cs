@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 
 using valdelin.ct;
+using Address = valdelin.ct.Address;
 using valdelin.ct.Address;
 using valdelin.scs;
 

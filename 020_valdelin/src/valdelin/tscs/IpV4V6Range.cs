@@ -1,9 +1,8 @@
 using System;
 using System.Collections;
 using valdelin.ct;
-using valdelin.frm;
+using Address = valdelin.ct.Address;
 using valdelin.scs;
-using valdelin.util;
 
 namespace valdelin.tscs
 {

@@ -3,8 +3,6 @@ using System.Collections;
 
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.std;
-using valdelin.services;
 using valdelin.tscs;
 
 namespace valdelin.tscs

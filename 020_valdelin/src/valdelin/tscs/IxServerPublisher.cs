@@ -2708,7 +2708,7 @@ namespace valdelin.tscs
 							{
 								statSpecPaths = new ArrayList();
 
-								if ((int)StatSpec.StatType.saValue == (int)i_statSpec.statType)
+								if ((int)StatSpec.eStatTypeEnum.kArray == (int)i_statSpec.statType)
 								{
 									//saValue
 									if(i_statSpec.indexLast > i_statSpec.index)

@@ -1,4 +1,5 @@
 using valdelin.ct;
+using Address = valdelin.ct.Address;
 using valdelin.scs;
 using System.Text;
 using System.Collections;

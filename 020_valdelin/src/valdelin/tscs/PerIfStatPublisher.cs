@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using valdelin.ct;
 using valdelin.IStatManagerPackage;
-using valdelin.IDataDesignerPackage;
 
 namespace valdelin.tscs
 {

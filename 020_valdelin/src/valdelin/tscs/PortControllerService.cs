@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using valdelin.ct;
+using EventSystem = valdelin.ct.EventSystem;
 using valdelin.IPortGroupPackage;
 
 namespace valdelin.tscs

@@ -1,6 +1,5 @@
 using System.Collections;
 using valdelin.ct;
-using valdelin.ct.PackageManager;
 using valdelin.scs;
 using valdelin.tscs;
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Xml;
 using System.IO;
 using valdelin.ct;
+using Address = valdelin.ct.Address;
 using System.Collections.Specialized;
 using valdelin.IPortGroupPackage;
 using ixlevik.netmanager;
@@ -1473,7 +1474,7 @@ namespace valdelin.tscs {
 						ifInfo.prefix = info.prefix;
 						ifInfo.macAddress = info.mac;
 						ifInfo.isConnectedInterface = info.isConnectedInerface;
-						ifInfo.vlanList = VlanInfo.GetVlanList(info.vlanInfo);
+						ifInfo.vlanList = valdelin.ct.VlanInfo.GetVlanList(info.vlanInfo);
 						infoList.Add(ifInfo);
 					}
 				}
@@ -1603,7 +1604,7 @@ namespace valdelin.tscs {
 					info.prefix = x.prefix;
 					info.macAddress = x.mac;
 					info.isConnectedInterface = x.isConnectedInerface;
-					info.vlanList = VlanInfo.GetVlanList(x.vlanInfo);
+					info.vlanList = valdelin.ct.VlanInfo.GetVlanList(x.vlanInfo);
 				}
 			}
 		}

@@ -6,7 +6,6 @@ using System.Collections;
 using ixlevik.netmanager;
 
 using valdelin.ct;
-using valdelin.ti2;
 
 #endregion //-Using Directives
 
@@ -235,6 +234,36 @@ namespace valdelin.tscs
                 Services.Log.Write(Log.eLevel.kTrace, "PSW: Re-throwing exception");
                 ServerException.RethrowSystemException(exc);
             }
+        }
+
+        /// <summary>
+        /// Registers this watch's PSW client, and the ports it watches on the chassis, with the
+        /// HwManager of the chassis' master; i_needInitialValues asks for the current states
+        /// to be sent at once.
+        /// </summary>
+        public void ApplyToChassis(string i_chassisIp, bool i_needInitialValues)
+        {
+            GenericTestModel l_test = getGenericTestModel();
+            ChassisInfo l_chassis = getChassisInfo(i_chassisIp);
+
+            PSWClientImpl pscImpl = l_test.GetPswClient(this, i_chassisIp);
+            string masterIp = i_chassisIp;
+            ConfigChassis netManager = l_test.PswGetNetManager(i_chassisIp, true,
+                /*lookForMaster*/ !IsChassisWatch, /*connectBoard*/false, ref masterIp);
+            if (netManager == null)
+            {
+                return;
+            }
+            l_chassis.MasterIp = masterIp;
+
+            stPortAddress[] l_ports = new stPortAddress[l_chassis.chassisPorts.Count];
+            for (int i = 0; i < l_ports.Length; i++)
+            {
+                PortGroupSkeleton.Port l_port = (PortGroupSkeleton.Port)l_chassis.chassisPorts[i];
+                l_ports[i] = new stPortAddress(l_port.chassis, (int)l_port.card, (int)l_port.port);
+            }
+            netManager.RegisterPswClient(pscImpl._this(), i_needInitialValues);
+            netManager.AddPswClientWatchInfo(pscImpl._this(), m_stateMask, l_ports);
         }
 
         /// <summary>

@@ -41,6 +41,20 @@ namespace valdelin.tscs
         StatManagerSkeleton.AggregatedStatInfo m_aggregatedStat;
         valdelin.IStatManagerPackage.ResolvedStat m_resolvedStat;
 
+        /// <summary>
+        /// A publisher that a client registered with the StatManager under i_name; its catalog
+        /// and path requests go out as StatManager events.
+        /// </summary>
+        public ProxyPublisher(string i_name, StatManager i_statManager)
+        {
+            m_name = i_name;
+            m_statManager = i_statManager;
+            m_catalogSignal = new AutoResetEvent(false);
+            m_pathSignal = new AutoResetEvent(false);
+            m_aggregatedStat = new StatManagerSkeleton.AggregatedStatInfo();
+            m_resolvedStat = new valdelin.IStatManagerPackage.ResolvedStat();
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -112,7 +126,7 @@ namespace valdelin.tscs
         void sendEvtCatalog()
         {
             m_catalogEventId = getNextEvent();
-            m_statManager.CatalogUpdateEvent(m_catalogEventId, m_name);
+            m_statManager.CatalogUpdateEvent.Invoke(m_catalogEventId, m_name);
         }
 
         void waitForCatalogUpdate()
@@ -219,7 +233,7 @@ namespace valdelin.tscs
                 m_aggregatedStat.filters.Add(o_statFilter);
             }
 
-            m_statManager.PathResolutionEvent(m_pathEventId, m_name, m_aggregatedStat);
+            m_statManager.PathResolutionEvent.Invoke(m_pathEventId, m_name, m_aggregatedStat);
         }
 
         void waitForPathResolution()

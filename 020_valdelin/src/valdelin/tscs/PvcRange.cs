@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using MiddCor.AST.Common;
 using valdelin.ct;
 using valdelin.scs;
 

@@ -1410,12 +1410,12 @@ namespace valdelin.tscs
 				// Display enumerated strings as US English for now
 				if (stat.m_statType == (ushort)StatEngineProxy.eStatTypeSingleton.kString)
 				{
-					statValue.type = (int)StatConsumerSkeleton.StatValue.Type.kString;
+					statValue.type = (int)StatConsumerSkeleton.eStatValueType.kString;
 					statValue.stringValue = stat.m_stringValue;
 				}
 				else
 				{
-					statValue.type = (int)StatConsumerSkeleton.StatValue.Type.kInt;
+					statValue.type = (int)StatConsumerSkeleton.eStatValueType.kInt;
 					statValue.intValue = stat.m_intValue;
 				}
 

@@ -188,7 +188,7 @@ namespace valdelin.tscs
             /* dispatch the stats for screen and file display */
             if ( m_statView.enabled && i_event != null )
             {
-               i_event( m_statView.caption, statSetList );
+               i_event.Invoke( m_statView.caption, statSetList );
             }
          }
       }
@@ -217,7 +217,7 @@ namespace valdelin.tscs
             int i;
             for ( i = 0; i < i_resultSet.changes.Count; i++ )
             {
-               int s = i_resultSet.changes[i].statSpecIndex;
+               int s = (int)i_resultSet.changes[i].statSpecIndex;
                // Results whose statSpecIndex lies beyond this view's table or maps to a negative
                // entry belong to other views and are skipped.
                if ( s < m_registeredStats.Count && ( int )m_registeredStats[s] >= 0 )
@@ -241,13 +241,13 @@ namespace valdelin.tscs
                   change.resultIndex = resultChange.resultIndex;
                   // Translates the shared registered index back to this view's own spec position,
                   // so captions and CSV labels come from this view.
-                  change.statSpecIndex = ( int )m_registeredStats[resultChange.statSpecIndex];
+                  change.statSpecIndex = ( int )m_registeredStats[(int)resultChange.statSpecIndex];
                   change.statSourceType = resultChange.statSourceType;
                   change.statName = resultChange.statName;
                   change.filterGroupCaption = resultChange.filterGroupCaption;
                   change.filterGroupToolTip = resultChange.filterGroupToolTip;
 
-                  StatSpec statSpec = m_statView.statSpecList[change.statSpecIndex];
+                  StatSpec statSpec = m_statView.statSpecList[(int)change.statSpecIndex];
                   change.statSpecCaption = statSpec.caption;
                   change.csvStatLabel = statSpec.csvStatLabel;
                   change.csvFunctionLabel = statSpec.csvFunctionLabel;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using valdelin.ct;
-using valdelin.ct.PackageManager;
 
 namespace valdelin.tscs {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.IO;
 using valdelin.ct;
-using valdelin.ct.PackageManager;
 
 namespace valdelin.tscs
 {

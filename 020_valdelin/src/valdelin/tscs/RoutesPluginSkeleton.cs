@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using valdelin.ct;
-using valdelin.ct.PackageManager;
+using static valdelin.ct.PackageManager;
 using valdelin.scs;
 #pragma warning disable 1591 // ignore warnings about documentation
 

@@ -218,6 +218,7 @@ namespace valdelin.tscs
 		public void DeleteTest(int i_id)
 		{
 			valdelin.ds.Test dsTest = new valdelin.ds.Test();
+			dsTest.Id = i_id;
 			dsTest.Delete();
 		}
 
@@ -231,6 +232,7 @@ namespace valdelin.tscs
 		public void RenameTest(int i_id, string i_name)
 		{
 			valdelin.ds.Test dsTest = new valdelin.ds.Test();
+			dsTest.Id = i_id;
 			dsTest.Rename(i_name);
 		}
 
@@ -273,6 +275,7 @@ namespace valdelin.tscs
 			{
 				mTestInfo = new TestInfo();
 				mTestInfo.id = dsTestInfo.id;
+				mTestInfo.testName = dsTestInfo.testName;
 				mTestInfo.userName = dsTestInfo.userName;
 				mTestInfo.dateTime = dsTestInfo.dateTime;
 				o_testInfoList.Add(mTestInfo);
@@ -313,6 +316,7 @@ namespace valdelin.tscs
 			{
 				mTestInfo = new TestInfo();
 				mTestInfo.id = dsTestInfo.id;
+				mTestInfo.testName = dsTestInfo.testName;
 				mTestInfo.userName = dsTestInfo.userName;
 				mTestInfo.dateTime = dsTestInfo.dateTime;
 				o_testInfoList.Add(mTestInfo);

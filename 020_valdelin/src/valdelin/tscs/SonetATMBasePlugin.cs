@@ -1,6 +1,4 @@
 using valdelin.ct;
-using valdelin.tscs.commands;
-using valdelin.ssl;
 using valdelin.scs;
 
 namespace valdelin.tscs

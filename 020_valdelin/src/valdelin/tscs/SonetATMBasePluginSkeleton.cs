@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using valdelin.ct;
-using valdelin.tscs.commands;
-using valdelin.ssl;
 using valdelin.scs;
 
 namespace valdelin.tscs

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using valdelin;
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.xmlutils;
 
 namespace valdelin.tscs
 {

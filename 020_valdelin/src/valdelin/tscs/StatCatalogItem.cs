@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using valdelin;
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.xmlutils;
 using valdelin.tscs;
 
 

@@ -3,11 +3,6 @@ using System.Collections;
 using valdelin;
 using valdelin.ct;
 using valdelin.scs;
-using valdelin.log;
-using valdelin.Interfaces;
-using valdelin.shared;
-using valdelin.xmlutils;
-using valdelin.platform;
 
 namespace valdelin.tscs
 {

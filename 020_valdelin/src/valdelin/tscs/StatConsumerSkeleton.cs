@@ -3,7 +3,6 @@ using System.Collections;
 using valdelin.IStatManagerPackage;
 using log4net;
 using valdelin.ct;
-using valdelin.ERDefs;
 using valdelin.scs;
 
 namespace valdelin.tscs

@@ -6,12 +6,8 @@ using System.Collections;
 using log4net;
 
 using valdelin.ct;
-using valdelin.tl;
-using valdelin.tsl;
 using valdelin.tscs;
-using valdelin.fu;
 using valdelin.ds;
-using valdelin.cl;
 using valdelin.sep;
 
 namespace valdelin.tscs
@@ -249,7 +245,7 @@ namespace valdelin.tscs
           try
           {
             Console.WriteLine("Clearing StatViewer Data");
-            ClearStatsEvent("");
+            ClearStatsEvent.Invoke("");
             Console.WriteLine("StatViewer Data Cleared");
             Console.WriteLine("Populating Stat Catalog");
             PopulateStatCatalog();
@@ -316,7 +312,7 @@ namespace valdelin.tscs
               changeList.Add(change);
               // Each event takes the next value of m_viewChangeEventId. The id is incremented
               // after use, so the first event carries 0.
-              ViewChangeEvent(m_viewChangeEventId++,changeList);
+              ViewChangeEvent.Invoke(m_viewChangeEventId++,changeList);
            } // end try
            catch (Exception e) 
            {
@@ -341,7 +337,7 @@ namespace valdelin.tscs
             }
             else
             {
-                ViewChangeEvent(m_viewChangeEventId++,i_changeList);
+                ViewChangeEvent.Invoke(m_viewChangeEventId++,i_changeList);
             }
             #endregion Process View Change Request
         }
@@ -449,7 +445,7 @@ namespace valdelin.tscs
                    registerStatViews();
                  }                 
               }
-              ViewChangeEvent(m_viewChangeEventId++,i_changeList);
+              ViewChangeEvent.Invoke(m_viewChangeEventId++,i_changeList);
            }
 
             #endregion Process View Change Request
@@ -514,7 +510,7 @@ namespace valdelin.tscs
         {
             #region Verify Catalog Assumptions Against DataStore
             // Only enabled templates whose StatCatItems are all in the StatCatalog are added as views.
-            if (DataStore.UseDB)
+            if (valdelin.ds.DataStore.UseDB)
             {
                ViewTemplate viewTemplateDB = new ViewTemplate();
                IStatViewTemplatePackage.TemplateInfo[] viewInfoArray = viewTemplateDB.GetList(sessionContext.AppName);
@@ -821,7 +817,7 @@ namespace valdelin.tscs
             registerStatSources();
             #endregion
 
-            CatalogChangeEvent(m_catalogChangeEventId++);
+            CatalogChangeEvent.Invoke(m_catalogChangeEventId++);
         }
         /// <summary>
         /// Returns false when no catalog item has the spec's source type. In that case
@@ -953,7 +949,7 @@ namespace valdelin.tscs
             {
             if (i_eventId < 0)
             {
-                CatalogChangeEvent(m_catalogChangeEventId++);
+                CatalogChangeEvent.Invoke(m_catalogChangeEventId++);
             }
             else
             {

@@ -54,7 +54,7 @@ namespace valdelin.tscs
             int j;
             Console.WriteLine(i_tag + "\n\t" + i_statSpec.statSourceType + ":" + i_statSpec.statName);
             // Index bounds are printed only for array stats; simple stats have no range to show.
-            if( i_statSpec.statType == (long)IStatManagerPackage.Type.array )
+            if( i_statSpec.statType == (long)IStatSpecPackage.eStatType.kArray )
             {
                 Console.WriteLine("ARRAY [" + i_statSpec.index + "-" + i_statSpec.indexLast + "]");
             }
@@ -113,8 +113,8 @@ namespace valdelin.tscs
             statCatalogStat = new StatCatalogStat();
             statCatalogItem.statList.Add(statCatalogStat);
             statCatalogStat.name = "ArrayCounter";
-            statCatalogStat.valueType = (long)IStatManagerPackage.StatValueType.ulong64;
-            statCatalogStat.statType = (long)IStatManagerPackage.Type.array;
+            statCatalogStat.valueType = (long)IStatCatalogStatPackage.eValueType.kCounter;
+            statCatalogStat.statType = (long)IStatSpecPackage.eStatType.kArray;
             statCatalogStat.indexMin = 0;
             // Index range 0 to 10000; SmallArray below uses 0 to 1000.
             statCatalogStat.indexMax = 10 * 1000;
@@ -122,8 +122,8 @@ namespace valdelin.tscs
             statCatalogStat = new StatCatalogStat();
             statCatalogItem.statList.Add(statCatalogStat);
             statCatalogStat.name = "SmallArray";
-            statCatalogStat.valueType = (long)IStatManagerPackage.StatValueType.ulong64;
-            statCatalogStat.statType = (long)IStatManagerPackage.Type.array;
+            statCatalogStat.valueType = (long)IStatCatalogStatPackage.eValueType.kCounter;
+            statCatalogStat.statType = (long)IStatSpecPackage.eStatType.kArray;
             statCatalogStat.indexMin = 0;
             statCatalogStat.indexMax = 1 * 1000;
 
@@ -142,8 +142,8 @@ namespace valdelin.tscs
             statCatalogStat = new StatCatalogStat();
             statCatalogItem.statList.Add(statCatalogStat);
             statCatalogStat.name = m_runState;
-            statCatalogStat.valueType = (long)IStatManagerPackage.StatValueType.ulong64;
-            statCatalogStat.statType = (long)IStatManagerPackage.Type.simple;
+            statCatalogStat.valueType = (long)IStatCatalogStatPackage.eValueType.kCounter;
+            statCatalogStat.statType = (long)IStatSpecPackage.eStatType.kDefault;
 
             poupulateCommonStatFilterList( ref statCatalogItem );
         
@@ -277,6 +277,33 @@ namespace valdelin.tscs
             }
         }
 
+
+        /// <summary>
+        /// Every request gets a dynamic source of its own on the local stat engine, numbered in
+        /// the order of resolution; an array stat gives one path per index from index to
+        /// indexLast, for example "127.0.0.1/Dynamic1:SmallArray[0]".
+        /// </summary>
+        void ResolveDynamicStatPaths( ref IStatManagerPackage.ResolvedStat io_resolvedStat,
+                                      StatSpec i_statSpec,
+                                      StatFilterGroup i_statFilterGroup )
+        {
+            string path = "127.0.0.1/Dynamic" + m_dynamicCounter++ + ":" + i_statSpec.statName;
+
+            if( i_statSpec.statType == (long)IStatSpecPackage.eStatType.kArray )
+            {
+                long last = Math.Max(i_statSpec.index, i_statSpec.indexLast);
+                io_resolvedStat.statPaths = new string[last - i_statSpec.index + 1];
+                for (long i = i_statSpec.index; i <= last; i++)
+                {
+                    io_resolvedStat.statPaths[i - i_statSpec.index] = path + "[" + i + "]";
+                }
+            }
+            else
+            {
+                io_resolvedStat.statPaths = new string[1];
+                io_resolvedStat.statPaths[0] = path;
+            }
+        }
 
         /// <summary>
         /// Dispatch order matters: a name starting with "OSPF" is checked first, so it wins over

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using valdelin.ct;
-using valdelin.db;
 using valdelin.scs;
 
 /*

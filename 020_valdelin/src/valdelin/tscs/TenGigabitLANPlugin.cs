@@ -1,9 +1,6 @@
 using valdelin;
 using valdelin.scs;
-using valdelin.ContentMan;
 using valdelin.ct;
-using valdelin.chassiscontroller;
-using valdelin.device;
 
 namespace valdelin.tscs
 {

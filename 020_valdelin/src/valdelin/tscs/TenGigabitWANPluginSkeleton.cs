@@ -7,7 +7,7 @@ namespace valdelin.tscs {
 
     public abstract class TenGigabitWANPluginSkeleton : CardPlugin {
         public const string kMetaSchema = @"
-            ﻿<?xml version=""1.0"" encoding=""UTF-8""?>
+            <?xml version=""1.0"" encoding=""UTF-8""?>
             
             <Node nodeType=""TenGigabitWANPlugin"" baseType=""CardPlugin"">
             <description>10 Gigabit WAN Ethernet card</description>

@@ -75,12 +75,17 @@ namespace valdelin.tscs
         /// <exclude/>
         public void Shutdown()
         {
+            // The server program stops on a pool thread, so that this call is answered first.
+            // Without a server program (a TestServer made in-process) there is nothing to stop.
+            if (valdelin.tscs.Server.CurrentServer != null)
+            {
+                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(valdelin.tscs.Server.CurrentServer.ShutdownSignal));
+            }
         }
 
         /// <exclude/>
         protected override void Shutdown_impl()
         {
-            // Shutdown has an empty body, so this call has no effect yet.
             Shutdown();
         }
 

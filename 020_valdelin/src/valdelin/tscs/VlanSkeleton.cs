@@ -3,9 +3,6 @@ namespace valdelin.tscs
     using System;
     using System.Collections;
     using System.Runtime.CompilerServices;
-    using valdelin.svi.sel.api;
-    using valdelin.ct.enums;
-    using valdelin.svi.sel.api.enums;
     using valdelin.scs;
     using valdelin.ct;
     

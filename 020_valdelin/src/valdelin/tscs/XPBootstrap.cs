@@ -1,6 +1,5 @@
 using System;
 using valdelin.ct;
-using valdelin._17000;
 
 namespace valdelin.tscs
 {

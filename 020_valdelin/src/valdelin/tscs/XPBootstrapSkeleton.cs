@@ -2,7 +2,6 @@ namespace valdelin.tscs {
     using System;
     using valdelin.ct;
     using valdelin.scs;
-    using valdelin.pers;
     using System.Collections;
     
     /// <summary>

@@ -51,7 +51,7 @@ public class XPUnitTest: XPUnitTestSkeleton
 
         protected override void TestSimpleEvent_impl (string i_aString)
         {
-            MySimpleEvent(i_aString);
+            MySimpleEvent.Invoke(i_aString);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ public class XPUnitTest: XPUnitTestSkeleton
 
             // The struct and list are fresh empty instances, never null, so handlers can read them
             // without a null check.
-            MyEvent(0, 1, 2, 3, false, 9.9, "Rocky and Bullwinkle", new Byte[10], e, new UnitTestStruct(), new UnitTestList());
+            MyEvent.Invoke(0, 1, 2, 3, false, 9.9, "Rocky and Bullwinkle", new Byte[10], e, new UnitTestStruct(), new UnitTestList());
         }   
     
         ///  <summary>
@@ -72,7 +72,7 @@ public class XPUnitTest: XPUnitTestSkeleton
         ///  </summary>
         protected override void TestEvent_impl (sbyte anInt8, short anInt16, int anInt32, long anInt64, bool aBool, double aDouble, string aString, Byte[] anOctets, eUnitTestEnum anEnum, UnitTestStruct aStruct, UnitTestList aList)
         {
-            MyEvent(anInt8, anInt16, anInt32, anInt64, aBool, aDouble, aString, anOctets, anEnum, aStruct, aList);
+            MyEvent.Invoke(anInt8, anInt16, anInt32, anInt64, aBool, aDouble, aString, anOctets, anEnum, aStruct, aList);
         }
 
     /// <summary>

@@ -7,11 +7,9 @@ using log4net.Appender;
 using log4net.Layout;
 
 using valdelin.tscs;
-using valdelin.ns;
 using valdelin.ct;
-using valdelin.ct.PackageManager;
+using static valdelin.ct.PackageManager;
 using valdelin.scs;
-using valdelin.servercore.Trace;
 
 namespace valdelin.tscs 
 

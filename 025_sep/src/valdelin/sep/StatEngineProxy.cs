@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using boost;
-using std;
 using System.Threading;
 using System.Runtime.InteropServices;
 
@@ -82,7 +80,7 @@ namespace valdelin.sep
                 public String m_sFullPath;
 
                 //Constructor
-                public unsafe NewRef(StatReference* StatRef, int iResultIndex)
+                public NewRef(StatReference StatRef, int iResultIndex)
                 {
                     m_iResultindex = iResultIndex;
                     m_iForeignId = -1;
@@ -102,20 +100,20 @@ namespace valdelin.sep
 
 
 
-                public unsafe void SetStatRef(StatReference* StatRef)
+                public void SetStatRef(StatReference StatRef)
                 {
                     // Uses the same foreign id bit as StatReferenceProxy.IsForeignId; without it
                     // the id is left at -1.
-                    if (0 != (StatRef->m_type & 2))
-                        m_iForeignId = (int)StatRef->m_ForeignId;
+                    if (0 != (StatRef.m_type & 2))
+                        m_iForeignId = (int)StatRef.m_ForeignId;
                     else
                         m_iForeignId = -1;
 
                     // The token lists are printed into strings so the response no longer needs the
-                    // native reference.
-                    m_sDistPath = new string(std.functions.sprintfull(&StatRef->m_distTokens));
+                    // engine's reference.
+                    m_sDistPath = String.Join(StatReference.LBL_SEPERATOR.ToString(), StatRef.m_distTokens);
 
-                    m_sFullPath = new string(std.functions.sprintfull(&StatRef->m_statReportTokens));
+                    m_sFullPath = String.Join(StatReference.LBL_SEPERATOR.ToString(), StatRef.m_statReportTokens);
                 }
 
                 //Method to Split the full path string into its nodes
@@ -126,7 +124,7 @@ namespace valdelin.sep
                     // An empty path gives an empty list.
                     if (String.Empty != m_sFullPath)
                     {
-                        char[] delimiters = new char[] { functions.LBL_SEPERATOR };
+                        char[] delimiters = new char[] { StatReference.LBL_SEPERATOR };
                         String[] nodeArray = m_sFullPath.Split(delimiters);
                         foreach (String nd in nodeArray)
                         {
@@ -161,11 +159,10 @@ namespace valdelin.sep
         /// Volatile so the worker thread sees the stop request without caching the flag.
         /// </summary>
         protected volatile bool m_stopFlag;						//stop flag for statengine-thread
-        protected unsafe std.connNameIteratorVector* m_connectedSourceNames;
-        protected unsafe mutex* m_mutex;	//mutex object
+        protected ArrayList m_connectedSourceNames;
+        protected Object m_mutex;	//mutex object
         protected ArrayList m_statResponses;
-        protected unsafe StatResponseValue* m_statResults;
-        protected unsafe StatEngineExt* m_statEngine;	//stat engine object
+        protected StatEngineExt m_statEngine;	//stat engine object
 
         protected Thread statProcessThread;
         public virtual void stopThread()

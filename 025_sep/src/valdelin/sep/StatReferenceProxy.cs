@@ -1,126 +1,127 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace valdelin.sep
 {
     public class StatReferenceProxy // the purpose of the Proxy class is to manage the release of memory
     {
-        unsafe StatReference* m_statRef;
-        unsafe sbyte* name;
+        StatReference m_statRef;
 
-        /// <summary>
-        /// Returns a managed copy of the native name; the native buffer returned for the id is not
-        /// freed here.
-        /// </summary>
-        public static unsafe String FunctionIdToName(eFunctionIdProxy i_functionId)
+        public static String FunctionIdToName(eFunctionIdProxy i_functionId)
         {
-            sbyte* szname;
-            szname = StatReference.FunctionIdToName(((StatReference.eFunctionId)i_functionId));
-            return new string(szname);
+            return StatReference.FunctionIdToName(((StatReference.eFunctionId)i_functionId));
         }
 
-        public unsafe StatReferenceProxy()
+        public StatReferenceProxy()
         {
-            // The native reference lives in unmanaged memory so its address stays fixed for the
-            // engine; this class never frees that block.
-            m_statRef = (StatReference*)Marshal.AllocHGlobal(sizeof(StatReference)).ToPointer();
-            *m_statRef = new StatReference();
+            m_statRef = new StatReference();
         }
 
-        public unsafe void SetAsDirect(String pzName)
+        // A reference to the stat at the path
+        public StatReferenceProxy(String pzName)
+            : this()
         {
-            // The name is copied to a temporary ANSI buffer, passed to the native call, then freed
-            // before returning, so the native side must copy it if it keeps it.
-            IntPtr lptr = Marshal.StringToHGlobalAnsi(pzName);
-            sbyte* name = (sbyte*)lptr.ToPointer();
+            SetAsDirect(pzName);
+        }
+
+        public void SetAsDirect(String pzName)
+        {
             if (null != m_statRef)
             {
-                m_statRef->SetAsDirect(name);
+                m_statRef.SetAsDirect(pzName);
             }
-            IntPtr freePtr = new IntPtr(name);
-            Marshal.FreeHGlobal(freePtr);
         }
 
-        public unsafe void SetAsFunction(String i_functionName, ushort i_id)
+        public void SetAsFunction(String i_functionName, ushort i_id)
         {
-            IntPtr lptr = Marshal.StringToHGlobalAnsi(i_functionName);
-            sbyte* name = (sbyte*)lptr.ToPointer();
             // Only the low byte of the id is kept; an id of 256 becomes 0.
             byte functionId = (byte)i_id;
             if (null != m_statRef)
             {
-                m_statRef->SetAsFunction(name, functionId);
+                m_statRef.SetAsFunction(i_functionName, functionId);
             }
-            IntPtr freePtr = new IntPtr(name);
-            Marshal.FreeHGlobal(freePtr);
         }
 
-        public unsafe void AddParameter(StatReferenceProxy i_stRef)
+        public void AddParameter(StatReferenceProxy i_stRef)
         {
-            // Passes the raw native pointer of the child, so the child proxy must stay alive while
-            // this reference uses it.
-            StatReference* statRef = i_stRef.getRef();
+            // Passes the engine reference of the child, so the child's later changes show in
+            // this reference.
+            StatReference statRef = i_stRef.getRef();
 
             if (null != statRef && null != m_statRef)
-                m_statRef->AddParameter(statRef);
+                m_statRef.AddParameter(statRef);
         }
 
-        public unsafe Boolean IsForeignId()
+        public void SetForeignId(uint i_id)
+        {
+            if (null != m_statRef)
+                m_statRef.SetForeignId(i_id);
+        }
+
+        public void SetIndex(uint i_index)
+        {
+            if (null != m_statRef)
+                m_statRef.SetIndex(i_index);
+        }
+
+        public Boolean IsForeignId()
         {
             // Bit 1 of m_type marks a foreign id; a type of 2 or 3 gives true.
-            if (null != m_statRef && ((m_statRef->m_type & 2) >> 1) != 0)
+            if (null != m_statRef && ((m_statRef.m_type & 2) >> 1) != 0)
                 return true;
             return false;
         }
 
-        public unsafe uint GetForeignId()
+        public uint GetForeignId()
         {
             if (null != m_statRef)
-                return m_statRef->m_ForeignId;
+                return m_statRef.m_ForeignId;
             else
                 return 0;
         }
 
-        public unsafe Boolean IsIndex()
+        public Boolean IsIndex()
         {
             // Bit 4 of m_type marks an index; a type of 16 gives true.
-            if (null != m_statRef && ((m_statRef->m_type & 16) >> 4) != 0)
+            if (null != m_statRef && ((m_statRef.m_type & 16) >> 4) != 0)
                 return true;
             return false;
         }
 
-        public unsafe uint GetIndex()
+        public uint GetIndex()
         {
             if (null != m_statRef)
-                return m_statRef->m_Index;
+                return m_statRef.m_Index;
             else
                 return 0;
         }
 
-        public unsafe StatReference* getRef() { return m_statRef; }
+        public StatReference getRef() { return m_statRef; }
 
         /// <summary>
-        /// Values mirror the native function ids one to one, since FunctionIdToName casts between
-        /// the two enums directly.
+        /// Values mirror the engine's function ids one to one, since FunctionIdToName casts between
+        /// the two enums directly. 1 to 3 interpolate, give the interpolated rate and the rate;
+        /// 5 to 8 the maximum, minimum, average and weighted average over time; 9 to 13 the sum,
+        /// maximum, minimum, average and weighted average over the parameters; 14 and 15 the run
+        /// state aggregations.
         /// </summary>
         public enum eFunctionIdProxy
         {
-            kNullProxy = 0,
-            kInterpolateProxy = 1,
-            kInterpolatedRateProxy = 2,
-            kRateProxy = 3,
-            kSmoothProxy = 4,
-            kIntervalMaxProxy = 5,
-            kIntervalMinProxy = 6,
-            kIntervalAvgProxy = 7,
-            kIntervalWeightedAvgProxy = 8,
-            kVectorSumProxy = 9,
-            kVectorMaxProxy = 10,
-            kVectorMinProxy = 11,
-            kVectorAvgProxy = 12,
-            kVectorWeightedAvgProxy = 13,
-            kVectorRunStateAggProxy = 14,
-            kVectorRunStateAggIgnoreRampProxy = 15
+            kInvalidFunction = 0,
+            kSequential = 1,
+            kDerivative = 2,
+            kDifferentiate = 3,
+            kSmooth = 4,
+            kMax = 5,
+            kMin = 6,
+            kActualAverage = 7,
+            kWeightedAverage = 8,
+            kAggregateSum = 9,
+            kAggregateMax = 10,
+            kAggregateMin = 11,
+            kAggregateAverage = 12,
+            kSafeWeightedAverage = 13,
+            kTimeAccumulateStat = 14,
+            kTimeAccumulateNoRampStat = 15
         };
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using System.Runtime.InteropServices;
+using System.Collections;
 
 namespace valdelin.sep
 {
@@ -7,20 +7,16 @@ namespace valdelin.sep
     //Request.
     public class StatRequestProxy // the purpose of the Proxy class is to manage the release of memory
     {
-        unsafe StatRequest* m_statRequest;
+        StatRequest m_statRequest;
 
-        public unsafe StatRequestProxy(StatEngine* pEngine, uint dwRequestId)
+        public StatRequestProxy(StatEngine pEngine, uint dwRequestId)
         {
-            // The request is built in unmanaged memory with a fixed address; this class never
-            // frees it.
-            m_statRequest = (StatRequest*)Marshal.AllocHGlobal(sizeof(StatRequest)).ToPointer();
-            *m_statRequest = new StatRequest(pEngine, dwRequestId);
+            m_statRequest = new StatRequest(pEngine, dwRequestId);
         }
 
-        public unsafe StatRequestProxy(StatEngine* pEngine)
+        public StatRequestProxy(StatEngine pEngine)
         {
-            m_statRequest = (StatRequest*)Marshal.AllocHGlobal(sizeof(StatRequest)).ToPointer();
-            *m_statRequest = new StatRequest(pEngine);
+            m_statRequest = new StatRequest(pEngine);
 
         }
         //default constructor
@@ -33,14 +29,14 @@ namespace valdelin.sep
         public unsafe Boolean Register()
         {
             if (null != m_statRequest)
-                return m_statRequest->Register();
+                return m_statRequest.Register();
             return false;
         }
 
         public unsafe Boolean Deregister()
         {
             if (null != m_statRequest)
-                return m_statRequest->Deregister();
+                return m_statRequest.Deregister();
             return false;
         }
 
@@ -50,7 +46,7 @@ namespace valdelin.sep
             {
                 // A request counts as changable while it is registered or in the middle of
                 // registering or deregistering.
-                int iChangable = (m_statRequest->m_registered == true || m_statRequest->m_registering == true || m_statRequest->m_deregistering == true) ? 1 : 0;
+                int iChangable = (m_statRequest.m_registered == true || m_statRequest.m_registering == true || m_statRequest.m_deregistering == true) ? 1 : 0;
                 return (iChangable != 0);
             }
             return false;
@@ -60,53 +56,78 @@ namespace valdelin.sep
         {
             // Throws if the reference proxy is null; a proxy with no native reference just yields
             // false.
-            StatReference* statref = @ref.getRef();
+            StatReference statref = @ref.getRef();
             if (null != statref && null != m_statRequest)
-                return m_statRequest->AddReference(statref);
+                return m_statRequest.AddReference(statref);
             return false;
+        }
+
+        // Adds each StatReferenceProxy of the list; false when one of them is not added.
+        public Boolean AddReferences(ArrayList i_refs)
+        {
+            Boolean added = true;
+            foreach (StatReferenceProxy @ref in i_refs)
+                added = AddReference(@ref) && added;
+            return added;
         }
 
         public unsafe Boolean RemoveReference(StatReferenceProxy @ref)
         {
-            StatReference* statref = @ref.getRef();
+            StatReference statref = @ref.getRef();
             if (null != statref && null != m_statRequest)
-                return m_statRequest->RemoveReference(statref);
+                return m_statRequest.RemoveReference(statref);
             return false;
         }
 
         public unsafe Boolean IsResultEnabled(uint index)
         {
             if (null != m_statRequest)
-                return m_statRequest->IsResultEnabled(index);
+                return m_statRequest.IsResultEnabled(index);
+            return false;
+        }
+
+        // The indexes (uint) are the foreign ids of the results to publish again.
+        public Boolean EnableResults(ArrayList i_indexes)
+        {
+            if (null != m_statRequest)
+                return m_statRequest.EnableResults(i_indexes);
+            return false;
+        }
+
+        // The indexes (uint) are the foreign ids of the results to publish no more.
+        public Boolean DisableResults(ArrayList i_indexes)
+        {
+            if (null != m_statRequest)
+                return m_statRequest.DisableResults(i_indexes);
             return false;
         }
 
         public unsafe Boolean Start()
         {
             if (null != m_statRequest)
-                return m_statRequest->Start();
+                return m_statRequest.Start();
             return false;
         }
 
         public unsafe Boolean Stop()
         {
             if (null != m_statRequest)
-                return m_statRequest->Stop();
+                return m_statRequest.Stop();
             return false;
         }
         //gets
-        public unsafe uint GetId() { if (null != m_statRequest) return m_statRequest->m_id; return 100000; }
+        public unsafe uint GetId() { if (null != m_statRequest) return m_statRequest.m_id; return 100000; }
         public unsafe uint GetReferencesCount()
         {
             if (null != m_statRequest)
-                return m_statRequest->GetReferencesCount();
+                return m_statRequest.GetReferencesCount();
             // 0 means either no native request or an empty request.
             return 0;
         }
         public unsafe uint GetPeriod()
         {
             if (null != m_statRequest)
-                return m_statRequest->GetPeriod();
+                return m_statRequest.GetPeriod();
             return 0;
         }
 
@@ -114,7 +135,7 @@ namespace valdelin.sep
         public unsafe Boolean SetPeriod(uint dwPeriod)
         {
             if (null != m_statRequest)
-                return m_statRequest->SetPeriod(dwPeriod);
+                return m_statRequest.SetPeriod(dwPeriod);
             return false;
         }
     }

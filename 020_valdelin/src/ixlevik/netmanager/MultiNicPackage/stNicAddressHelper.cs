@@ -44,9 +44,6 @@ namespace ixlevik.netmanager.MultiNicPackage {
         /// and nicId as longs.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, stNicAddress s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             outpStream.write_string(s.chassisIp);
             outpStream.write_long(s.cardId);
             outpStream.write_long(s.portId);

@@ -46,15 +46,12 @@ namespace ixlevik.netmanager.MultiNicPackage {
         /// order, and physicalType is written last through its own helper.
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, stNic s) {
-            if (s == null) {
-                throw new Middsol.CORBA.BAD_PARAM();
-            }
             outpStream.write_long(s.nicId);
             outpStream.write_string(s.typeName);
             outpStream.write_long(s.linkState);
             outpStream.write_long(s.speed);
             outpStream.write_long(s.duplex);
-            ixlevik.netmanager.MultiNicPackage.Layer1TypeHelper.write(outpStream, s.physicalType);
+            ixlevik.netmanager.Layer1TypeHelper.write(outpStream, s.physicalType);
         }
 
         /// <summary>
@@ -69,7 +66,7 @@ namespace ixlevik.netmanager.MultiNicPackage {
             value.linkState = inpStream.read_long();
             value.speed = inpStream.read_long();
             value.duplex = inpStream.read_long();
-            value.physicalType = ixlevik.netmanager.MultiNicPackage.Layer1TypeHelper.read(inpStream);
+            value.physicalType = ixlevik.netmanager.Layer1TypeHelper.read(inpStream);
 
             return value;
         }

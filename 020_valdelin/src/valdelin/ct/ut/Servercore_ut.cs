@@ -34,7 +34,7 @@ namespace valdelin.ct.ut
                     s += item;
                 }
 
-                Assert.AreEqual(ideal, s, error_message);
+                NUnit.Framework.Assert.AreEqual(ideal, s, error_message);
             }
             //--------------------------------------------------------------------------
             [Test]
@@ -57,7 +57,7 @@ namespace valdelin.ct.ut
                     s += item;
                 }
 
-                Assert.AreEqual(ideal, s, error_message);
+                NUnit.Framework.Assert.AreEqual(ideal, s, error_message);
             }
             //--------------------------------------------------------------------------
         }

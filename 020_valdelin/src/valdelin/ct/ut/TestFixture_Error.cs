@@ -1,7 +1,6 @@
 using NUnit.Framework;
 
 using valdelin.ct;
-using LUnit;
 
 namespace valdelin.ct.ut
 {
@@ -9,9 +8,8 @@ namespace valdelin.ct.ut
 	public class TestFixture_Error_Verify_Basic
 	{
     [NUnit.Framework.Test()]
-    [NUnit.Framework.ExpectedException(typeof(Assert.AssertException))]
     public void Test_Failure() {
-			Assert.Verify(false);
+			NUnit.Framework.Assert.Throws<Assert.AssertException>(() => Assert.Verify(false));
     }
     /// <summary>
     /// Has no Test attribute, so the runner never runs it. If no ServerException is thrown it also
@@ -33,10 +31,9 @@ namespace valdelin.ct.ut
 	[NUnit.Framework.TestFixture]
 	public class TestFixture_Error_Assert_Basic
 	{
-    [NUnit.Framework.ExpectedException(typeof(Assert.AssertException))]
     [NUnit.Framework.Test()]
     public void Test_Failure() {
-			Assert.Verify(false);
+			NUnit.Framework.Assert.Throws<Assert.AssertException>(() => Assert.Verify(false));
     }
     [NUnit.Framework.Test()]
     public void Test_OK() {

@@ -3,7 +3,6 @@ using System;
 using NUnit.Framework;
 
 using valdelin.ct;
-using LUnit;
 using valdelin.ct.EventSystem;
 
 namespace valdelin.ct.ut
@@ -12,7 +11,7 @@ namespace valdelin.ct.ut
 	public class TestFixture_EventSystem
 	{
 
-    public class myTimerHandler : TimerHandler
+    public class myTimerHandler : EventSystem.TimerHandler
     {
       public DateTime  m_EventTime;
       public DateTime  m_CreateTime;

@@ -1,7 +1,6 @@
 using NUnit.Framework;
 
 using valdelin.ct;
-using LUnit;
 
 namespace valdelin.ct.ut
 {

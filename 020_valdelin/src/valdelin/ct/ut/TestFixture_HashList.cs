@@ -3,7 +3,6 @@ using System;
 using NUnit.Framework;
 
 using valdelin.ct;
-using LUnit;
 using valdelin.ct.EventSystem;
 
 namespace valdelin.ct.ut

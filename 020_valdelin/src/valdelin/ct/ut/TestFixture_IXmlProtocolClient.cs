@@ -5,7 +5,6 @@ using NUnit.Framework;
 using System.Threading;
 
 using valdelin.ct;
-using LUnit;
 
 namespace valdelin.ct.ut
 {

@@ -2,8 +2,6 @@ using System;
 
 using NUnit.Framework;
 
-using LUnit;
-using valdelin.toolkit;
 
 namespace valdelin.ct.ut
 {
@@ -43,18 +41,13 @@ namespace valdelin.ct.ut
         }
     }
     /// <summary>
-    /// A null id must throw ArgumentNullException, so the assert after the call is never reached.
+    /// A null id must throw ArgumentNullException.
     /// </summary>
     [NUnit.Framework.Test()]
-    [NUnit.Framework.ExpectedException(typeof(ArgumentNullException))]
     public void Test_NullIncidentId ( )
     {
         LUnit.VerboseF("null incident id");
-        string incidentId = null;
-        string expected = incidentId;
-        string actual   = MessageDB.GetErrorMessage(null);
-        string msg      = "lookup of null incidentId failed";
-        NUnit.Framework.Assert.AreEqual(expected, actual, msg );
+        NUnit.Framework.Assert.Throws<ArgumentNullException>(() => MessageDB.GetErrorMessage(null));
     }
   }
 }

@@ -90,7 +90,7 @@ namespace valdelin.ds.ut
                 // create the stat consumer IID map...
                 Hashtable IIDMap = new Hashtable();
                 // The keys are string positions "0" to "2" that map onto the result ids, matching
-                // the position values set on dci below.
+                // the position and resultIndex values set on dci below.
                 IIDMap.Add("0", resultId1);
                 IIDMap.Add("1", resultId2);
                 IIDMap.Add("2", resultId3);
@@ -101,6 +101,7 @@ namespace valdelin.ds.ut
                 // and label change between them, so the other fields carry over from this first
                 // setup.
                 dci.position = (long)0;
+                dci.resultIndex = 0;
                 dci.statSpecIndex = 0;
                 dci.statName = "Stat1";
                 dci.csvStatLabel = ":Stat1";
@@ -115,6 +116,7 @@ namespace valdelin.ds.ut
 
                 // save another IIDmap to database
                 dci.position = (long)1;
+                dci.resultIndex = 1;
                 dci.statSpecIndex = 1;
                 dci.statName = "Stat2";
                 dci.csvStatLabel = ":Stat2";
@@ -122,6 +124,7 @@ namespace valdelin.ds.ut
 
                 // save another IIDmap to database
                 dci.position = (long)2;
+                dci.resultIndex = 2;
                 dci.statSpecIndex = 2;
                 dci.statName = "Stat3";
                 dci.csvStatLabel = ":Stat3";
@@ -228,6 +231,8 @@ namespace valdelin.ds.ut
                     // Split on '\n' counts the pieces between line breaks, so a trailing newline
                     // adds one empty final element to the total.
                     Assert.AreEqual(14, fields.Length);
+                    // The stored values of the first timestamp, one column per stat.
+                    Assert.AreEqual("0,55,105,77", fields[6]);
                 }
                 finally
                 {

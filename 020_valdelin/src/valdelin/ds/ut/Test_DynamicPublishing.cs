@@ -3,6 +3,7 @@ using NUnit.Framework;
 using valdelin.ds.ut;
 using valdelin.tscs;
 using valdelin.ct;
+using Assert = NUnit.Framework.Assert;
 
 namespace valdelin.ds.ut
 {
@@ -81,7 +82,7 @@ namespace valdelin.ds.ut
                m_test = TestServerPrivate.CreateUnitTest();
                // Stat-only mode with database logging on is what lets the view's stats reach the
                // data store.
-               m_test.mode = (int) Test.TestMode.statOnly;
+               m_test.mode = (int) valdelin.tscs.Test.eMode.kMonitor;
                m_test.statManager.dbLogging=true;
             }
          }
@@ -112,7 +113,7 @@ namespace valdelin.ds.ut
       [Test]
       public void SimpleView_RunTest()
       {
-         using( ExecContext ec = new ExecContext(null) )
+         using( ExecContext ec = new ExecContext((ISession)null) )
          {
             if( m_useDB == true )
             {

@@ -119,5 +119,21 @@ namespace valdelin.ds.ut
             }
          }
       }
+
+      [Test]
+      public void TestArchive()
+      {
+         if ( DataStore.UseDB )
+         {
+            // An archived result is marked archived and is still read through its Archives entry.
+            m_tblTestResult.m_id = 0;
+            int testResultId = m_tblTestResult.Create( 1, "2.0", "unitTesting Test", "myName", "<XML></XML>", "" );
+            System.Collections.ArrayList ids = new System.Collections.ArrayList();
+            ids.Add( testResultId );
+            new archive( m_controller1.ArchiveSourceServerName, m_controller1.ArchiveSourceCatalogName ).ArchiveTestResults( ids );
+            Assert.AreEqual( 1, m_tblTestResult.GetIsArchivedSetting( testResultId ) );
+            Assert.AreEqual( @"<XML></XML>", m_tblTestResult.GetXML( testResultId ) );
+         }
+      }
    } //class Test_tbl_TestResultTable
 }

@@ -128,5 +128,23 @@ namespace valdelin.ds.ut
             }
          }
       }
+
+      [Test]
+      public void TestListThroughApplication()
+      {
+         if ( DataStore.UseDB )
+         {
+            // A test saved by name under the server's application is listed by name, user and
+            // date range, and the listed id reads its XML back.
+            string name = "unitTesting Test " + System.Guid.NewGuid().ToString();
+            Test test = new Test();
+            test.Create( "ZalraRix", name, "myName", "<XML>saved</XML>", "<AppXML></AppXML>" );
+            valdelin.ISessionPackage.TestInfo[] list = new Application().GetTestList( "ZalraRix", name, "myName", System.DateTime.Today, System.DateTime.MaxValue );
+            Assert.AreEqual( 1, list.Length );
+            Assert.AreEqual( test.Id, list[0].id );
+            Assert.AreEqual( name, list[0].testName );
+            Assert.AreEqual( "<XML>saved</XML>", new Test().Open( list[0].id ) );
+         }
+      }
    } //class Test_tbl_TestTable
 }

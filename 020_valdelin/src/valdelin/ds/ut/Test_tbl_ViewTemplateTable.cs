@@ -148,105 +148,107 @@ namespace valdelin.ds.ut
 		}
 
 		[Test]
-		[ExpectedException(typeof(valdelin.ct.ServerException))]
 		public void SaveAsTemplate_Duplicate()
 		{
-			// With the database off, the test throws the expected exception itself so that
-			// [ExpectedException] is still met.
-			if(!DataStore.UseDB)
+			Assert.Throws<valdelin.ct.ServerException>(() =>
 			{
-				throw new valdelin.ct.ServerException("Test Error");
-			}
+				// With the database off, the test throws the expected exception itself so that
+				// Assert.Throws is still met.
+				if(!DataStore.UseDB)
+				{
+					throw new valdelin.ct.ServerException("Test Error");
+				}
 
-			if(DataStore.UseDB)
-			{
-				int		numRecs;
-				string  xml = "<xml>012345678901234567890123456789</xml>";
+				if(DataStore.UseDB)
+				{
+					int		numRecs;
+					string  xml = "<xml>012345678901234567890123456789</xml>";
 	
-				valdelin.IStatViewTemplatePackage.TemplateInfo info;
-				info.name = "ds.UnitTesting.Duplicate.1";
-				info.statSourceTypes = "S1";
-				info.enabled = true;
-				info.userDefined = true;
-				numRecs = m_tblTemplate.SaveAsTemplate("ZalraRix", info, xml);
-				Assert.AreEqual(1, numRecs);
-
-				// good name to fail - duplicate
-				try
-				{
-					// A second save under the same name must either return 0 rows or raise a
-					// duplicate-key error; 2627 is the duplicate-key code checked for each
-					// provider below.
+					valdelin.IStatViewTemplatePackage.TemplateInfo info;
+					info.name = "ds.UnitTesting.Duplicate.1";
+					info.statSourceTypes = "S1";
+					info.enabled = true;
+					info.userDefined = true;
 					numRecs = m_tblTemplate.SaveAsTemplate("ZalraRix", info, xml);
-					Assert.AreEqual(0, numRecs, "Duplicate key - must fail");
-				}
-				catch(System.Data.SqlClient.SqlException ex)
-				{
-					if(ex.Number == 2627)
+					Assert.AreEqual(1, numRecs);
+
+					// good name to fail - duplicate
+					try
+					{
+						// A second save under the same name must either return 0 rows or raise a
+						// duplicate-key error; 2627 is the duplicate-key code checked for each
+						// provider below.
+						numRecs = m_tblTemplate.SaveAsTemplate("ZalraRix", info, xml);
+						Assert.AreEqual(0, numRecs, "Duplicate key - must fail");
+					}
+					catch(System.Data.SqlClient.SqlException ex)
+					{
+						if(ex.Number == 2627)
+						{
+							Console.WriteLine("********* Expected Exception Caught ********");
+							Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
+								ex.Number, 
+								ex.Message,
+								ex.Source,
+								ex.TargetSite,
+								ex.StackTrace);
+							Console.WriteLine("********************************************");
+						}
+						else throw ex;
+					}
+
+					catch(System.Data.Odbc.OdbcException ex)
+					{
+						if(ex.Errors[0].NativeError == 2627)
+						{
+							Console.WriteLine("********* Expected Exception Caught ********");
+							Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
+								0,
+								ex.Message,
+								ex.Source,
+								ex.TargetSite,
+								ex.StackTrace);
+							Console.WriteLine("********************************************");
+						}
+						else throw ex;
+					}
+
+					catch(System.Data.OleDb.OleDbException ex)
+					{
+						// For OleDb the code compares ErrorCode instead of a native error number.
+						if(ex.ErrorCode == 2627)
+						{
+							Console.WriteLine("********* Expected Exception Caught ********");
+							Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
+								ex.ErrorCode, 
+								ex.Message,
+								ex.Source,
+								ex.TargetSite,
+								ex.StackTrace);
+							Console.WriteLine("********************************************");
+						}
+						else throw ex;
+					}
+
+					catch(valdelin.ct.ServerException ex)
 					{
 						Console.WriteLine("********* Expected Exception Caught ********");
 						Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
-							ex.Number, 
+							ex.Message, 
 							ex.Message,
 							ex.Source,
 							ex.TargetSite,
 							ex.StackTrace);
 						Console.WriteLine("********************************************");
+						throw;
 					}
-					else throw ex;
-				}
 
-				catch(System.Data.Odbc.OdbcException ex)
-				{
-					if(ex.Errors[0].NativeError == 2627)
+					catch(Exception ex)
 					{
-						Console.WriteLine("********* Expected Exception Caught ********");
-						Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
-							0,
-							ex.Message,
-							ex.Source,
-							ex.TargetSite,
-							ex.StackTrace);
-						Console.WriteLine("********************************************");
+						throw ex;
 					}
-					else throw ex;
 				}
-
-				catch(System.Data.OleDb.OleDbException ex)
-				{
-					// For OleDb the code compares ErrorCode instead of a native error number.
-					if(ex.ErrorCode == 2627)
-					{
-						Console.WriteLine("********* Expected Exception Caught ********");
-						Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
-							ex.ErrorCode, 
-							ex.Message,
-							ex.Source,
-							ex.TargetSite,
-							ex.StackTrace);
-						Console.WriteLine("********************************************");
-					}
-					else throw ex;
-				}
-
-				catch(valdelin.ct.ServerException ex)
-				{
-					Console.WriteLine("********* Expected Exception Caught ********");
-					Console.WriteLine("{0} {1}\n{2}.{3}\n{4}", 
-						ex.Message, 
-						ex.Message,
-						ex.Source,
-						ex.TargetSite,
-						ex.StackTrace);
-					Console.WriteLine("********************************************");
-					throw;
-				}
-
-				catch(Exception ex)
-				{
-					throw ex;
-				}
-			}
+			});
 		}
 
 		[Test]

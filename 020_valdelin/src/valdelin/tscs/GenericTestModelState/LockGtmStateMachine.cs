@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using valdelin.ct;
-using valdelin.ct.Device;
 
 namespace valdelin.tscs.GenericTestModelState
 {
@@ -105,7 +104,7 @@ namespace valdelin.tscs.GenericTestModelState
                 SessionSkeleton.EventData data = new SessionSkeleton.EventData();
                 data.eventType = i_newState.GetEventType();
                 Session session = (Session)test.GetParent();
-                session.SystemEvent( data );
+                session.SystemEvent.Invoke( data );
             }
         }
         /***

@@ -1,0 +1,177 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using NUnit.Framework;
+using Clcs = valdelin.clcs;
+
+namespace valdelin.tscs.ut
+{
+    /// <summary>
+    /// ChassisConfig through the client library, against the test server and the stand-in chassis
+    /// (stubs/chassis) that data/netmanagers.ini names "stubchassis".
+    /// </summary>
+    [TestFixture]
+    public class TestFixture_ChassisNetManager
+    {
+        private const string kChassis = "stubchassis";
+        private const int kChassisPort = 9100;
+        private const int kTimeoutMs = 20000;
+        private Process m_chassis;
+        private Clcs.ITransactionContext m_context;
+        private Clcs.GenericTestModel m_model;
+        private Clcs.ChassisConfig m_chassisConfig;
+
+        [TestFixtureSetUp]
+        public void FixtureSetUp()
+        {
+            ProcessStartInfo si = new ProcessStartInfo(Path.Combine(Clcs.ServerProcess.ServerPath, "StandInChassis.exe"));
+            si.UseShellExecute = false;
+            m_chassis = Process.Start(si);
+            waitForChassis();
+
+            Clcs.ServerProcess.Run();
+            m_context = Clcs.TransactionFactory.Factory.CreateTransactionContext();
+            m_context.Init("localhost", Clcs.ServerProcess.Port);
+            Clcs.TestServerPrivate testServer =
+                (Clcs.TestServerPrivate)m_context.CreateOrGetObject(typeof(Clcs.TestServerPrivate), 1L);
+            Clcs.Session session = null;
+            testServer.OpenSession("Chariot", "testuser", "chassis session", 0, ref session);
+            Clcs.Test test = null;
+            session.CreateTest(ref test);
+            m_model = (Clcs.GenericTestModel)test;
+            m_chassisConfig = m_model.chassisConfig;
+        }
+
+        [TestFixtureTearDown]
+        public void FixtureTearDown()
+        {
+            if (m_context != null)
+            {
+                m_context.Close();
+            }
+            if (m_chassis != null && !m_chassis.HasExited)
+            {
+                m_chassis.Kill();
+            }
+        }
+
+        private static void waitForChassis()
+        {
+            for (int waited = 0; waited < kTimeoutMs; waited += 250)
+            {
+                try
+                {
+                    using (TcpClient probe = new TcpClient("127.0.0.1", kChassisPort))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(250);
+                }
+            }
+            throw new Exception("stand-in chassis does not listen on port " + kChassisPort);
+        }
+
+        private static Clcs.ChassisConfig.StringVector ports(params string[] i_ids)
+        {
+            Clcs.ChassisConfig.StringVector result = new Clcs.ChassisConfig.StringVector();
+            foreach (string id in i_ids)
+            {
+                result.Add(id);
+            }
+            return result;
+        }
+
+        private Clcs.ChassisConfig.Port portInfo(string i_id)
+        {
+            Clcs.ChassisConfig.PortVector info = null;
+            m_chassisConfig.GetPortInformation(ports(i_id), ref info);
+            return info[0];
+        }
+
+        [Test]
+        public void TopologyListsCardsPortsAndLinkState()
+        {
+            Clcs.ChassisConfig.XPChassis chassis = null;
+            m_chassisConfig.GetChassisTopology(kChassis, ref chassis);
+
+            Assert.AreEqual(2, chassis.cardVector.Count);
+            Assert.AreEqual("10/100 TXS4", chassis.cardVector[0].typeName);
+            Assert.AreEqual(4, chassis.cardVector[0].portVector.Count);
+            Assert.AreEqual(2, chassis.cardVector[1].portVector.Count);
+            Clcs.ChassisConfig.Port port = chassis.cardVector[1].portVector[1];
+            Assert.AreEqual("stubchassis;2;2", port.uniquePortNo);
+            Assert.AreEqual(Clcs.ChassisConfig.eLinkState.kLinkDown, port.linkSt);
+            Assert.AreEqual("Ethernet", port.layer1Class);
+        }
+
+        [Test]
+        public void TakesAndClearsOwnershipOfTwoPorts()
+        {
+            m_chassisConfig.TakeOwnership(ports("stubchassis;1;1", "stubchassis;1;2"), false);
+            Assert.AreEqual("testuser", portInfo("stubchassis;1;1").owner);
+            Assert.AreEqual("testuser", portInfo("stubchassis;1;2").owner);
+
+            m_chassisConfig.ClearOwnership(ports("stubchassis;1;1", "stubchassis;1;2"), false);
+            Assert.AreEqual("", portInfo("stubchassis;1;1").owner);
+            Assert.AreEqual("", portInfo("stubchassis;1;2").owner);
+        }
+
+        [Test]
+        public void ResetTakesTheLinkOfThePortsDown()
+        {
+            Clcs.ChassisConfig.StringVector resetPorts = ports("stubchassis;2;1", "stubchassis;1;4");
+            m_chassisConfig.ConfigurePhysical(resetPorts, "<Layer1/>");
+            Assert.AreEqual(Clcs.ChassisConfig.eLinkState.kLinkUp, portInfo("stubchassis;2;1").linkSt);
+
+            m_chassisConfig.ResetPortCpu(resetPorts);
+            Assert.AreEqual(Clcs.ChassisConfig.eLinkState.kLinkDown, portInfo("stubchassis;2;1").linkSt);
+            Assert.AreEqual(Clcs.ChassisConfig.eLinkState.kLinkDown, portInfo("stubchassis;1;4").linkSt);
+        }
+
+        [Test]
+        public void PortWatchGetsTheLinkStateChange()
+        {
+            Clcs.PortWatch watch = null;
+            m_model.CreatePortWatch(ref watch);
+            watch.portList.Add("stubchassis;1;3");
+            Clcs.PortWatch.EventList events = new Clcs.PortWatch.EventList();
+            events.Add(Clcs.PortWatch.eEventType.kLink);
+            watch.SetEvents(events);
+
+            ManualResetEvent changed = new ManualResetEvent(false);
+            Clcs.PortGroup.Port eventPort = null;
+            string newValue = null;
+            watch.RegisterStateChanged(delegate(Clcs.PortGroup.Port i_port, Clcs.PortWatch.eEventType i_eventType,
+                                                string i_oldValue, string i_currentValue, Clcs.ClientException i_exception)
+            {
+                eventPort = i_port;
+                newValue = i_currentValue;
+                changed.Set();
+            });
+            watch.Apply();
+
+            m_chassisConfig.ConfigurePhysical(ports("stubchassis;1;3"), "<Layer1/>");
+
+            Assert.IsTrue(changed.WaitOne(kTimeoutMs));
+            Assert.AreEqual(kChassis, eventPort.chassis);
+            Assert.AreEqual(1, eventPort.card);
+            Assert.AreEqual(3, eventPort.port);
+            Assert.AreEqual("1", newValue);
+            watch.Destroy();
+        }
+
+        [Test]
+        public void UnknownChassisCannotBeConnected()
+        {
+            Clcs.ChassisConfig.XPChassis chassis = null;
+            Clcs.ClientException e = Assert.Throws<Clcs.ClientException>(
+                delegate { m_chassisConfig.GetChassisTopology("nosuchchassis", ref chassis); });
+            Assert.AreEqual("Valdelin.NetManagerProxy.CannotConnect", e.ExceptionId);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace ixlevik.netmanager
+{
+    public partial class CapabilityMatrixHelper
+    {
+        /// <summary>
+        /// Lists the members in the order write sends them.
+        /// </summary>
+        public static Middsol.CORBA.TypeCode create_type()
+        {
+            Middsol.CORBA.StructMember[] _members = new Middsol.CORBA.StructMember[2];
+            _members[0] = new Middsol.CORBA.StructMember("portAttrib", ixlevik.netmanager.ePortAttributeHelper.type());
+            _members[1] = new Middsol.CORBA.StructMember("featureBitVector", Middsol.CORBA._ORB.ORB().get_primitive_tc(Middsol.CORBA.TCKind.tk_long));
+            return Middsol.CORBA._ORB.ORB().create_struct_tc(id(), "CapabilityMatrix", _members);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace ixlevik.netmanager.MultiNicPackage
+{
+    public partial class stNicAddressHelper
+    {
+        /// <summary>
+        /// Lists the members in the order write sends them.
+        /// </summary>
+        public static Middsol.CORBA.TypeCode create_type()
+        {
+            Middsol.CORBA.StructMember[] _members = new Middsol.CORBA.StructMember[4];
+            _members[0] = new Middsol.CORBA.StructMember("chassisIp", Middsol.CORBA._ORB.ORB().create_string_tc(0));
+            _members[1] = new Middsol.CORBA.StructMember("cardId", Middsol.CORBA._ORB.ORB().get_primitive_tc(Middsol.CORBA.TCKind.tk_long));
+            _members[2] = new Middsol.CORBA.StructMember("portId", Middsol.CORBA._ORB.ORB().get_primitive_tc(Middsol.CORBA.TCKind.tk_long));
+            _members[3] = new Middsol.CORBA.StructMember("nicId", Middsol.CORBA._ORB.ORB().get_primitive_tc(Middsol.CORBA.TCKind.tk_long));
+            return Middsol.CORBA._ORB.ORB().create_struct_tc(id(), "stNicAddress", _members);
+        }
+    }
+}

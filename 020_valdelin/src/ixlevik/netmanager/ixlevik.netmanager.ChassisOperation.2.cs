@@ -1,0 +1,16 @@
+namespace ixlevik.netmanager
+{
+	public partial class ChassisOperationsHelper
+	{
+		/// <summary>
+		/// Lists the members in the order write sends them.
+		/// </summary>
+		public static Middsol.CORBA.TypeCode create_type()
+		{
+			Middsol.CORBA.StructMember[] _members = new Middsol.CORBA.StructMember[2];
+			_members[0] = new Middsol.CORBA.StructMember("chassisIp", Middsol.CORBA._ORB.ORB().create_string_tc(0));
+			_members[1] = new Middsol.CORBA.StructMember("opList", OperationVectorHelper.type());
+			return Middsol.CORBA._ORB.ORB().create_struct_tc(id(), "ChassisOperations", _members);
+		}
+	}
+}

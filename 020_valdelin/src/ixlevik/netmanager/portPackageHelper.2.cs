@@ -1,0 +1,16 @@
+namespace ixlevik.netmanager
+{
+	public partial class portPackageHelper
+	{
+		/// <summary>
+		/// Lists the members in the order write sends them.
+		/// </summary>
+		public static Middsol.CORBA.TypeCode create_type()
+		{
+			Middsol.CORBA.StructMember[] _members = new Middsol.CORBA.StructMember[2];
+			_members[0] = new Middsol.CORBA.StructMember("portAddr", stPortAddressHelper.type());
+			_members[1] = new Middsol.CORBA.StructMember("packages", stringListHelper.type());
+			return Middsol.CORBA._ORB.ORB().create_struct_tc(id(), "portPackage", _members);
+		}
+	}
+}

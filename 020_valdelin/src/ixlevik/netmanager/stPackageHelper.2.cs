@@ -1,0 +1,15 @@
+namespace ixlevik.netmanager
+{
+    public partial class stPackageHelper
+    {
+        /// <summary>
+        /// Lists the members in the order write sends them.
+        /// </summary>
+        public static Middsol.CORBA.TypeCode create_type()
+        {
+            Middsol.CORBA.StructMember[] _members = new Middsol.CORBA.StructMember[1];
+            _members[0] = new Middsol.CORBA.StructMember("name", Middsol.CORBA._ORB.ORB().create_string_tc(0));
+            return Middsol.CORBA._ORB.ORB().create_struct_tc(id(), "stPackage", _members);
+        }
+    }
+}
