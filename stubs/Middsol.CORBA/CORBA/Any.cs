@@ -7,11 +7,6 @@ namespace Middsol.CORBA
         private TypeCode m_type;
         private Middsol.CORBA.portable.OutputStream m_value;
 
-        public TypeCode type()
-        {
-            return m_type;
-        }
-
         public void type(TypeCode t)
         {
             m_type = t;

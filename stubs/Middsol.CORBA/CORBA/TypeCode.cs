@@ -26,20 +26,5 @@ namespace Middsol.CORBA
             m_members = members;
             m_labels = labels;
         }
-
-        public TCKind kind()
-        {
-            return m_kind;
-        }
-
-        public string id()
-        {
-            return m_id;
-        }
-
-        public string name()
-        {
-            return m_name;
-        }
     }
 }

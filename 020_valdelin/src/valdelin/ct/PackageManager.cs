@@ -122,6 +122,17 @@ namespace valdelin.ct
             {
                 UserDefinedTypeVersion[] result = new UserDefinedTypeVersion[ms_versions.Count];
                 ms_versions.Values.CopyTo( result, 0 );
+                // A class whose base class is instantiated on the server is instantiated there
+                // too (the stack element plugins: their server constructor makes the element id).
+                for( int i = 0; i < result.Length; i++ )
+                {
+                    for( ClassInfo info = (ClassInfo)ms_classes[result[i].name];
+                         info != null && !result[i].serverInstantiate; info = info.parent )
+                    {
+                        if( info.serverInstantiate )
+                            result[i] = new UserDefinedTypeVersion( result[i].name, result[i].version, true );
+                    }
+                }
                 return result;
             }
         }

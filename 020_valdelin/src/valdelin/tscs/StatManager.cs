@@ -84,6 +84,8 @@ namespace valdelin.tscs
 
         private int m_catalogChangeEventId = 0;
         private int m_viewChangeEventId    = 0;
+        // The session that started the manager; its commands run in an ExecContext of it.
+        private ISession          m_session = null;
         #endregion Private Member Variables
 
         /// <summary>
@@ -108,6 +110,9 @@ namespace valdelin.tscs
             {
               using (new Lock(this)) 
               {
+               using (ExecContext context = new ExecContext(m_session))
+               {
+                context.SessionContext = sessionContext;
                 #region Command Queue Processing
                 // Drains every queued command while holding the instance lock, so commands run one
                 // at a time and in the order they were sent.
@@ -164,6 +169,7 @@ namespace valdelin.tscs
                     } // end switch (cmd.Code)
                 } // end while (m_commands.Count > 0)
                 #endregion (Command Queue Processing)
+               }
                 // The lock is released only while waiting, so that Lock-guarded callers can run
                 // and enqueue new commands. The wait has no timeout, so Stop must set the event to
                 // wake the thread and let it see m_threadRun go false.
@@ -216,6 +222,7 @@ namespace valdelin.tscs
         {
             SetTestMode();
             Services.Log.Write("StatManager Start <"+m_testMode.ToString()+">");
+            m_session = ExecContext.CurrentContext.Session;
 
             //
             // Start the thread, and add "start" command to the queue
@@ -1100,6 +1107,9 @@ namespace valdelin.tscs
         {
             using (new Lock(this))
             {
+              using (ExecContext context = new ExecContext(m_session))
+              {
+                context.SessionContext = sessionContext;
                 try
                 {
                     foreach (StatEngineProxy.StatResponseProxy statResponse in i_statResponseList)
@@ -1112,6 +1122,7 @@ namespace valdelin.tscs
                     Services.Log.Write(e.ToString(), Log.eLevel.kError, true);
                     throw e;
                 }
+              }
             }
         }
 
