@@ -104,8 +104,9 @@ namespace valdelin.clcs
           // Determine the port number for communication with the server
           string path = Path.GetTempPath();
           // The server writes its port as a 4-byte Int32 into a temp file named after process name
-          // and id, e.g. IxValdelinTestServer.1234.
-          string file = Path.Combine(path, ms_server.ProcessName + "." + ms_server.Id);
+          // and id, e.g. IxValdelinTestServer.1234. The name is the server's own: seen from here,
+          // under Mono the process is named after the runtime.
+          string file = Path.Combine(path, mk_serverName + "." + ms_server.Id);
 
           int n;
           // Polls up to 100 times, one second apart, while the new server creates the file: about

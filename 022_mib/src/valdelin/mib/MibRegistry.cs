@@ -40,7 +40,9 @@ namespace valdelin.mib {
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe static bool LoadMib(string sFile) {
             Init();
-            byte* pMem = (byte*)Marshal.StringToHGlobalAnsi(sFile).ToPointer();
+            // The native library gets the full path: a path written with backslashes that the
+            // runtime accepts (MONO_IOMAP) is not one for net-snmp.
+            byte* pMem = (byte*)Marshal.StringToHGlobalAnsi(Path.GetFullPath(sFile)).ToPointer();
             // The error count is cumulative, so a file only counts as loaded if this call added no
             // new parse errors; a non-null tree alone is not enough.
             int iCount = Module.get_mib_parse_error_count();
@@ -99,7 +101,7 @@ namespace valdelin.mib {
             if (Directory.Exists(sPath) == false) {
                 return false;
             }
-            byte* pMem = (byte*)Marshal.StringToHGlobalAnsi(sPath).ToPointer();
+            byte* pMem = (byte*)Marshal.StringToHGlobalAnsi(Path.GetFullPath(sPath)).ToPointer();
             // The native return value is ignored; the method reports true whenever the folder
             // exists.
             Module.add_mibdir((sbyte*)pMem);

@@ -54,7 +54,7 @@ namespace valdelin.sep
 
         public unsafe Boolean AddReference(StatReferenceProxy @ref)
         {
-            // Throws if the reference proxy is null; a proxy with no native reference just yields
+            // Throws if the reference proxy is null; a proxy with no engine reference just yields
             // false.
             StatReference statref = @ref.getRef();
             if (null != statref && null != m_statRequest)
@@ -121,7 +121,7 @@ namespace valdelin.sep
         {
             if (null != m_statRequest)
                 return m_statRequest.GetReferencesCount();
-            // 0 means either no native request or an empty request.
+            // 0 means either no engine request or an empty request.
             return 0;
         }
         public unsafe uint GetPeriod()
