@@ -289,6 +289,9 @@ namespace valdelin.clcs
 		{
 			if (m_context == null)
 				throw new InvalidOperationException("Invalid state of object null Context");
+			// Every accessor starts here, so a detached (deleted) object can no longer be used.
+			if (isDeleted())
+				throw new ObjectDeletedException("Object " + m_objectId + " of type " + _TypeName + " is deleted");
 			if (m_stale)
 			{
 				// The stale flag is cleared before fetching, so a re-entrant call during the fetch

@@ -98,6 +98,8 @@ namespace valdelin.clcs
 			{
 				m_object = Container._Context.CreateOrGetObject(TypeTranslator.GetType(objectType), objectid);
 				m_object._SetProperty(this);
+				// The object can be the one marked deleted above: it is bound again.
+				m_object.m_deleted = false;
 			}
 			else if (objectType.Length > 0 && (firstChild != null))
 			{

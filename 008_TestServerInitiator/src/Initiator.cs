@@ -29,7 +29,7 @@ namespace TestServerInitiator
 				string directory =
 					Path.GetDirectoryName(
 					Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-				proc.StartInfo.FileName = directory + @"\IxValdelinTestServer.exe";
+				proc.StartInfo.FileName = Path.Combine(directory, "IxValdelinTestServer.exe");
 
 				proc.StartInfo.Arguments = strCommandArgument;
 

@@ -9,9 +9,9 @@ using NUnit.Framework;
 namespace valdelin.clcs.ut
 {
     /// <summary>
-    /// Tests against a live server on localhost port 5568; each test gets a fresh context and a
-    /// handle to test server object 1, and depends on the server's fixed default values such as
-    /// "xyz", "qrt" and "dzz".
+    /// Tests against a live server on localhost, the one ServerProcess starts; each test gets a
+    /// fresh context and a handle to test server object 1, and depends on the server's fixed
+    /// default values such as "xyz", "qrt" and "dzz".
     /// </summary>
     [TestFixture]
     public class TestFixture_RemoteObject
@@ -24,8 +24,9 @@ namespace valdelin.clcs.ut
 		{
 			// A new context per test keeps cached objects and pending changes from leaking between
 			// tests.
+			ServerProcess.Run();
 			m_context = TransactionFactory.Factory.CreateTransactionContext();
-			m_context.Init("localhost", 5568);
+			m_context.Init("localhost", ServerProcess.Port);
 			// Object id 1 is used as the entry point for every server call in these tests.
 			m_testServer = (TestServerPrivate)m_context.CreateOrGetObject(typeof(TestServerPrivate), 1L);
 		}

@@ -1,6 +1,7 @@
 namespace valdelin.tscs.ut
 {
     using NUnit.Framework;
+    using Assert = NUnit.Framework.Assert;
     using System;
     using valdelin.scs;
     using valdelin.ct;

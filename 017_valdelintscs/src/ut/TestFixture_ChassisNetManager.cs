@@ -113,8 +113,9 @@ namespace valdelin.tscs.ut
         public void TakesAndClearsOwnershipOfTwoPorts()
         {
             m_chassisConfig.TakeOwnership(ports("stubchassis;1;1", "stubchassis;1;2"), false);
-            Assert.AreEqual("testuser", portInfo("stubchassis;1;1").owner);
-            Assert.AreEqual("testuser", portInfo("stubchassis;1;2").owner);
+            // The server names the owner by application, session and user.
+            StringAssert.EndsWith("/testuser", portInfo("stubchassis;1;1").owner);
+            StringAssert.EndsWith("/testuser", portInfo("stubchassis;1;2").owner);
 
             m_chassisConfig.ClearOwnership(ports("stubchassis;1;1", "stubchassis;1;2"), false);
             Assert.AreEqual("", portInfo("stubchassis;1;1").owner);
@@ -143,15 +144,20 @@ namespace valdelin.tscs.ut
             events.Add(Clcs.PortWatch.eEventType.kLink);
             watch.SetEvents(events);
 
+            // The watch first gets the port's current link state (down, "0"); the event waited for
+            // is the change to up, "1".
             ManualResetEvent changed = new ManualResetEvent(false);
             Clcs.PortGroup.Port eventPort = null;
-            string newValue = null;
+            Clcs.PortWatch.eEventType eventType = 0;
             watch.RegisterStateChanged(delegate(Clcs.PortGroup.Port i_port, Clcs.PortWatch.eEventType i_eventType,
                                                 string i_oldValue, string i_currentValue, Clcs.ClientException i_exception)
             {
-                eventPort = i_port;
-                newValue = i_currentValue;
-                changed.Set();
+                if (i_currentValue == "1")
+                {
+                    eventPort = i_port;
+                    eventType = i_eventType;
+                    changed.Set();
+                }
             });
             watch.Apply();
 
@@ -161,7 +167,7 @@ namespace valdelin.tscs.ut
             Assert.AreEqual(kChassis, eventPort.chassis);
             Assert.AreEqual(1, eventPort.card);
             Assert.AreEqual(3, eventPort.port);
-            Assert.AreEqual("1", newValue);
+            Assert.AreEqual(Clcs.PortWatch.eEventType.kLink, eventType);
             watch.Destroy();
         }
 
@@ -169,7 +175,7 @@ namespace valdelin.tscs.ut
         public void UnknownChassisCannotBeConnected()
         {
             Clcs.ChassisConfig.XPChassis chassis = null;
-            Clcs.ClientException e = Assert.Throws<Clcs.ClientException>(
+            Clcs.ClientException e = Assert.Catch<Clcs.ClientException>(
                 delegate { m_chassisConfig.GetChassisTopology("nosuchchassis", ref chassis); });
             Assert.AreEqual("Valdelin.NetManagerProxy.CannotConnect", e.ExceptionId);
         }

@@ -1,4 +1,5 @@
 using NUnit.Framework;
+using Assert = NUnit.Framework.Assert;
 using valdelin.ct;
 
 namespace valdelin.tscs.ut

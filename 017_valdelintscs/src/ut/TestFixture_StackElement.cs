@@ -1,5 +1,6 @@
 using System;
 using NUnit.Framework;
+using Assert = NUnit.Framework.Assert;
 using valdelin.ct;
     
 namespace valdelin.tscs.ut

@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.Net.Sockets;
 using NUnit.Framework;
 using System.Collections;
 using valdelin.ct;
@@ -42,33 +40,13 @@ namespace valdelin.tscs.ut
         [TestFixtureSetUp]
         public void FixtureSetUp()
         {
-            ProcessStartInfo si = new ProcessStartInfo(Path.Combine(valdelin.clcs.ServerProcess.ServerPath, "StandInStatSource.exe"));
-            si.UseShellExecute = false;
-            m_statSource = Process.Start(si);
-            for (int waited = 0; waited < kTimeoutSeconds * 1000; waited += 250)
-            {
-                try
-                {
-                    using (TcpClient probe = new TcpClient("127.0.0.1", kSourcePort))
-                    {
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
-                    System.Threading.Thread.Sleep(250);
-                }
-            }
-            throw new Exception("stand-in stat source does not listen on port " + kSourcePort);
+            m_statSource = StandInProcesses.Start("StandInStatSource.exe", kSourcePort);
         }
 
         [TestFixtureTearDown]
         public void FixtureTearDown()
         {
-            if (m_statSource != null && !m_statSource.HasExited)
-            {
-                m_statSource.Kill();
-            }
+            StandInProcesses.Stop(m_statSource);
         }
 
 		/////////////////////////////////////////////////////////////////////////////

@@ -3,6 +3,7 @@ using System.IO;
 using NUnit.Framework;
 using valdelin.ct;
 using valdelin.ds;
+using Assert = NUnit.Framework.Assert;
     
 namespace valdelin.tscs.ut
 {
@@ -15,6 +16,8 @@ namespace valdelin.tscs.ut
 	{
 		GenericTestModel m_test = null;
 		ViewTemplate m_viewTemplate = null;
+		// Server objects are made and used inside an ExecContext, from Setup to TearDown.
+		ExecContext m_execContext = null;
 
 		private const string kStatSourceType = "UnittestStatSourceType";
 		private const string kViewName = "UnittestView1";
@@ -28,6 +31,15 @@ namespace valdelin.tscs.ut
 		[SetUp]
 		public void Setup()
 		{
+			m_execContext = new ExecContext( (ISession)null );
+			// The types that view templates are read back into, as the server program registers
+			// them.
+			PackageManager.RegisterClass(StatSpecSkeleton._classInfo);
+			PackageManager.RegisterClass(ChartAxisSkeleton._classInfo);
+			PackageManager.RegisterClass(ChartXAxisSkeleton._classInfo);
+			PackageManager.RegisterClass(ChartYAxisSkeleton._classInfo);
+			PackageManager.RegisterClass(CsvRequestOptionsSkeleton._classInfo);
+
 			//create the application if it does not exists already
 			valdelin.ds.Application app = new valdelin.ds.Application();
 			// Setup installs the application that the view template below is saved under.
@@ -74,7 +86,27 @@ namespace valdelin.tscs.ut
 		{
 			m_test = null;
 			m_viewTemplate = null;
+			m_execContext.Dispose();
 		} //TearDown
+
+		/// <summary>
+		/// CommitCatalog adds the saved template, whose source type is in the catalog, as a view,
+		/// and disables a view whose source type is not.
+		/// </summary>
+		[Test]
+		public void CommitCatalogAppliesTemplatesAndDisablesUncatalogedViews()
+		{
+			StatView uncataloged = new StatView();
+			m_test.statManager.statViewer.statViewList.Add(uncataloged);
+			StatSpec statSpec = new StatSpec();
+			uncataloged.statSpecList.Add(statSpec);
+			statSpec.statSourceType = "UnittestUncatalogedType";
+
+			m_test.statManager.CommitCatalog();
+
+			Assert.IsNotNull( m_test.statManager.statViewer.Find(kViewName) );
+			Assert.IsFalse( uncataloged.enabled );
+		}
 
 	} //class TestFixture_StatManager
 } //namespace

@@ -110,7 +110,7 @@ namespace valdelin.tscs.ut
 			Clcs.TestServerPrivate testServer =
 				(Clcs.TestServerPrivate)m_context.CreateOrGetObject(typeof(Clcs.TestServerPrivate), 1L);
 			Clcs.Session session = null;
-			testServer.OpenSession("valdelin.tscs.ut", "testuser", "stat view session", 0, ref session);
+			testServer.OpenSession("ZalraRix", "testuser", "stat view session", 0, ref session);
 			Clcs.Test test = null;
 			session.CreateTest(ref test);
 			Clcs.GenericTestModel model = (Clcs.GenericTestModel)test;

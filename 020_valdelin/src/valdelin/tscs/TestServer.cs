@@ -75,8 +75,8 @@ namespace valdelin.tscs
         /// <exclude/>
         public void Shutdown()
         {
-            // The server program stops on a pool thread, so that this call is answered first.
-            // Without a server program (a TestServer made in-process) there is nothing to stop.
+            // The server program is stopped on a pool thread, outside the request. Without a server
+            // program (a TestServer made in-process) nothing stops.
             if (valdelin.tscs.Server.CurrentServer != null)
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(valdelin.tscs.Server.CurrentServer.ShutdownSignal));
