@@ -128,7 +128,7 @@ namespace valdelin.sm
 			{
 				IpV4V6Range range = node as IpV4V6Range;
 				MacRange macRange = range.macRange;
-				IpRange ipRange = range.ipAddress;
+				string ipRange = range.ipAddress;
 			}
 
 			CachingProxy.SetGlobalModified();

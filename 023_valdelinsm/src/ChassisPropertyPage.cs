@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using valdelin.clcs;
 using valdelin.gt;
-using valdelin.sm.ChassisPropertyDlg;
+using static valdelin.sm.ChassisPropertyDlg;
 
 namespace valdelin.sm
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using valdelin.sm.tools;
-using valdelin.sm.tools.gui;
 
 namespace valdelin.sm
 {
@@ -690,7 +689,7 @@ namespace valdelin.sm
 					{
 						return 8;
 					}
-					else if ( this.m_port.linkSt == clcs.ChassisConfig.eLinkState.LINK_UP )
+					else if ( this.m_port.linkSt == clcs.ChassisConfig.eLinkState.kLinkUp )
 					{
 						return 7;
 					}

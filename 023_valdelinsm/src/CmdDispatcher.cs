@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using valdelin.clcs;
-using valdelin.guiTools;
 using valdelin.sm;
 using valdelin.sm.tools;
 using guiFramework.shared.framework;
@@ -146,7 +145,7 @@ namespace valdelin.sm
 
 					m_plugin.ViewContext.View.Focus(); 
 					m_plugin.ViewContext.Flush();
-					m_plugin.RemoteContext.Test._Validate(XProtocolObject.eValidateMode.eValidateAll);
+					m_plugin.RemoteContext.Test._Validate(XProtocolObject.eValidateMode.kDefaultValidation);
 				}
 			}
 			catch (ClientException exception) 
@@ -247,7 +246,7 @@ namespace valdelin.sm
 					// The test name follows the file name, so the saved XML carries the name of
 					// the file it went into.
 					m_plugin.RemoteContext.Test.name = Path.GetFileNameWithoutExtension(dlg.FileName);
-					m_plugin.RemoteContext.Test._GetXml(XProtocolObject.eSerializationDepth.eDeep, true, out data );
+					m_plugin.RemoteContext.Test._GetXml(XProtocolObject.eSerializationDepth.kDeep, true, ref data );
 					stream.Write(data);
 				
 					AppConfig.ClearGlobalModified();
@@ -288,7 +287,7 @@ namespace valdelin.sm
 				string	data	= "";
 				stream = File.CreateText(m_file);
 				m_plugin.RemoteContext.Test.name = Path.GetFileNameWithoutExtension(m_file);
-				m_plugin.RemoteContext.Test._GetXml(XProtocolObject.eSerializationDepth.eDeep, true, out data);
+				m_plugin.RemoteContext.Test._GetXml(XProtocolObject.eSerializationDepth.kDeep, true, ref data);
 				stream.Write(data);
 				
 				AppConfig.ClearGlobalModified();
@@ -338,7 +337,7 @@ namespace valdelin.sm
 							// The one-element array only wraps the file text; element 0 is passed
 							// on.
 							String[] its_cfg = {stream.ReadToEnd()};
- 							m_plugin.RemoteContext.Test.ImportItsConfig(its_cfg[0], out log);
+ 							m_plugin.RemoteContext.Test.ImportItsConfig(its_cfg[0], ref log);
 							if (log.Count > 0) 
 							{
 								String[] msgs = new String[log.Count];
@@ -934,7 +933,7 @@ namespace valdelin.sm
 			if ((i_element != null) && (i_group != null) && (i_info != null)) 
 			{
 				PortGroup.StackElementPluginList stackList = null;
-				i_group.CandidateStackPointRefs(i_info.type, out stackList);
+				i_group.CandidateStackPointRefs(i_info.type, ref stackList);
 				foreach (StackElementPlugin point in stackList) 
 				{
 					if (point._ObjectId == i_element._ObjectId) 

@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
-using valdelin.IFramework;
-using valdelin.stackManagerSharedTools;
 using valdelin.clcs;
 using valdelin.scs;
 using System.CodeDom.Compiler;

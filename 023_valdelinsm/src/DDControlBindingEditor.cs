@@ -8,7 +8,6 @@ using System.Xml.XPath;
 
 using valdelin.clcs;
 using valdelin.scs;
-using valdelin.sm.global;
 using valdelin.sm.tools;
 using valdelin.sm.Design;
 

@@ -6,18 +6,13 @@ using System.Xml;
 
 using valdelin.gt;
 using valdelin.scs;
-using valdelin.ics;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.DXErrorProvider;
 
-using ClientServerCommon;
-using LogLib;
 
 
 namespace valdelin.sm
@@ -318,7 +313,7 @@ namespace valdelin.sm
                 if (enableExpression.Length > 0)
                     this.Enabled = m_ddControl.EvaluateEnableExpression();
             }
-            if (hint == CachingProxyWrapper.eUpdateHint.kDataChanged)
+            if (hint == CachingProxyWrapper.eUpdateHint.kDataValueChanged)
             {
                 RefreshDataSource();
             }

@@ -4,10 +4,8 @@ using System.Collections;
 using System.ComponentModel;
 
 using valdelin.gt;
-using valdelin.ics;
 using valdelin.scs;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
 
 
@@ -173,7 +171,7 @@ namespace valdelin.sm
 
             m_dataBinding = dataBinding;
             SchemaSubnode subnode = m_dataWrapper.GetProperty(dataBinding) as SchemaSubnode;
-            if (subnode != null && subnode.GetSchemaType() == Schema.eType.kList)
+            if (subnode != null && subnode.GetSchemaType() == Schema.eType.kSubnodeList)
                 AutoAddColumns(m_dataBinding, subnode.NodeType);
         }
 
@@ -206,7 +204,7 @@ namespace valdelin.sm
                     pnc.ColumnIndex = i;
                     m_columns.Add(pnc);
                 }
-                else if (prop.GetSchemaType() == Schema.eType.kSubnode)
+                else if (prop.GetSchemaType() == Schema.eType.kSubNode)
                 {
                     SchemaSubnode subnode = prop as SchemaSubnode;
 

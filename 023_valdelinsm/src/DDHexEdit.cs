@@ -10,7 +10,7 @@ namespace valdelin.sm
 	/// together with the common text box settings.
 	/// </summary>
 	[Serializable()]
-	public class DDHexEdit : valdelin.gt.HexEdit, IDDControl
+	public class DDHexEdit : valdelin.gt.HexEdit, IDDControl, IDataBindingControl
 	{
 		private DDControl   m_ddControl;
 
@@ -143,7 +143,7 @@ namespace valdelin.sm
 			//
 			//	Get the field's data from database.
 			//
-			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, out originalObject);
+			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, ref originalObject);
 			if (null == fieldData)
 				return;
 

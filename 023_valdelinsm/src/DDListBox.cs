@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Xml;
 
-using valdelin.LogCS;
 using valdelin.clcs;
 using valdelin.gt;
 using valdelin.scs;

@@ -11,7 +11,7 @@ namespace valdelin.sm
 	/// schema's minimum and maximum.
 	/// </summary>
 	[Serializable()]
-	public class DDLongEdit : valdelin.gt.LongEdit, IDDControl
+	public class DDLongEdit : valdelin.gt.LongEdit, IDDControl, IDataBindingControl
 	{
 		private DDControl   m_ddControl;
         private long m_min;
@@ -150,7 +150,7 @@ namespace valdelin.sm
 			//
 			//	Get the field's data from database.
 			//
-			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, out originalObject);
+			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, ref originalObject);
 			if (null == fieldData)
 				return;
 

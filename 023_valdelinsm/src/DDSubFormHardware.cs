@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 
-using valdelin.LogCS;
 using valdelin.clcs;
 
 namespace valdelin.sm

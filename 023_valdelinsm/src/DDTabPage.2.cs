@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraEditors;
-using guiTools;
 
-using valdelin.IProviders;
 using valdelin.clcs;
 
 using DevExpress.XtraTreeList.Nodes;

@@ -10,7 +10,7 @@ namespace valdelin.sm
 	/// to the data source, and a refresh reads it back.
 	/// </summary>
 	[Serializable()]
-	public class DDTextEdit : valdelin.gt.TextEdit, IDDControl
+	public class DDTextEdit : valdelin.gt.TextEdit, IDDControl, IDataBindingControl
 	{
 		private DDControl   m_ddControl;
 
@@ -189,7 +189,7 @@ namespace valdelin.sm
 			//
 			//	Get the field's data from database.
 			//
-			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, out originalObject);
+			string fieldData			=	m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, ref originalObject);
 			// A null text means there is nothing to show, so the text, enabled state and
 			// expression are all left as they were.
 			if (null == fieldData)

@@ -650,7 +650,7 @@ namespace valdelin.sm
         {
             try
             {
-                using (new WaitCursor())
+                using (new valdelin.gt.WaitCursor())
                 {
                     XmlSerializeContext xmlContext = new XmlSerializeContext();
                     StreamWriter writer = new StreamWriter(getFormXmlLayout());

@@ -28,11 +28,12 @@ namespace valdelin.sm
 			get { return m_framework.GetImageManager(); }
 		}
 		/// <summary>
-		/// Null when the active GUI form is not a Windows Forms Form.
+		/// The active GUI form, or the master form while no form has been activated (without a
+		/// window manager no form is); null when it is not a Windows Forms Form.
 		/// </summary>
 		internal static Form Form 
 		{
-            get { return m_framework.GetActiveGuiForm() as Form; }
+            get { return (m_framework.GetActiveGuiForm() ?? m_framework.GetMasterGuiForm()) as Form; }
 		}
 		internal static IMessageDispatcher Dispatcher 
 		{

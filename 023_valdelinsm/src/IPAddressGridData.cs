@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using gt = valdelin.gt;
 using clcs = valdelin.clcs;
-using stms = valdelin.stms;
 
 namespace valdelin.sm
 {

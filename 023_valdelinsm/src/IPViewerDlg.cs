@@ -142,7 +142,7 @@ namespace valdelin.sm
 		{
 			bool result = true;
 			// Disposing the wait cursor restores the normal cursor even when loading throws.
-			using (WaitCursor wait = new WaitCursor())
+			using (valdelin.gt.WaitCursor wait = new valdelin.gt.WaitCursor())
 			{
 				try
 				{

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using valdelin.scs;
-using valdelin.manager;
 
-using guiTools;
-using valdelin.framework;
 using guiFramework.shared;
 
-using valdelin.shared;
 using valdelin.clcs;
 
 namespace valdelin.sm

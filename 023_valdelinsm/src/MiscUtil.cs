@@ -7,15 +7,14 @@ namespace valdelin.sm
 	public class MiscUtil
 	{
         /// <summary>
-        /// CodeBase is a file URI, so the combined path is turned back into a local path via Uri.
+        /// CodeBase is a file URI, so it is turned into a local path via Uri before the folder is taken.
         /// </summary>
         static MiscUtil()
         {
             ms_HelpFile = string.Empty;
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(thisExe.CodeBase), kHelpFile);
-            System.Uri uri = new Uri(file);
-            ms_HelpFile = uri.LocalPath;
+            System.Uri uri = new Uri(thisExe.CodeBase);
+            ms_HelpFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(uri.LocalPath), kHelpFile);
         }
         private const string kHelpFile = "error_help.chm";
         private static readonly string ms_HelpFile;

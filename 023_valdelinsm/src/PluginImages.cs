@@ -28,6 +28,15 @@ namespace valdelin.sm
 
 		private static PluginImages[] ms_imageGroups;
 
+		/// <summary>
+		/// One image group per ePluginImageTypes value, in the enum's order.
+		/// </summary>
+		static PluginImages()
+		{
+			ms_imageGroups = new PluginImages[] {
+				new PluginImages("global"), new PluginImages("hardware"),
+				new PluginImages("protocol"), new PluginImages("group") };
+		}
 
 		/// <summary>
 		/// Checks GlobalPlugin before HardwarePlugin; any other object, including null, gets the

@@ -2,10 +2,7 @@ using System.Collections;
 using gtc=valdelin.gt;
 
 using clcs=valdelin.clcs;
-using stms=valdelin.stms;
 using System.Windows.Forms;
-using valdelin.gts;
-using valdelin.gc;
 
 namespace valdelin.sm
 {

@@ -1,10 +1,8 @@
 using System;
-using valdelin.gt.ApplicationCore;
 using valdelin.gt;
 using valdelin.clcs;
-using valdelin.clcs.SL;
 using System.Collections;
-using valdelin.sm.ChassisPropertyDlg;
+using static valdelin.sm.ChassisPropertyDlg;
 
 
 namespace valdelin.sm

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 
-using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
@@ -50,7 +49,7 @@ namespace valdelin.sm
                 try
                 {
                     ChassisConfig.StringVector funout = new ChassisConfig.StringVector();
-                    Form.m_test.chassisConfig.RebootPortCpuAndBlockUntilReady(ports, out funout);
+                    Form.m_test.chassisConfig.RebootPortCpuAndBlockUntilReady(ports, ref funout);
                 }
                 catch (RemoteException x)
                 {
@@ -529,9 +528,9 @@ namespace valdelin.sm
                         // The name is resolved to its address first. The duplicate check that
                         // follows compares addresses, so the same chassis entered under another
                         // name is caught.
-                        m_test.chassisConfig.EstablishChassisConnection(dlg.ChassisName, out ip);
+                        m_test.chassisConfig.EstablishChassisConnection(dlg.ChassisName, ref ip);
 
-                        if (m_dataModel.ContainsChassis(ip, out dup))
+                        if (m_dataModel.ContainsChassis(ip, ref dup))
                         {
                             MessageBox.Show(this,
                                             string.Format("Chassis with name '{0}' already exists in the chassis chain by the name '{1}'",
@@ -774,6 +773,21 @@ namespace valdelin.sm
             m_dragBoxFromMouseDown = Rectangle.Empty;
         }
 
+        /// <summary>
+        /// Records the drag threshold box around the point where the left button went down.
+        /// </summary>
+        private void onTreeMDown(object sender, MouseEventArgs e)
+        {
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
+            {
+                m_dragBoxFromMouseDown = Rectangle.Empty;
+                return;
+            }
+
+            Size dragSize = SystemInformation.DragSize;
+            m_dragBoxFromMouseDown = new Rectangle(new Point(e.X - dragSize.Width / 2, e.Y - dragSize.Height / 2), dragSize);
+        }
+
         private void onChassisTreeMMove(object sender, MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
@@ -1007,7 +1021,7 @@ namespace valdelin.sm
             // remote call returns. The worker's RefreshPorts then replaces this state.
             foreach (PortNodeInfo port in ports.Values)
             {
-                port.LinkState = ChassisConfig.eLinkState.reset;
+                port.LinkState = ChassisConfig.eLinkState.kLinkDown;
             }
 
             shallowRefresh();
@@ -1216,7 +1230,7 @@ namespace valdelin.sm
                     {
                         // Version lookups that fail are left as empty strings, so one chassis that
                         // cannot be reached does not block the dialog.
-                        node.m_chassisCfg.GetHardwareManagerBuildVersion(node.Dns, out chassisHeightVersion);
+                        node.m_chassisCfg.GetHardwareManagerBuildVersion(node.Dns, ref chassisHeightVersion);
                     }
                     catch (RemoteException)
                     { }
@@ -1226,13 +1240,13 @@ namespace valdelin.sm
 
                     try
                     {
-                        m_test.chassisConfig.GetIxOSVersion(node.Dns, out ixosVersion);
+                        m_test.chassisConfig.GetIxOSVersion(node.Dns, ref ixosVersion);
                     }
                     catch (RemoteException)
                     { }
 
                     ChassisPropertyDlg.ChassisProperty property = new ChassisPropertyDlg.ChassisProperty(
-                        node.Chassis.dns, node.Info.master, node.Info.timeSource == ChassisConfig.eTimeSource.master,
+                        node.Chassis.dns, node.Info.master, node.Info.timeSource == ChassisConfig.eTimeSource.kGpsServer,
                         (int)node.Chassis.cableLength, node.TransmitDelay, node.Chassis.masterChassis, ixosVersion, chassisHeightVersion);
 
                     list2.Add(property);

@@ -1,8 +1,6 @@
 using System;
 
-using valdelin.shared;
 using valdelin.clcs;
-using valdelin.framework;
 using guiFramework.shared;
 using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using valdelin.gt;
-using valdelin.gt.bundle;
 using valdelin.clcs;
 using guiFramework.shared.framework;
 
@@ -14,6 +13,19 @@ namespace valdelin.sm
 	{
 		private StackElementPlugin			m_node;
 		private PluginImages				m_images;
+
+		/// <summary>
+		/// The block of i_node with its top left corner at x, y; it is drawn with the images of
+		/// the node's kind.
+		/// </summary>
+		public SMBlockDrawingShape(StackElementPlugin i_node, int x, int y, int w, int h)
+		{
+			m_Size = new Size(w, h);
+			m_CenterPoint = new Point(x + w / 2, y + h / 2);
+			CommonConstructor();
+			m_node = i_node;
+			m_images = PluginImages.GetPluginImages(i_node);
+		}
 
 		public StackElementPlugin Node
 		{

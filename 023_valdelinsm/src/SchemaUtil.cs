@@ -13,13 +13,13 @@ namespace valdelin.sm
 		{
 			switch (schema.GetSchemaType())
 			{
-				case Schema.eType.BOOLEAN:
+				case Schema.eType.kBoolean:
 					return typeof(Boolean);
-				case Schema.eType.INT:
+				case Schema.eType.kInt:
 					return typeof(Int64);
-				case Schema.eType.DOUBLE:
+				case Schema.eType.kDouble:
 					return typeof(Double);
-				case Schema.eType.STRING:
+				case Schema.eType.kString:
 					return typeof(String);
 				default:
 					return null;
@@ -33,13 +33,13 @@ namespace valdelin.sm
 		{
 			switch (schema.GetSchemaType())
 			{
-				case Schema.eType.BOOLEAN:
+				case Schema.eType.kBoolean:
 					return "Bool";
-				case Schema.eType.INT:
+				case Schema.eType.kInt:
 					return "Int";
-				case Schema.eType.DOUBLE:
+				case Schema.eType.kDouble:
 					return "Double";
-				case Schema.eType.STRING:
+				case Schema.eType.kString:
 					return "String";
 				default:
 					return "";

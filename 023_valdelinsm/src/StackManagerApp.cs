@@ -66,7 +66,7 @@ namespace valdelin.sm
             {
                 // The configuration is snapshotted before the dialog opens so a Cancel can restore
                 // it.
-                m_genericTest._GetXml(valdelin.clcs.XProtocolObject.eSerializationDepth.SERIALIZATION_DEPTH_CHILDREN, false, ref m_oldXmlConfig);
+                m_genericTest._GetXml(valdelin.clcs.XProtocolObject.eSerializationDepth.kDeep, false, ref m_oldXmlConfig);
 
                 guiFramework.FrameworkLoader.FrameworkInfo frameworkInfo = new guiFramework.FrameworkLoader.FrameworkInfo();
                 guiFramework.GuiFrameworkForm frm2 = new guiFramework.GuiFrameworkForm(frameworkInfo,null,this.UIOptions);
@@ -139,7 +139,7 @@ namespace valdelin.sm
 			{
 				using(new WaitCursor(m_dialog ))
 				{
-					valdelin.clcs.XProtocolObject.eValidateMode	op = valdelin.clcs.XProtocolObject.eValidateMode.OP_CREATE;
+					valdelin.clcs.XProtocolObject.eValidateMode	op = valdelin.clcs.XProtocolObject.eValidateMode.kDefaultValidation;
 					m_genericTest._Validate(op);
 					return true;
 				}
@@ -176,7 +176,7 @@ namespace valdelin.sm
             if (m_dialog.DialogResult == DialogResult.Cancel)
             {
                 string newXmlConfig = null;
-                m_genericTest._GetXml((valdelin.clcs.XProtocolObject.eSerializationDepth)(valdelin.clcs.XProtocolObject.eSerializationDepth.SERIALIZATION_DEPTH_CHILDREN), false, ref newXmlConfig);
+                m_genericTest._GetXml((valdelin.clcs.XProtocolObject.eSerializationDepth)(valdelin.clcs.XProtocolObject.eSerializationDepth.kDeep), false, ref newXmlConfig);
                 if (newXmlConfig != m_oldXmlConfig)
                 {
                     string s = "The configuration has changed" + "\n\r" +

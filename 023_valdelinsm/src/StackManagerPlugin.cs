@@ -169,11 +169,8 @@ namespace valdelin.sm {
             return result;
         }
         private static string getPluginName (string location) {
-            // This splits on a backslash only, which matches the full Windows paths that
-            // Directory.GetDirectories returns. With no backslash, LastIndexOf gives -1 and the
-            // whole string is returned.
-            int i = location.LastIndexOf ("\\");
-            string result = location.Substring (i + 1);
+            // The folder's own name, the last part of the path Directory.GetDirectories returns.
+            string result = Path.GetFileName (location);
             return result;
         }
         private static string getPluginNameFromManifest (string location) {
@@ -208,8 +205,8 @@ namespace valdelin.sm {
             Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
             // CodeBase is a URI string, so it goes through Uri.LocalPath to become a file system
             // path before being combined.
-            Uri uri = new Uri(Path.GetDirectoryName(a.CodeBase));
-            string path = uri.LocalPath;
+            Uri uri = new Uri(a.CodeBase);
+            string path = Path.GetDirectoryName(uri.LocalPath);
             
             // The plug-in folder is found relative to the assembly's own directory, two levels up,
             // not relative to the working directory.
@@ -672,7 +669,7 @@ namespace valdelin.sm {
             // The null check on m_cmdOpen above is needed because Init calls this method before
             // AfterModeLoaded has built the commands; until then every command field is null.
             bool  connected = m_context.Connected;
-            Category category = m_tree.SelectedCategory;
+            string category = m_tree.SelectedCategory;
             bool  portGrp   = (m_tree.SelectedObject is PortGroup);
             bool  protocol  = (m_tree.SelectedObject is StackElementPlugin);
             bool  hardware  = (m_tree.SelectedObject is HardwarePlugin);

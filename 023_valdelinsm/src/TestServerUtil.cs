@@ -123,9 +123,9 @@ namespace valdelin.sm
 
 		public static void ExportToXml(ClientObjectBase node, string filename, bool deep)
 		{
-			XProtocolObject.eSerializationDepth	depth = XProtocolObject.eSerializationDepth.SERIALIZATION_DEPTH_SELF;
+			XProtocolObject.eSerializationDepth	depth = XProtocolObject.eSerializationDepth.kNode;
 			if(deep == true)
-				depth = XProtocolObject.eSerializationDepth.SERIALIZATION_DEPTH_CHILDREN;
+				depth = XProtocolObject.eSerializationDepth.kDeep;
 
 			string strType = node._TypeName;
 						

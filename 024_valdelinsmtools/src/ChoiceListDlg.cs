@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using valdelin.gt;
-using valdelin.scs.Schema;
+using static valdelin.scs.Schema;
 
 namespace valdelin.sm.tools {
     /// <summary>

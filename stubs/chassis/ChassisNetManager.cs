@@ -43,6 +43,8 @@ namespace stubs.chassis
             m_hwManagerVersion = i_hwManagerVersion;
             m_hwManagerApiVersion = i_hwManagerApiVersion;
             m_stats = i_stats;
+            // A chassis starts transmitting without delay until the delay is set.
+            m_chassisOperations["DelayStartTransmitTime"] = "0";
             for (int card = 1; card <= i_cards.Length; card++)
             {
                 string[] fields = i_cards[card - 1].Split(':');

@@ -3,11 +3,14 @@ using System.Threading;
 
 using NUnit.Framework;
 
-namespace valdelin.clcs.ut {
+using valdelin.clcs;
+
+namespace valdelin {
 /// <summary>
 /// The fixtures that use ServerProcess share one test server: it runs without --auto-exit, whose
 /// exit after a test's last client would race the next test's connect, and is shut down after
-/// the last test.
+/// the last test. In namespace valdelin, it serves every fixture of the test assembly that
+/// compiles it (the client's and the server's tests).
 /// </summary>
 [SetUpFixture]
 public class ServerSetUp {

@@ -554,7 +554,7 @@ namespace valdelin.sm.Design
             }
             catch (Exception exception)
             {
-                MiscUtil.ShowException(this, exception);
+                valdelin.sm.MiscUtil.ShowException(this, exception);
             }
             
 			ResumeLayout(true);
@@ -572,6 +572,9 @@ namespace valdelin.sm.Design
 			{
 				using( WaitCursor waitCursor = new WaitCursor() )
 				{
+					// The design surface shows its host form disabled; the controls read their
+					// Enabled state through it, so it is enabled while the form is written.
+					m_editForm.Enabled = true;
 					XmlSerializeContext context = new XmlSerializeContext();
 					StreamWriter sw = new StreamWriter(m_xmlFile);
 					// Reuses the GUIDs captured at load so object identities stay the same across
@@ -585,7 +588,7 @@ namespace valdelin.sm.Design
 			}
 			catch (Exception exception)
 			{
-				MiscUtil.ShowException(this,exception);
+				valdelin.sm.MiscUtil.ShowException(this,exception);
 			}
 
 			return false;
@@ -632,7 +635,7 @@ namespace valdelin.sm.Design
 			}
 
 			IRootDesigner rootDesigner = (IRootDesigner)m_host.GetDesigner(m_editForm);
-			Control view = (Control) rootDesigner.GetView(ViewTechnology.WindowsForms);
+			Control view = (Control) rootDesigner.GetView(ViewTechnology.Default);
 			view.Dock = DockStyle.Fill;
 			m_pnlViewHost.Controls.Add( view );
 			
@@ -658,7 +661,7 @@ namespace valdelin.sm.Design
 			addControlType(i_toolbox, typeof(CheckBox), "MS Check Box");
 			addControlType(i_toolbox, typeof(ListBox), "MS List Box");
 			addControlType(i_toolbox, typeof(CheckedListBox), "MS Checked List Box");
-			addControlType(i_toolbox, typeof(ComboBox), "MS Combo Box");
+			addControlType(i_toolbox, typeof(System.Windows.Forms.ComboBox), "MS Combo Box");
 			addControlType(i_toolbox, typeof(DataGrid), "MS Data Grid");
 			addControlType(i_toolbox, typeof(TextBox), "MS Text Box");
 			addControlType(i_toolbox, typeof(DateTimePicker), "MS Date/Time Picker");

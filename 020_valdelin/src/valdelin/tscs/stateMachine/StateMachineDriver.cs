@@ -206,7 +206,7 @@ namespace valdelin.tscs.stateMachine
 		{
 			GenericTestModel editable = (GenericTestModel)m_session.editableTest;
 			Assert.Verify(editable != null, "no test to configure");
-			string xml = editable.GetInternalXML(XProtocolObjectSkeleton.eSerializationDepth.kDeep, false);
+			string xml = editable.GetInternalXML(XProtocolObjectSkeleton.eSerializationDepth.kDeep, true);
 			GenericTestModel running = (GenericTestModel)m_session.runningTest;
 			if (running == null)
 			{
