@@ -172,8 +172,9 @@ namespace valdelin.launcher
 		    m_xmlTestServer = (TestServer) ctx.FindObject(1);
 
 			// OpenSession fills m_xmlSession through ref. Each click opens another session and
-			// replaces the stored one.
-			m_xmlTestServer.OpenSession("StackManager", System.Environment.UserName, System.Environment.MachineName, 300, ref m_xmlSession);
+			// replaces the stored one. The application is the one the server saves every test under,
+			// so Open Test lists them.
+			m_xmlTestServer.OpenSession("ZalraRix", System.Environment.UserName, System.Environment.MachineName, 300, ref m_xmlSession);
 	
 			// Licenses come from -licenses and are attached only after the session exists. With
 			// none given, this loop does nothing.

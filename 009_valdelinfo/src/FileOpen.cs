@@ -415,6 +415,9 @@ FileOpen : System.Windows.Forms.Form
 
     // By default, the search covers the last seven days, ending at the end picker's initial value.
     m_dateTimeBegin.Value = System.DateTime.Now - new TimeSpan(7, 0, 0, 0);
+    // The Custom format with no CustomFormat shows the short date on Windows but nothing under
+    // Mono, so the pickers name the short date pattern.
+    m_dateTimeBegin.CustomFormat = m_dateTimeEnd.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 
     // The list is filled as soon as the dialog is built, so the user sees recent entries without
     // pressing Query.
@@ -440,6 +443,21 @@ FileOpen : System.Windows.Forms.Form
     {
       query();
     }
+  }
+
+  protected override bool
+  ProcessDialogKey(
+    Keys i_keyData)
+  {
+    // Enter in a criteria field is left to onKeyUp, which runs the query; elsewhere it presses the
+    // accept button (Open), which would open the row focused by the last query.
+    if ((i_keyData == Keys.Enter) &&
+        ((ActiveControl == m_testName) || (ActiveControl == m_userName) ||
+         (ActiveControl == m_dateTimeBegin) || (ActiveControl == m_dateTimeEnd)))
+    {
+      return true;
+    }
+    return base.ProcessDialogKey(i_keyData);
   }
 
   private void
