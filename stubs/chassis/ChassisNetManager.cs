@@ -30,11 +30,12 @@ namespace stubs.chassis
         private chassisChain[] m_chain = new chassisChain[0];
 
         /// <summary>
-        /// i_cards holds, in slot order, "typeName:layer1Type:portCount".
+        /// i_cards holds, in slot order, "typeName:layer1Type:portCount"; the port CPU of card c,
+        /// port p has the address i_portCpuNetwork.c.p.
         /// </summary>
         public ChassisNetManager(string i_chassisName, string i_chassisType, string i_managementIp,
                                  string i_ixOSVersion, string i_hwManagerVersion, int i_hwManagerApiVersion,
-                                 string[] i_cards, string[] i_stats)
+                                 string[] i_cards, string[] i_stats, string i_portCpuNetwork)
         {
             m_chassisName = i_chassisName;
             m_chassisType = i_chassisType;
@@ -52,7 +53,8 @@ namespace stubs.chassis
                 m_cards.Add(fields[0]);
                 for (int port = 1; port <= int.Parse(fields[2]); port++)
                 {
-                    m_ports.Add(new ChassisPort(card, port, fields[0], type));
+                    m_ports.Add(new ChassisPort(card, port, fields[0], type,
+                                                string.Format("{0}.{1}.{2}", i_portCpuNetwork, card, port)));
                 }
             }
         }
@@ -193,7 +195,7 @@ namespace stubs.chassis
                 foreach (ChassisPort p in m_ports)
                 {
                     if (p.cardId == card)
-                        cardPorts.Add(p.ToStPort(m_managementIp));
+                        cardPorts.Add(p.ToStPort());
                 }
                 result[card - 1] = new stCard(card, (string)m_cards[card - 1], 1, 1,
                                               (stPort[])cardPorts.ToArray(typeof(stPort)));
@@ -300,7 +302,7 @@ namespace stubs.chassis
         {
             lock (this)
             {
-                a_portInfo = port(a_portAddrVector).ToStPort(m_managementIp);
+                a_portInfo = port(a_portAddrVector).ToStPort();
             }
         }
 
@@ -311,7 +313,7 @@ namespace stubs.chassis
                 ChassisPort[] found = ports(a_portAddrVector);
                 a_portInfoVector = new stPort[found.Length];
                 for (int i = 0; i < found.Length; i++)
-                    a_portInfoVector[i] = found[i].ToStPort(m_managementIp);
+                    a_portInfoVector[i] = found[i].ToStPort();
             }
         }
 
@@ -323,7 +325,7 @@ namespace stubs.chassis
                 a_portInfoVector = new stPort_V2[found.Length];
                 for (int i = 0; i < found.Length; i++)
                 {
-                    stPort p = found[i].ToStPort(m_managementIp);
+                    stPort p = found[i].ToStPort();
                     a_portInfoVector[i].portId = p.portId;
                     a_portInfoVector[i].typeName = p.typeName;
                     a_portInfoVector[i].owner = p.owner;
@@ -346,7 +348,7 @@ namespace stubs.chassis
                 a_portVector = new PortInformation[found.Length];
                 for (int i = 0; i < found.Length; i++)
                 {
-                    stPort p = found[i].ToStPort(m_managementIp);
+                    stPort p = found[i].ToStPort();
                     a_portVector[i] = new PortInformation(p.portId, p.typeName, p.owner, p.linkState, p.speed,
                                                           p.duplex, p.managerIp, p.physicalType, PortCpuStatus.kCpuReady);
                 }

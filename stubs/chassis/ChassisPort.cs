@@ -1,5 +1,6 @@
 // Part of the stand-in for a chassis netmanager: the state of one port (owner, link, transmit,
-// capture, latency, installed packages), as the netmanager calls set it.
+// capture, latency, installed packages), as the netmanager calls set it, and the address of its
+// port CPU.
 using System.Collections;
 using ixlevik.netmanager;
 
@@ -22,9 +23,11 @@ namespace stubs.chassis
         public bool latency = false;
         public string layer1Xml = "";
         public ArrayList packages = new ArrayList();
+        public string managementIp;
 
-        public ChassisPort(int i_cardId, int i_portId, string i_cardType, Layer1Type i_physicalType)
+        public ChassisPort(int i_cardId, int i_portId, string i_cardType, Layer1Type i_physicalType, string i_managementIp)
         {
+            managementIp = i_managementIp;
             cardId = i_cardId;
             portId = i_portId;
             cardType = i_cardType;
@@ -36,9 +39,9 @@ namespace stubs.chassis
             get { return (physicalType == Layer1Type.GigabitEthernetGenericType) ? 1000 : 100; }
         }
 
-        public stPort ToStPort(string i_managementIp)
+        public stPort ToStPort()
         {
-            return new stPort(portId, cardType, owner, linkState, speed, 1, i_managementIp, physicalType);
+            return new stPort(portId, cardType, owner, linkState, speed, 1, managementIp, physicalType);
         }
     }
 }

@@ -21,7 +21,8 @@ namespace stubs.chassis
                 ConfigurationManager.AppSettings["HardwareManagerVersion"],
                 int.Parse(ConfigurationManager.AppSettings["HardwareManagerApiVersion"]),
                 ConfigurationManager.AppSettings["Cards"].Split(','),
-                ConfigurationManager.AppSettings["Stats"].Split(','));
+                ConfigurationManager.AppSettings["Stats"].Split(','),
+                ConfigurationManager.AppSettings["PortCpuNetwork"]);
 
             Middsol.CORBA._ORB.ORB().listen(port);
             netManager._default_POA().activate_object_with_id(Encoding.ASCII.GetBytes("ConfigChassis"), netManager);

@@ -47,11 +47,11 @@ namespace valdelin.ct
 
             /// <summary>
             /// Read from _portDescription on each access, so reset() changes both addresses and no
-            /// separate fields need updating.
+            /// separate fields need updating. The proxy is the chassis machine named by the port.
             /// </summary>
             public string m_proxyAddress {
                 get {
-                    return _portDescription.chassis;
+                    return ChassisConfig.ChassisHost(_portDescription.chassis);
                 }
             }
 

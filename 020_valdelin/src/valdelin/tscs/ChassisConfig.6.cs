@@ -147,6 +147,17 @@ namespace valdelin.tscs
             return Middsol.CORBA._ORB.ORB().string_to_object("corbaloc::" + endpoint + "/" + i_objectKey);
         }
 
+        /// <summary>
+        /// The address of the chassis machine, where its SOCKS5 proxy to the port CPUs listens:
+        /// the host netmanagers.ini gives for the chassis name, or the name itself when it is not
+        /// listed.
+        /// </summary>
+        public static string ChassisHost(string i_chassisIp)
+        {
+            string endpoint = (string)readNetManagerEndpoints()[i_chassisIp.ToLower()];
+            return (endpoint == null) ? i_chassisIp : endpoint.Substring(0, endpoint.LastIndexOf(':'));
+        }
+
         private static Hashtable readNetManagerEndpoints()
         {
             Hashtable endpoints = new Hashtable();

@@ -418,8 +418,16 @@ namespace valdelin.tscs
             m_ActionBehaviorsX = m_ActionBehaviorsUser;
         }
 
+        /// <summary>
+        /// A run of the configured test needs the links up and the gratuitous ARPs sent: the
+        /// machine goes through WaitLinkUp and DoGratArp to RunConfigured, where a further start
+        /// changes nothing.
+        /// </summary>
         public void TestStart()
         {
+            m_machine.SendEventByName("RunConfigure");
+            if (m_machine.Errors.Count != 0)
+                m_machine.ThrowCollectedErrors();
         }
 
         protected override void TestStart_impl()
@@ -1666,6 +1674,19 @@ namespace valdelin.tscs
         public void CopyUnmanagedItems(GenericTestModel dst, GenericTestModel src)
         {
             replaceActionBehaviors(dst, src);
+            // The gateways to ARP for and the packages the client loaded go with each port
+            // group, matched by name.
+            for (int i = 0; i < dst.portGroupList.Count; i++)
+            {
+                for (int j = 0; j < src.portGroupList.Count; j++)
+                {
+                    if (dst.portGroupList[i].name == src.portGroupList[j].name)
+                    {
+                        dst.portGroupList[i].CopyIpGatewayMacs(src.portGroupList[j]);
+                        dst.portGroupList[i].DodPopulateClientPackageList(src.portGroupList[j]);
+                    }
+                }
+            }
         }
         #endregion
 

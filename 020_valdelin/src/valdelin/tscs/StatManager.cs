@@ -481,10 +481,15 @@ namespace valdelin.tscs
                 Services.Log.Write("StatManager Stop");
 
                 // The flag is cleared before the event is set, so the woken worker sees false and
-                // leaves its loop. It then does not wait again.
-                m_threadRun = false;
-                m_signalCommand.Set();
-                clearCommandProc();
+                // leaves its loop. It then does not wait again. The lock is held here, as
+                // clearCommandProc releases it while it waits for the worker, which may still be
+                // running a command.
+                using (new Lock(this))
+                {
+                    m_threadRun = false;
+                    m_signalCommand.Set();
+                    clearCommandProc();
+                }
 
                 // The request is stopped and disposed only after the worker has been joined, so no
                 // queued command can still be using it.

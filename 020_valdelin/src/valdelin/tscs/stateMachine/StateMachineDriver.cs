@@ -234,7 +234,8 @@ namespace valdelin.tscs.stateMachine
 		}
 
 		/// <summary>
-		/// A configuration that could not be finished is applied again before the start.
+		/// A configuration that could not be finished is applied again before the start; the
+		/// test model then readies the ports for the run.
 		/// </summary>
 		private void Action_Start()
 		{
@@ -244,6 +245,7 @@ namespace valdelin.tscs.stateMachine
 				running.TestConfigure();
 				m_session.ResetDirtyFlag();
 			}
+			((GenericTestModel)running).TestStart();
 			running.Start();
 		}
 
