@@ -174,6 +174,8 @@ namespace valdelin.sm
 							}
 						}
 					}	
+					// The list sends no change events, so the grid reads its rows again.
+					m_grid.RefreshDataSource();
 				}
 				catch (ClientException ex)
 				{

@@ -127,15 +127,23 @@ namespace valdelin.sm
 			NewText(msg);
 		}
 
+		private delegate void NewTextDelegate(string text);
 		public void NewText(string text)
 		{
+			// Session events arrive on the client library's thread, so the text is added on the
+			// log control's own thread, in the order the events came.
+			if (TextDisplay.InvokeRequired)
+			{
+				TextDisplay.BeginInvoke(new NewTextDelegate(NewText), new object[]{text});
+				return;
+			}
 			DateTime now = DateTime.Now;
 
 			TextDisplay.Name = "Log Screen";
 			// Each call rebuilds the whole Text string, so the cost grows with the log length. The
 			// time uses the invariant long-time pattern, e.g. "14:05:09: Reset ".
 			TextDisplay.Text = TextDisplay.Text + 
-				now.ToString("T", System.Globalization.DateTimeFormatInfo.InvariantInfo) + ": " + text + "\r" + "\r\n";
+				now.ToString("T", System.Globalization.DateTimeFormatInfo.InvariantInfo) + ": " + text + "\r\n";
 			TextDisplay.Focus();
 
 			int newcursorposition;
