@@ -122,10 +122,10 @@ namespace TestScheduler
 		public ArrayList messages = new ArrayList();
 		public bool rescheduled = false;
 		/// <summary>
-		/// Created signalled, so the first wait on it passes without a running test having to
-		/// release it.
+		/// Created unsignalled, so a queued test waits until the running test hands over to it, or
+		/// until it is stopped or deleted.
 		/// </summary>
-		public AutoResetEvent waitRunningTestToStop = new AutoResetEvent(true);
+		public AutoResetEvent waitRunningTestToStop = new AutoResetEvent(false);
 		public Timer timer = null;
 		public bool stopRequested = false;
 		public bool deleteRequested = false;

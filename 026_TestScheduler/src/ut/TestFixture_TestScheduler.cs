@@ -5,8 +5,9 @@ using NUnit.Framework;
 namespace TestScheduler.ut
 {
     /// <summary>
-    /// The scheduler's jobs without its window: the scheduling file, the next-run rules and a run
-    /// through the test engine API (the stand-in stubs/ChrApi, libChrApi.so beside the program).
+    /// The scheduler's jobs without its window: the scheduling file, the next-run rules, runs and
+    /// the waiting queue through the test engine API (the stand-in stubs/ChrApi, libChrApi.so
+    /// beside the program).
     /// </summary>
     [TestFixture]
     public class TestFixture_TestScheduler
@@ -153,6 +154,33 @@ namespace TestScheduler.ut
             StringAssert.Contains("result.how_ended=normal", File.ReadAllText(saved[0]));
             Assert.AreEqual("passed\n", File.ReadAllText(Path.Combine(dir, "success.out")));
             Assert.AreEqual(1, ts.noCompletions);
+        }
+
+        [Test]
+        public void QueuedTestStartsWhenRunningTestEnds()
+        {
+            string alphaFile = Path.Combine(dir, "alpha.tst");
+            File.WriteAllText(alphaFile, "duration=2\nend=fixed\n");
+            string betaFile = Path.Combine(dir, "beta.tst");
+            File.WriteAllText(betaFile, "duration=1\n");
+            IxTestScheduling alpha = NewScheduling(alphaFile, DateTime.Now.AddMinutes(-1));
+            IxTestScheduling beta = NewScheduling(betaFile, DateTime.Now.AddMinutes(-1));
+            System.Threading.Thread alphaThread = new System.Threading.Thread(new ActionThread(alpha).Action);
+            alphaThread.Start();
+            while (alpha.messages.Count == 0)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+
+            System.Threading.Thread betaThread = new System.Threading.Thread(new ActionThread(beta).Action);
+            betaThread.Start();
+            Assert.IsTrue(alphaThread.Join(10000) && betaThread.Join(10000));
+
+            Assert.AreEqual(new int[] { 203, 204, 206 }, Array.ConvertAll(beta.messages.ToArray(), m => ((MessageReport)m).Code));
+            MessageReport alphaEnd = (MessageReport)alpha.messages[1];
+            Assert.AreEqual(206, alphaEnd.Code);
+            Assert.GreaterOrEqual(((MessageReport)beta.messages[1]).ReportTime, alphaEnd.ReportTime);
+            Assert.IsNull(TestSchedulerEngine.GetInstance().runningTest);
         }
 
         [Test]
