@@ -19,6 +19,9 @@ namespace guiFramework.example
 			string[] frameworkArgs = new string[i_args.Length - 1];
 			Array.Copy(i_args, 1, frameworkArgs, 0, frameworkArgs.Length);
 			GuiFrameworkForm framework = new GuiFrameworkForm(loader.Info, null, GuiFrameworkForm.ProcessCommandLine(frameworkArgs));
+			// A start aborted by a module shows no window: end here.
+			if (framework.IsClosing)
+				return 1;
 
 			Form master = framework.GetMasterGuiForm() as Form;
 			if (master == null)

@@ -17,7 +17,7 @@ namespace appslmRegistration.ut
 	[TestFixture]
 	public class TestFixture_Registration
 	{
-		const string kSample = "AppslmGacSample";
+		const string kSample = "vAppslmGacSample";
 		string m_dir;
 
 		[TestFixtureSetUp]
