@@ -454,6 +454,12 @@ internal class Server {
     PackageManager.RegisterClass(CsvHeaderFieldSkeleton._classInfo);
     PackageManager.RegisterClass(CsvRequestOptionsSkeleton._classInfo);
     PackageManager.RegisterClass(ChassisCardSkeleton._classInfo);
+    PackageManager.RegisterClass(DataStoreSkeleton._classInfo);
+    PackageManager.RegisterClass(ActivityInstanceSkeleton._classInfo);
+    PackageManager.RegisterClass(ActivityModelInstanceSkeleton._classInfo);
+    PackageManager.RegisterClass(TrafficShapeSkeleton._classInfo);
+    PackageManager.RegisterClass(TrafficShapeClientSkeleton._classInfo);
+    PackageManager.RegisterClass(TrafficShapeServerSkeleton._classInfo);
     // Register any additional PluginTypes
     IPluginInfo[] pluginList = PortGroup.PluginList();
     foreach(IPluginInfo info in pluginList) {
