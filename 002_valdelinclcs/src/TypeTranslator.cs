@@ -351,8 +351,10 @@ namespace valdelin.clcs
 				// resolved through GetType, which may return null for unknown names.
 				if ( type.Length!=0 )
 					i_type = TypeTranslator.GetType(type);
-				// Text that is not a valid long becomes id 0 instead of throwing.
+				// Text that is not a valid long becomes id 0 instead of throwing; id 0 is no object.
 				long id = Utilities.ParseLong(i_response.InnerText, 0);
+				if ( id==0 )
+					return null;
 				return i_context.CreateOrGetObject(i_type, id);
 			}
 			public void Write(

@@ -91,10 +91,18 @@ public class TestFixture_Session {
         model.name = name;
         model.userName = "testuser";
         addPortGroup(model, "group1");
-        model.Save("");
+        model.Save("<app>saved</app>");
 
         int id = findTest(session, name);
         Assert.Greater(id, 0);
+        string appXml = null;
+        model.GetAppXml(id, ref appXml);
+        Assert.AreEqual("<app>saved</app>", appXml);
+
+        // SaveAs stores the test under its own name as well, and answers the copy's id.
+        int copyId = 0;
+        model.SaveAs(name + "-copy", "", ref copyId);
+        Assert.AreEqual(copyId, findTest(session, name + "-copy"));
 
         Test opened = null;
         session.OpenTest(id, ref opened);
@@ -103,11 +111,24 @@ public class TestFixture_Session {
         IpV4V6Plugin ip = (IpV4V6Plugin)((EthernetPlugin)group.stack).childrenList[0];
         Assert.AreEqual("10.0.0.2", ip.rangeList[0].ipAddress);
 
+        Test copy = null;
+        session.OpenTestByName(name + "-copy", ref copy);
+        Assert.AreEqual("group1", ((GenericTestModel)copy).portGroupList[0].name);
+
         session.RenameTest(id, name + "-renamed");
         Assert.AreEqual(id, findTest(session, name + "-renamed"));
 
         session.DeleteTest(id);
         Assert.AreEqual(0, findTest(session, name + "-renamed"));
+        session.DeleteTest(copyId);
+        session.DeleteTest(findTest(session, name));
+    }
+
+    [Test]
+    public void OpenTestOfAnUnknownIdGivesNoTest() {
+        Test opened = null;
+        openSession().OpenTest(-1, ref opened);
+        Assert.IsNull(opened);
     }
 
     [Test]

@@ -150,11 +150,12 @@ namespace valdelin.ct
 
         /// <summary>
         /// Must come after BeginResponse or BeginEventPreliminaryResponse, which create the writer;
-        /// i_data must not be null.
+        /// a null i_data is written as an empty retval, which a client reads as no object.
         /// </summary>
         public void AddRetval( Object i_data )
         {
             m_response.WriteStartElement( "retval" );
+            if ( i_data == null ) { m_response.WriteEndElement(); return; }
 
             Type type = i_data.GetType();
             m_response.WriteAttributeString( "type", XmlUdtSerializer.GetTypeName( type ) );

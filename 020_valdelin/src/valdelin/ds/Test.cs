@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using valdelin.ct;
 
 namespace valdelin.ds
@@ -68,12 +69,26 @@ namespace valdelin.ds
 			return myXml;
 		}
 		
+		/// <summary>
+		/// Reads the newest test of AppId named exactly i_name; an empty string when there is none.
+		/// Id stays unchanged.
+		/// </summary>
 		public override string Open(string i_name)
 		{
 			string myXml = "xml blob";
 			if (m_useDB)
 			{
-                return myXml;
+				// GetList matches names that contain i_name; the last exact match in CreatedOn
+				// order is the newest.
+				int id = 0;
+				foreach (DataRow row in m_tblTest.GetList(AppId, i_name, "", DateTime.MinValue, DateTime.MaxValue).Select("", "CreatedOn, TestId"))
+				{
+					if (row["Name"].ToString() == i_name)
+					{
+						id = Convert.ToInt32(row["TestId"]);
+					}
+				}
+                return (id > 0) ? m_tblTest.GetXML(id) : "";
 			}
 			else
 			{

@@ -427,9 +427,9 @@ namespace valdelin.ds
 			// check the connection state and open if necessary
 			if(cmd.Connection.State == ConnectionState.Closed)
 				cmd.Connection.Open();
-			// ExecuteScalar returns the first column of the first row. A DBNull value becomes an
-			// empty string through ToString.
-			s = cmd.ExecuteScalar().ToString();
+			// ExecuteScalar returns the first column of the first row, or null when no row
+			// matches. Null and a DBNull value both become an empty string through Convert.
+			s = Convert.ToString(cmd.ExecuteScalar());
 			return s;
 		}
 		private int SetSpecifiedXml( int i_Id, XmlCfgType i_cfgType, string i_Xml )

@@ -165,6 +165,8 @@ namespace valdelin.tscs
 
 			o_test = null;
 			valdelin.ds.Test dsTest = new valdelin.ds.Test();
+			// The name is looked up among the tests of the session's application.
+			dsTest.AppId = new valdelin.ds.Application().GetId(sessionContext.AppName);
 			string xml = dsTest.Open(i_name);
 			if (xml.Length > 0)
 			{

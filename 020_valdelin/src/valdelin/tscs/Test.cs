@@ -183,8 +183,8 @@ namespace valdelin.tscs
 				// A new store record is created on every Save.
 				valdelin.ds.Test test = new valdelin.ds.Test();				
 				XProtocolObjectSkeleton.eSerializationDepth i_depth = XProtocolObjectSkeleton.eSerializationDepth.kDeep;
-				test.Create("ZalraRix", name, userName, GetInternalXML(i_depth, true), "appxml");
-				test.Save(GetInternalXML(i_depth, true), "appxml");
+				test.Create("ZalraRix", name, userName, GetInternalXML(i_depth, true), i_appXml);
+				test.Save(GetInternalXML(i_depth, true), i_appXml);
 			} //== ****** unlock the object ******
 		}
 
@@ -206,7 +206,13 @@ namespace valdelin.tscs
 			using (new Lock(this))
 			{
 				Console.WriteLine("Test.SaveAs() called...");
-				o_id = 0;						
+				// The datastore's SaveAs copies the application and user of a stored record, so the
+				// test is first stored under its own name as Save does; o_id is the copy's id.
+				valdelin.ds.Test test = new valdelin.ds.Test();
+				XProtocolObjectSkeleton.eSerializationDepth i_depth = XProtocolObjectSkeleton.eSerializationDepth.kDeep;
+				test.Create("ZalraRix", name, userName, GetInternalXML(i_depth, true), i_appXml);
+				test.SaveAs(GetInternalXML(i_depth, true), i_appXml, i_name);
+				o_id = test.Id;
 			} //== ****** unlock the object ******
 			return o_id;
 		}
@@ -230,7 +236,9 @@ namespace valdelin.tscs
 			{
 				Console.WriteLine("Test.GetAppXml() called...");
 				
-				o_appXml = "";
+				valdelin.ds.Test test = new valdelin.ds.Test();
+				test.Id = i_id;
+				o_appXml = test.GetAppXml();
 			} //== ****** unlock the object ******
 			return o_appXml;
 		}
