@@ -30,8 +30,8 @@ namespace stubs.chassis
         private chassisChain[] m_chain = new chassisChain[0];
 
         /// <summary>
-        /// i_cards holds, in slot order, "typeName:layer1Type:portCount"; the port CPU of card c,
-        /// port p has the address i_portCpuNetwork.c.p.
+        /// i_cards holds, in slot order, "typeName:layer1Type:portCount[:nicsPerPort]" (one NIC a
+        /// port if not given); the port CPU of card c, port p has the address i_portCpuNetwork.c.p.
         /// </summary>
         public ChassisNetManager(string i_chassisName, string i_chassisType, string i_managementIp,
                                  string i_ixOSVersion, string i_hwManagerVersion, int i_hwManagerApiVersion,
@@ -53,8 +53,11 @@ namespace stubs.chassis
                 m_cards.Add(fields[0]);
                 for (int port = 1; port <= int.Parse(fields[2]); port++)
                 {
-                    m_ports.Add(new ChassisPort(card, port, fields[0], type,
-                                                string.Format("{0}.{1}.{2}", i_portCpuNetwork, card, port)));
+                    ChassisPort p = new ChassisPort(card, port, fields[0], type,
+                                                    string.Format("{0}.{1}.{2}", i_portCpuNetwork, card, port));
+                    for (int nic = 0; nic < ((fields.Length > 3) ? int.Parse(fields[3]) : 1); nic++)
+                        p.nics.Add(new ChassisNic(nic));
+                    m_ports.Add(p);
                 }
             }
         }
@@ -67,7 +70,7 @@ namespace stubs.chassis
             return new Error(i_statusId + ": " + string.Join(", ", i_parameters), new Status[] { status });
         }
 
-        private ChassisPort port(stPortAddress i_address)
+        internal ChassisPort port(stPortAddress i_address)
         {
             foreach (ChassisPort p in m_ports)
             {

@@ -1,6 +1,6 @@
 // Part of the stand-in for a chassis netmanager: the state of one port (owner, link, transmit,
-// capture, latency, installed packages), as the netmanager calls set it, and the address of its
-// port CPU.
+// capture, latency, installed packages), as the netmanager calls set it, the address of its
+// port CPU and its NICs.
 using System.Collections;
 using ixlevik.netmanager;
 
@@ -23,6 +23,7 @@ namespace stubs.chassis
         public bool latency = false;
         public string layer1Xml = "";
         public ArrayList packages = new ArrayList();
+        public ArrayList nics = new ArrayList();
         public string managementIp;
 
         public ChassisPort(int i_cardId, int i_portId, string i_cardType, Layer1Type i_physicalType, string i_managementIp)

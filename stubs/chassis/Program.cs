@@ -1,6 +1,9 @@
 // Stand-in for the hardware manager process of a chassis: serves the ChassisNetManager under the
-// object key "ConfigChassis" on the loopback port of its settings until it is stopped.
+// object key "ConfigChassis", its NICs under "MultiNic" and its management machine under
+// "CPDConfig" on the loopback port of its settings until it is stopped. The settings are the
+// appSettings, or the config section the first argument names (another chassis).
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Text;
 using System.Threading;
@@ -12,22 +15,28 @@ namespace stubs.chassis
     {
         public static int Main(string[] args)
         {
-            int port = int.Parse(ConfigurationManager.AppSettings["ListenPort"]);
+            NameValueCollection settings = (args.Length > 0) ? (NameValueCollection)ConfigurationManager.GetSection(args[0])
+                                                             : ConfigurationManager.AppSettings;
+            int port = int.Parse(settings["ListenPort"]);
             ChassisNetManager netManager = new ChassisNetManager(
-                ConfigurationManager.AppSettings["ChassisName"],
-                ConfigurationManager.AppSettings["ChassisType"],
+                settings["ChassisName"],
+                settings["ChassisType"],
                 "127.0.0.1",
-                ConfigurationManager.AppSettings["IxOSVersion"],
-                ConfigurationManager.AppSettings["HardwareManagerVersion"],
-                int.Parse(ConfigurationManager.AppSettings["HardwareManagerApiVersion"]),
-                ConfigurationManager.AppSettings["Cards"].Split(','),
-                ConfigurationManager.AppSettings["Stats"].Split(','),
-                ConfigurationManager.AppSettings["PortCpuNetwork"]);
+                settings["IxOSVersion"],
+                settings["HardwareManagerVersion"],
+                int.Parse(settings["HardwareManagerApiVersion"]),
+                settings["Cards"].Split(','),
+                settings["Stats"].Split(','),
+                settings["PortCpuNetwork"]);
 
             Middsol.CORBA._ORB.ORB().listen(port);
             netManager._default_POA().activate_object_with_id(Encoding.ASCII.GetBytes("ConfigChassis"), netManager);
+            netManager._default_POA().activate_object_with_id(Encoding.ASCII.GetBytes("MultiNic"), new MultiNicConfig(netManager));
+            netManager._default_POA().activate_object_with_id(Encoding.ASCII.GetBytes("CPDConfig"),
+                new CpdMachine(settings["CpdVersion"], settings["ChassisName"], int.Parse(settings["ManagementNics"]),
+                               settings["KernelCrashDump"]));
             Console.WriteLine("Stand-in chassis {0} serving corbaloc::127.0.0.1:{1}/ConfigChassis",
-                              ConfigurationManager.AppSettings["ChassisName"], port);
+                              settings["ChassisName"], port);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

@@ -17,11 +17,12 @@ namespace valdelin.tscs.ut
 		private const int kTimeoutMs = 20000;
 
 		/// <summary>
-		/// Starts the program from the server's folder and waits until it listens on the port.
+		/// Starts the program from the server's folder with the arguments and waits until it
+		/// listens on the port.
 		/// </summary>
-		public static Process Start(string i_exe, int i_port)
+		public static Process Start(string i_exe, int i_port, string i_arguments = "")
 		{
-			ProcessStartInfo si = new ProcessStartInfo(Path.Combine(Clcs.ServerProcess.ServerPath, i_exe));
+			ProcessStartInfo si = new ProcessStartInfo(Path.Combine(Clcs.ServerProcess.ServerPath, i_exe), i_arguments);
 			si.UseShellExecute = false;
 			Process process = Process.Start(si);
 			for (int waited = 0; waited < kTimeoutMs; waited += 250)

@@ -1,15 +1,25 @@
 using valdelin.ct;
 using System;
+using System.Diagnostics;
 using NUnit.Framework;
+using Assert = NUnit.Framework.Assert;
+using Clcs = valdelin.clcs;
 
 namespace valdelin.tscs.ut
 {
     /// <summary>
-    /// Exercises chassis port handling against live hardware at the two addresses set in Setup.
+    /// Exercises chassis port handling against live hardware at the two addresses set in Setup,
+    /// and the NIC and management machine calls through the client library against the stand-in
+    /// multi-NIC chassis (stubs/chassis, "multinicchassis" in data/netmanagers.ini).
     /// </summary>
     [TestFixtureAttribute]
     public class TestFixture_ConfigChassis
     {
+        private const string kMultiNicChassis = "multinicchassis";
+        private Process m_multiNicChassis;
+        private Clcs.ITransactionContext m_context;
+        private Clcs.ChassisConfig m_chassisConfig;
+
         /// <summary>
         /// A fresh ChassisConfig is built before each test and dropped after it, so no connection
         /// state carries over between tests.
@@ -21,7 +31,11 @@ namespace valdelin.tscs.ut
         [SetUpAttribute]
         public void Setup()
         {
-            configchassis = new ChassisConfig();
+            // A server object is created inside an ExecContext.
+            using (ExecContext unused1 = new ExecContext((ISession)null))
+            {
+                configchassis = new ChassisConfig();
+            }
             // These are fixed addresses. The tests can only pass where chassis answer at them.
             slaveIP = "192.168.4.205";
             masterIP = "192.168.5.117";
@@ -31,6 +45,82 @@ namespace valdelin.tscs.ut
         public void TearDown()
         {
             configchassis = null;
+        }
+
+        [TestFixtureSetUp]
+        public void FixtureSetUp()
+        {
+            m_multiNicChassis = StandInProcesses.Start("StandInChassis.exe", 9103, kMultiNicChassis);
+            Clcs.ServerProcess.Run();
+            m_context = Clcs.TransactionFactory.Factory.CreateTransactionContext();
+            m_context.Init("localhost", Clcs.ServerProcess.Port);
+            Clcs.TestServerPrivate testServer =
+                (Clcs.TestServerPrivate)m_context.CreateOrGetObject(typeof(Clcs.TestServerPrivate), 1L);
+            Clcs.Session session = null;
+            testServer.OpenSession("Chariot", "testuser", "multi-NIC session", 0, ref session);
+            Clcs.Test test = null;
+            session.CreateTest(ref test);
+            m_chassisConfig = ((Clcs.GenericTestModel)test).chassisConfig;
+        }
+
+        [TestFixtureTearDown]
+        public void FixtureTearDown()
+        {
+            if (m_context != null)
+            {
+                m_context.Close();
+            }
+            StandInProcesses.Stop(m_multiNicChassis);
+        }
+
+        private Clcs.ChassisConfig.SeqNicVector nics(string i_portId)
+        {
+            Clcs.ChassisConfig.SeqNicVector result = null;
+            m_chassisConfig.GetNicVector(i_portId, ref result);
+            return result;
+        }
+
+        [Test]
+        public void MultiNicChassisConfiguresAndDefaultsTheNicsOfAPort()
+        {
+            bool multiNic = false;
+            m_chassisConfig.DoesChassisSupportMultiNic(kMultiNicChassis, ref multiNic);
+            Assert.IsTrue(multiNic);
+            // The stand-in's config gives each port two NICs.
+            Clcs.ChassisConfig.SeqNicVector portNics = nics("multinicchassis;1;2");
+            Assert.AreEqual(2, portNics.Count);
+            Assert.AreEqual(1, portNics[1].nicAddress.nicId);
+            Clcs.ChassisConfig.SeqNicAddressVector second = new Clcs.ChassisConfig.SeqNicAddressVector();
+            second.Add(portNics[1].nicAddress);
+
+            // Link states: 0 down, 1 up.
+            m_chassisConfig.ConfigurePhysicalForNics(second, "<Layer1/>");
+            Assert.AreEqual(0, nics("multinicchassis;1;2")[0].linkState);
+            Assert.AreEqual(1, nics("multinicchassis;1;2")[1].linkState);
+            m_chassisConfig.SetFactoryDefaultsForNics(second);
+            Assert.AreEqual(0, nics("multinicchassis;1;2")[1].linkState);
+        }
+
+        [Test]
+        public void ManagementMachineGivesItsVersionAndNicsAndTakesTheirSettings()
+        {
+            string version = null;
+            m_chassisConfig.GetVersion(kMultiNicChassis, ref version);
+            Assert.AreEqual("6.0.100.5", version);
+            Clcs.ChassisConfig.CPDNicAddressVector machineNics = null;
+            m_chassisConfig.GetManagementNicVector(kMultiNicChassis, ref machineNics);
+            Assert.AreEqual(2, machineNics.Count);
+
+            m_chassisConfig.SetHostname(kMultiNicChassis, "renamed");
+            m_chassisConfig.SetStaticIp(machineNics[1], 0x7F000002, unchecked((int)0xFF000000), 0x7F000001);
+            m_chassisConfig.SetDhcp(machineNics[0]);
+            Clcs.ChassisConfig.CPDNicAddress missing = new Clcs.ChassisConfig.CPDNicAddress();
+            missing.machineIp = kMultiNicChassis;
+            missing.nicId = 2;
+            Clcs.ClientException e = Assert.Catch<Clcs.ClientException>(delegate { m_chassisConfig.SetDhcp(missing); });
+            Assert.AreEqual("Valdelin.NetManagerProxy.InvalidPorts", e.ExceptionId);
+            e = Assert.Catch<Clcs.ClientException>(delegate { m_chassisConfig.GetVersion("nosuchmachine", ref version); });
+            Assert.AreEqual("Valdelin.NetManagerProxy.CannotConnect", e.ExceptionId);
         }
 
         [Test]
