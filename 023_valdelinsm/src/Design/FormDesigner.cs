@@ -180,6 +180,21 @@ namespace valdelin.sm.Design
 			base.Dispose( disposing );
 		}
 
+		/// <summary>
+		/// Mono's ShowDialog disables every other open form, the designed host form too, and the
+		/// data bound while loading disables controls that have no value; Mono's designers take
+		/// clicks on enabled controls only, so every designed control is enabled again.
+		/// </summary>
+		protected override void OnShown( EventArgs e )
+		{
+			foreach (IComponent component in m_host.Components)
+			{
+				if (component is Control)
+					((Control)component).Enabled = true;
+			}
+			base.OnShown( e );
+		}
+
 		#region Windows Form Designer generated code
 
 		private void InitializeComponent()
@@ -572,8 +587,8 @@ namespace valdelin.sm.Design
 			{
 				using( WaitCursor waitCursor = new WaitCursor() )
 				{
-					// The design surface shows its host form disabled; the controls read their
-					// Enabled state through it, so it is enabled while the form is written.
+					// The controls read their Enabled state through the host form, so it is enabled
+					// while the form is written.
 					m_editForm.Enabled = true;
 					XmlSerializeContext context = new XmlSerializeContext();
 					StreamWriter sw = new StreamWriter(m_xmlFile);

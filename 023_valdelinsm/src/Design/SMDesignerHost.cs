@@ -9,11 +9,12 @@ namespace valdelin.sm.Design
 {
 	/// <summary>
 	/// Designer host of the form designer: it holds the designed components with their sites and
-	/// designers, and serves the component change, selection and extender services. The
-	/// DataDrivenForm being designed (m_form) is told of added, renamed and removed controls.
+	/// designers, and serves the component change, selection, extender and type descriptor filter
+	/// services. The DataDrivenForm being designed (m_form) is told of added, renamed and removed
+	/// controls.
 	/// </summary>
 	public class SMDesignerHost : IDesignerHost, IContainer, IComponentChangeService, ISelectionService,
-		IExtenderProviderService, IExtenderListService
+		IExtenderProviderService, IExtenderListService, ITypeDescriptorFilterService
 	{
 		internal DataDrivenForm		m_form = null;
 
@@ -34,6 +35,7 @@ namespace valdelin.sm.Design
 			m_serviceContainer.AddService(typeof(ISelectionService), this);
 			m_serviceContainer.AddService(typeof(IExtenderProviderService), this);
 			m_serviceContainer.AddService(typeof(IExtenderListService), this);
+			m_serviceContainer.AddService(typeof(ITypeDescriptorFilterService), this);
 		}
 
 		/// <summary>
@@ -189,11 +191,20 @@ namespace valdelin.sm.Design
 			else
 			{
 				designer = TypeDescriptor.CreateDesigner(i_component, typeof(IDesigner));
+				// Mono's System.Design lacks the designers some controls name (LabelDesigner,
+				// ButtonBaseDesigner ...); without one a click on the control selects nothing.
+				if (designer == null && control != null)
+					designer = new System.Windows.Forms.Design.ControlDesigner();
 			}
 			if (designer != null)
 			{
 				m_designers[i_component] = designer;
 				designer.Initialize(i_component);
+				// Mono's ControlDesigner does not take the mouse of a control's inner controls (an
+				// editor's text box); disabled, they leave their clicks to the designed control.
+				if (control != null)
+					foreach (Control inner in control.Controls)
+						inner.Enabled = false;
 			}
 
 			if (control != null && m_form != null)
@@ -488,6 +499,36 @@ namespace valdelin.sm.Design
 		public IExtenderProvider[] GetExtenderProviders()
 		{
 			return (IExtenderProvider[])m_extenderProviders.ToArray(typeof(IExtenderProvider));
+		}
+
+		#endregion
+
+		#region ITypeDescriptorFilterService
+
+		/// <summary>
+		/// In design mode the component's designer filters its properties, e.g. adds the Locked
+		/// property the designers read; only a filtered result is cached. Attributes and events
+		/// stay as they are.
+		/// </summary>
+		public bool FilterProperties(IComponent i_component, IDictionary i_properties)
+		{
+			IDesignerFilter filter = i_component.Site.DesignMode ? GetDesigner(i_component) as IDesignerFilter : null;
+			if (filter != null)
+			{
+				filter.PreFilterProperties(i_properties);
+				filter.PostFilterProperties(i_properties);
+			}
+			return filter != null;
+		}
+
+		public bool FilterAttributes(IComponent i_component, IDictionary i_attributes)
+		{
+			return true;
+		}
+
+		public bool FilterEvents(IComponent i_component, IDictionary i_events)
+		{
+			return true;
 		}
 
 		#endregion
