@@ -1,28 +1,10 @@
-using System;
-using System.ComponentModel;
-
 namespace valdelin.sm
 {
 	/// <summary>
 	/// Appends an item to the bound list of a data driven form.
 	/// </summary>
-	public class DDListAddButton : DDButton, IDataBindingControl
+	public class DDListAddButton : DDListButton
 	{
-		/// <summary>
-		/// A saved form sets the data binding before the form's data wrapper: once the button is
-		/// read, the binding is registered again with that wrapper.
-		/// </summary>
-		static DDListAddButton()
-		{
-			XmlSerializeContext.SetPostInitializer(typeof(DDListAddButton), new Initializer(rebind));
-		}
-
-		private static void rebind(object i_object)
-		{
-			DDListAddButton button = (DDListAddButton)i_object;
-			button.dataBinding = button.dataBinding;
-		}
-
 		public DDListAddButton()
 			: this(new CachingProxyWrapper())
 		{
@@ -33,28 +15,14 @@ namespace valdelin.sm
 		{
 		}
 
-		[Category("Data")]
-		[Description("The list the button works on.")]
-		public string dataBinding
+		protected override void ChangeList(CachingProxyWrapper wrapper)
 		{
-			get { return ddControl.DataBinding; }
-			set { ddControl.DataBinding = value; }
+			wrapper.AddTail(dataBinding);
 		}
 
-		protected override void OnClick(EventArgs e)
+		protected override bool CanChangeList(CachingProxyWrapper wrapper)
 		{
-			base.OnClick(e);
-			if (EnableOnClick)
-			{
-				CachingProxyWrapper wrapper = ddControl.dataWrapper;
-				wrapper.AddTail(dataBinding);
-			}
-		}
-
-		void IDataBindingControl.RefreshData(CachingProxyWrapper.eUpdateHint hint, string dataBinding, int rowIndex)
-		{
-			CachingProxyWrapper wrapper = ddControl.dataWrapper;
-			Enabled = wrapper.Proxy != null;
+			return wrapper.Proxy != null;
 		}
 	}
 }

@@ -1,28 +1,10 @@
-using System;
-using System.ComponentModel;
-
 namespace valdelin.sm
 {
 	/// <summary>
 	/// Moves the cursor of the bound list of a data driven form to the next item.
 	/// </summary>
-	public class DDListDownButton : DDButton, IDataBindingControl
+	public class DDListDownButton : DDListButton
 	{
-		/// <summary>
-		/// A saved form sets the data binding before the form's data wrapper: once the button is
-		/// read, the binding is registered again with that wrapper.
-		/// </summary>
-		static DDListDownButton()
-		{
-			XmlSerializeContext.SetPostInitializer(typeof(DDListDownButton), new Initializer(rebind));
-		}
-
-		private static void rebind(object i_object)
-		{
-			DDListDownButton button = (DDListDownButton)i_object;
-			button.dataBinding = button.dataBinding;
-		}
-
 		public DDListDownButton()
 			: this(new CachingProxyWrapper())
 		{
@@ -33,28 +15,14 @@ namespace valdelin.sm
 		{
 		}
 
-		[Category("Data")]
-		[Description("The list the button works on.")]
-		public string dataBinding
+		protected override void ChangeList(CachingProxyWrapper wrapper)
 		{
-			get { return ddControl.DataBinding; }
-			set { ddControl.DataBinding = value; }
+			wrapper.SetListCursorPosition(dataBinding, wrapper.GetListCursorPosition(dataBinding) + 1);
 		}
 
-		protected override void OnClick(EventArgs e)
+		protected override bool CanChangeList(CachingProxyWrapper wrapper)
 		{
-			base.OnClick(e);
-			if (EnableOnClick)
-			{
-				CachingProxyWrapper wrapper = ddControl.dataWrapper;
-				wrapper.SetListCursorPosition(dataBinding, wrapper.GetListCursorPosition(dataBinding) + 1);
-			}
-		}
-
-		void IDataBindingControl.RefreshData(CachingProxyWrapper.eUpdateHint hint, string dataBinding, int rowIndex)
-		{
-			CachingProxyWrapper wrapper = ddControl.dataWrapper;
-			Enabled = wrapper.CanIncrementListCursor(this.dataBinding);
+			return wrapper.CanIncrementListCursor(this.dataBinding);
 		}
 	}
 }

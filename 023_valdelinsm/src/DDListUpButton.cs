@@ -1,28 +1,10 @@
-using System;
-using System.ComponentModel;
-
 namespace valdelin.sm
 {
 	/// <summary>
 	/// Moves the cursor of the bound list of a data driven form to the previous item.
 	/// </summary>
-	public class DDListUpButton : DDButton, IDataBindingControl
+	public class DDListUpButton : DDListButton
 	{
-		/// <summary>
-		/// A saved form sets the data binding before the form's data wrapper: once the button is
-		/// read, the binding is registered again with that wrapper.
-		/// </summary>
-		static DDListUpButton()
-		{
-			XmlSerializeContext.SetPostInitializer(typeof(DDListUpButton), new Initializer(rebind));
-		}
-
-		private static void rebind(object i_object)
-		{
-			DDListUpButton button = (DDListUpButton)i_object;
-			button.dataBinding = button.dataBinding;
-		}
-
 		public DDListUpButton()
 			: this(new CachingProxyWrapper())
 		{
@@ -33,28 +15,14 @@ namespace valdelin.sm
 		{
 		}
 
-		[Category("Data")]
-		[Description("The list the button works on.")]
-		public string dataBinding
+		protected override void ChangeList(CachingProxyWrapper wrapper)
 		{
-			get { return ddControl.DataBinding; }
-			set { ddControl.DataBinding = value; }
+			wrapper.SetListCursorPosition(dataBinding, wrapper.GetListCursorPosition(dataBinding) - 1);
 		}
 
-		protected override void OnClick(EventArgs e)
+		protected override bool CanChangeList(CachingProxyWrapper wrapper)
 		{
-			base.OnClick(e);
-			if (EnableOnClick)
-			{
-				CachingProxyWrapper wrapper = ddControl.dataWrapper;
-				wrapper.SetListCursorPosition(dataBinding, wrapper.GetListCursorPosition(dataBinding) - 1);
-			}
-		}
-
-		void IDataBindingControl.RefreshData(CachingProxyWrapper.eUpdateHint hint, string dataBinding, int rowIndex)
-		{
-			CachingProxyWrapper wrapper = ddControl.dataWrapper;
-			Enabled = wrapper.CanDecrementListCursor(this.dataBinding);
+			return wrapper.CanDecrementListCursor(this.dataBinding);
 		}
 	}
 }

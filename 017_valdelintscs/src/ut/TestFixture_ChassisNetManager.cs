@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.Net.Sockets;
 using System.Threading;
 using NUnit.Framework;
 using Clcs = valdelin.clcs;
@@ -26,10 +24,7 @@ namespace valdelin.tscs.ut
         [TestFixtureSetUp]
         public void FixtureSetUp()
         {
-            ProcessStartInfo si = new ProcessStartInfo(Path.Combine(Clcs.ServerProcess.ServerPath, "StandInChassis.exe"));
-            si.UseShellExecute = false;
-            m_chassis = Process.Start(si);
-            waitForChassis();
+            m_chassis = StandInProcesses.Start("StandInChassis.exe", kChassisPort);
 
             Clcs.ServerProcess.Run();
             m_context = Clcs.TransactionFactory.Factory.CreateTransactionContext();
@@ -51,29 +46,7 @@ namespace valdelin.tscs.ut
             {
                 m_context.Close();
             }
-            if (m_chassis != null && !m_chassis.HasExited)
-            {
-                m_chassis.Kill();
-            }
-        }
-
-        private static void waitForChassis()
-        {
-            for (int waited = 0; waited < kTimeoutMs; waited += 250)
-            {
-                try
-                {
-                    using (TcpClient probe = new TcpClient("127.0.0.1", kChassisPort))
-                    {
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(250);
-                }
-            }
-            throw new Exception("stand-in chassis does not listen on port " + kChassisPort);
+            StandInProcesses.Stop(m_chassis);
         }
 
         private static Clcs.ChassisConfig.StringVector ports(params string[] i_ids)
