@@ -112,8 +112,13 @@ namespace valdelin.clcs
 		
 		public override int GetHashCode()
 		{
-            // The hash is by reference, so two equal lists can have different hashes.
-            return base.GetHashCode();
+            // The hash is computed from the bytes in order, so equal lists have equal hashes.
+            int hash = 17;
+            for (int index = 0; index < this.Count; index++)
+            {
+                hash = unchecked(hash * 31 + this[index]);
+            }
+            return hash;
 		}
 
 		public object Clone()
