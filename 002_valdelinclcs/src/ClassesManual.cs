@@ -587,7 +587,7 @@ namespace valdelin.clcs
 		object IList.this[int i_index] 
 		{
 			get { return m_list[i_index]; }
-			set { m_list[i_index] = (ClientObjectBase)value; }
+			set { this[i_index] = (ClientObjectBase)value; }
 		}
 
 		int IList.Add(object i_value)
