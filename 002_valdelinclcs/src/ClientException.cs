@@ -98,16 +98,16 @@ namespace valdelin.clcs
     }
 
     /// <summary>
-    /// The time stamp is local time and is treated as if it were UTC, so the result is offset by
-    /// the local zone. Example: 2.5 seconds past the epoch gives o_sec 2 and o_usec 500000, since
+    /// The local time stamp is converted to UTC before it is compared with the UTC epoch.
+    /// Example: 2.5 seconds past the epoch gives o_sec 2 and o_usec 500000, since
     /// one tick is 100 ns.
     /// </summary>
     public void GetEpochTime(out uint o_sec, out uint o_usec)
     {
       DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
       // Casting to uint wraps for times before 1970 or after early 2106.
-      o_sec = (uint)((m_occurredAt.Ticks - epoch.Ticks)/TimeSpan.TicksPerSecond);
-      o_usec = (uint)(((m_occurredAt.Ticks - epoch.Ticks) % TimeSpan.TicksPerSecond) / 10);
+      o_sec = (uint)((m_occurredAt.ToUniversalTime().Ticks - epoch.Ticks)/TimeSpan.TicksPerSecond);
+      o_usec = (uint)(((m_occurredAt.ToUniversalTime().Ticks - epoch.Ticks) % TimeSpan.TicksPerSecond) / 10);
     }
 
     public static void Verify(bool i_assertion)
