@@ -298,8 +298,16 @@ namespace valdelin.clcs
 				// does not fetch again.
 				m_stale = false;
 				string xml = null;
-				_GetManagedDataXml(false, ref xml);
-				parse(xml, false);
+				try
+				{
+					_GetManagedDataXml(false, ref xml);
+					parse(xml, false);
+				}
+				catch
+				{
+					m_stale = true;
+					throw;
+				}
 				ms_prefetchCount++;
 			}
 		}
