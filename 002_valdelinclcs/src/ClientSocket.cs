@@ -225,6 +225,15 @@ namespace valdelin.clcs
 					onReceive(m_recvBuffer, 0, i);
 					beginReceive();
 				}
+				else if (!m_closed)
+				{
+					m_lastError = new CommunicationException("Connection closed by peer");
+					if (m_onReceive != null)
+					{
+						// A null reader tells the handler that the connection failed.
+						m_onReceive(null);
+					}
+				}
 			}
 			catch (Exception e)
 			{
