@@ -577,9 +577,9 @@ namespace valdelin.clcs {
 			    "    <choices>\n"+
 			    "      <choice value=\"0x0800\" name=\"IP\" description=\"Internet Protocol\">\n"+
 			    "      </choice>\n"+
-			    "      <choice value=\"0x0805\" name=\"ARP\" description=\"Address Resolution Protocol\">\n"+
+			    "      <choice value=\"0x0806\" name=\"ARP\" description=\"Address Resolution Protocol\">\n"+
 			    "      </choice>\n"+
-			    "      <choice value=\"0x0806\" name=\"IPv4\" description=\"Internet Protocol\">\n"+
+			    "      <choice value=\"0x0800\" name=\"IPv4\" description=\"Internet Protocol\">\n"+
 			    "      </choice>\n"+
 			    "      <choice value=\"0x8035\" name=\"RARP\" description=\"Reverse Address Resolution Protocol\">\n"+
 			    "      </choice>\n"+
