@@ -115,7 +115,7 @@ namespace valdelin.clcs
   <PropertyString>
     <name>crc</name>
     <description>Values are crc16, crc32</description>
-    <default>crc16</default>
+    <default>kcrc16</default>
     <choices>
       <choice value=""kcrc16"" name=""CRC-16"" />
       <choice value=""kcrc32"" name=""CRC-32"" />
@@ -243,7 +243,7 @@ namespace valdelin.clcs
             m_c2Expected = new PropertyInt(19, k_c2Expected, this, false);
             // Must be one of the three clocking choice values.
             m_transmitClocking = new PropertyString("internal", k_transmitClocking, this, false);
-            m_crc = new PropertyString("crc16", k_crc, this, false);
+            m_crc = new PropertyString("kcrc16", k_crc, this, false);
             // The property name constants tie each member to its schema entry by name. Renaming a
             // constant without the schema breaks that link.
             m_dataScrambling = new PropertyBool(false, k_dataScrambling, this, false);
