@@ -1039,10 +1039,10 @@ namespace valdelin.clcs
             }
         }
         /// <summary>
-        /// These are set to false and 1 here. The metaschema states serverInstantiate as 1, and the
+        /// These are set to true and 1 here. The metaschema states serverInstantiate as 1, and the
         /// class version is kept in step with the schema.
         /// </summary>
-        internal static bool ms_serverInstantiate = false;
+        internal static bool ms_serverInstantiate = true;
         internal static int ms_serverClassVersion = 1;
         /// <summary>
         /// Return the node meta-schema (xml) for this NODE server-side
