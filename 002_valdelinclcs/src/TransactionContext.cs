@@ -531,12 +531,13 @@ namespace valdelin.clcs
 
         public void PrefetchAll()
         {
-            // Locks on the context itself rather than m_contextMutex, so it does not exclude the
-            // other methods that use the proxy map.
-            lock (this)
-            {
-                ArrayList objList;
+            ArrayList objList;
 
+            // The enumeration holds m_contextMutex, so it excludes the other methods that use the
+            // proxy map. The prefetches do not: they wait for replies that the socket thread
+            // delivers, and that thread takes the same mutex.
+            lock (m_contextMutex)
+            {
                 objList = new ArrayList();
                 foreach (DictionaryEntry entry in m_dataProxyMap)
                 {
@@ -545,12 +546,12 @@ namespace valdelin.clcs
                     if ((obj != null) && (obj._Stale))
                         objList.Add(obj);
                 }
-
-                // Prefetch runs on a separate list because it may change the proxy map while it is
-                // being enumerated.
-                foreach (ClientObjectBase obj in objList)
-                    obj._Prefetch();
             }
+
+            // Prefetch runs on a separate list because it may change the proxy map while it is
+            // being enumerated.
+            foreach (ClientObjectBase obj in objList)
+                obj._Prefetch();
         }
 
         public void InvalidateAll()
@@ -580,11 +581,12 @@ namespace valdelin.clcs
             if ( !i_noFlush )
                 FlushAll();
 
-            // On a closed context the request gets a "Closed" exception, but it is still recorded
-            // and sent afterwards.
+            // On a closed context the request gets a "Closed" exception and is neither recorded
+            // nor sent.
             if (m_clientSocket == null)
             {
                 i_request.ProcessException( new ClientException("Closed") );
+                return;
             }
 
             m_requestData.SetRequest( i_request, i_discrete );
@@ -952,6 +954,7 @@ namespace valdelin.clcs
         private void setVersionInfo( string i_name, int i_version, bool i_serverInstantiate )
         {
             Type type = TypeTranslator.GetType( i_name );
+            m_typeVersionMap[i_name] = i_version;
 
             // Names that do not map to a local type are skipped.
             if ( type != null )
