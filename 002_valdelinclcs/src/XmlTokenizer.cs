@@ -105,7 +105,7 @@ namespace valdelin.clcs
         {
             // done stays true while no token has been produced; setting it false ends the loop.
             bool done = true;
-            char[] ch = new char[1];
+            char[] ch = new char[2];
 
             m_value = string.Empty;
             m_valueType = kType.kTypeUndefined;
@@ -115,10 +115,11 @@ namespace valdelin.clcs
             {
                 // Bytes are decoded one at a time. The decoder keeps a partial multi-byte sequence
                 // and yields no char until it is complete.
-                if (m_decoder.GetChars(i_buffer, i_offset, 1, ch, 0) != 0)
+                int n = m_decoder.GetChars(i_buffer, i_offset, 1, ch, 0);
+                if (n != 0)
                 {
                     char c = ch[0];
-                    m_buffer.Append(c);
+                    m_buffer.Append(ch, 0, n);
                     if (c == '\n')
                     {
                         m_lineNum++;
