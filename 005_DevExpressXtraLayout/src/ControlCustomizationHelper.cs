@@ -24,6 +24,7 @@ namespace DevExpress.XtraLayout {
 				}else {
 					if(hash.Contains(c)) {
 						c.Enabled = (bool)hash[c];
+						hash.Remove(c);
 					}
 				}
 			}
