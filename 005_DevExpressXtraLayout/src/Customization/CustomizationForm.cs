@@ -144,6 +144,7 @@ namespace DevExpress.XtraLayout.Customization {
 			}
 		}
 		protected internal virtual void UpdateUndoRedoButtonsState() {
+			if(this.undoButton == null || this.redoButton == null) return;
 			if(OwnerControl.UndoManager.IsUndoAllowed)
 				this.undoButton.Enabled = true;
 			else
