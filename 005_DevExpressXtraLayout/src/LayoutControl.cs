@@ -298,7 +298,7 @@ namespace DevExpress.XtraLayout {
 		}
 		public RightButtonMenuManager CustomizationMenuManager {
 			get { 
-				if(customizationMenuManager == null)return new RightButtonMenuManager(this);
+				if(customizationMenuManager == null) customizationMenuManager = new RightButtonMenuManager(this);
 				return customizationMenuManager; 
 			}
 		}
@@ -1995,7 +1995,7 @@ namespace DevExpress.XtraLayout {
 		public LayoutControlItem AddItem(string text, Control control, BaseLayoutItem baseItem, InsertType insertType) { return Root.AddItem(text, control, baseItem, insertType);}
 		public LayoutControlItem AddItem(BaseLayoutItem newItem) {return Root.AddItem(newItem);}
 		public LayoutControlItem AddItem(BaseLayoutItem newItem, BaseLayoutItem baseItem, InsertType insertType) { return Root.AddItem(newItem, baseItem, insertType);}
-		public LayoutControlItem AddItem(string text, Control control, BaseLayoutItem newItem, BaseLayoutItem baseItem, InsertType insertType){ return Root.AddItem(text, newItem, baseItem, insertType) as LayoutControlItem;}
+		public LayoutControlItem AddItem(string text, Control control, BaseLayoutItem newItem, BaseLayoutItem baseItem, InsertType insertType){ LayoutControlItem item = Root.AddItem(text, newItem, baseItem, insertType) as LayoutControlItem; if(item != null && control != null) item.Control = control; return item;}
 		public LayoutControlGroup AddGroup() {return Root.AddGroup();}
 		public LayoutControlGroup AddGroup(string text) {return Root.AddGroup(text);}
 		public LayoutControlGroup AddGroup(BaseLayoutItem baseItem, InsertType insertType) {return Root.AddGroup(baseItem, insertType);}
