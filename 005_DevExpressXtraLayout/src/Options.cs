@@ -210,6 +210,7 @@ namespace DevExpress.XtraLayout {
 		/// The child controls' look and feel is refreshed on every change of the sharing setting.
 		/// </summary>
 		protected override void EndChange() {
+			if(owner == null) return;
 			owner.UpdateChildControlsLookAndFeel();
 			base.EndChange();
 		}
@@ -285,6 +286,7 @@ namespace DevExpress.XtraLayout {
 		/// Same relayout as focus options: flag text sizes, update, then raise Changed.
 		/// </summary>
 		protected override void EndChange() {
+			if(owner == null) return;
 			owner.shouldArrangeTextSize = true;
 			owner.Update();
 			base.EndChange();
