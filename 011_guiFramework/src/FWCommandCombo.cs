@@ -101,9 +101,9 @@ namespace guiFramework
 					return m_framework.Invoke( new Delegate_getEditValue( getEditValue ), new object[]{} );
 				else
 				{
-					// Returns the item's text, not its Value; a plain string gives null.
+					// Returns the item's Value; a plain string gives null.
 					if( m_editObject is ComboItem )
-						return (m_editObject as ComboItem).Text;
+						return (m_editObject as ComboItem).Value;
 					else
 						return null;
 				}
