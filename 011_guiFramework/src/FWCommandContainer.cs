@@ -55,10 +55,13 @@ namespace guiFramework
 				m_framework.Invoke( new Delegate_Remove( Remove ), new object[]{ i_commandBase } );
 			else
 			{
-				// Removes the command's most recent link, the one stored in m_link.
+				// Removes this container's link to the command, which may differ from m_link.
 				if( m_CommandsMap[i_commandBase.Id]!=null )
 				{
 					BarItemLink link = (i_commandBase as FWCommandBase).m_link;
+					BarItem barItem = (i_commandBase as FWCommandBase).getBarItem( m_barManager );
+					foreach( BarItemLink itemLink in (m_BarItem as BarLinkContainerItem).ItemLinks )
+						if( itemLink.Item==barItem ) { link = itemLink; break; }
 					(m_BarItem as BarLinkContainerItem).ItemLinks.Remove( link );
 					m_CommandsMap.Remove( i_commandBase.Id );
 				}
