@@ -117,9 +117,9 @@ namespace guiFramework
         internal override void update(DevExpress.XtraBars.BarItem i_barItem)
         {
             base.update(i_barItem);
-			// Clears this command's Text on every call, after base.update has run with the
-			// previous text.
-			Text = "";
+			// Defaults this command's Text to empty when none has been set.
+			if(Text == null)
+				Text = "";
 
  			i_barItem.PaintStyle	=	DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
 
