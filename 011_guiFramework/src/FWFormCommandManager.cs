@@ -332,6 +332,10 @@ namespace guiFramework
 			bar.Visible = visible;
 			bar.FloatLocation = new Point(floatX, floatY);
 			bar.FloatSize = new Size(floatWidth, floatHeight);
+			if (i_element.Attributes["canDock"] != null)
+				bar.CanDock = canDock;
+			if (i_element.Attributes["wholeRow"] != null)
+				bar.WholeRow = wholeRow;
 			LoadCommands(i_element, bar);
 		}
 
