@@ -64,8 +64,8 @@ namespace guiFramework
 
                 // LParam packs screen coordinates as two signed 16-bit halves; the cast keeps a
                 // negative x on a left-hand monitor.
-                int  x = (short)((int)m.LParam & 0xFFFF);
-                int  y = (int)m.LParam >> 16;
+                int  x = (short)(m.LParam.ToInt64() & 0xFFFF);
+                int  y = (short)((m.LParam.ToInt64() >> 16) & 0xFFFF);
 
                 Point  point = new Point(x, y);
                 point = PointToClient(point);
