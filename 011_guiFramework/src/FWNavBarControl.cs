@@ -352,8 +352,11 @@ namespace guiFramework
 			// The drop target comes from the current mouse position; a drop off any group leaves
 			// it null.
 			FWNavBarGroup dropButton = CalcHitInfo(PointToClient(MousePosition)).Group as FWNavBarGroup;
+			if (dropButton == null && Groups.Count > 0)
+				dropButton = Groups[Groups.Count-1] as FWNavBarGroup;
 			
-			dragDrop(dragButton, dropButton); 
+			if (dropButton != null)
+				dragDrop(dragButton, dropButton); 
 	    }
 
 		/// <summary>
