@@ -130,7 +130,7 @@ namespace guiFramework
 
 		private void setImageId(string i_ImageId)
 		{
-			m_ImageId = i_ImageId;
+			ImageId = i_ImageId;
 		}
 	   
 		/// <summary>
