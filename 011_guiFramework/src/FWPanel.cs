@@ -397,10 +397,12 @@ namespace guiFramework
 					new object []{i_onResize});
 			else
 			{
-				// Unlike Enter and Leave, resize handlers build up with +=, and each call
-				// subscribes onSize to the control's Resize event again.
+				// Unlike Enter and Leave, resize handlers build up with +=, and onSize is
+				// subscribed to the control's Resize event only on the first call.
+				bool firstHandler = m_onResize==null;
 				m_onResize+=i_onResize;
-				m_control.Resize+=new EventHandler(onSize);
+				if(firstHandler)
+					m_control.Resize+=new EventHandler(onSize);
 			}
 		}
 
