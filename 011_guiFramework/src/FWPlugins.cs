@@ -154,6 +154,18 @@ namespace guiFramework
 		/*****    Save      ***************/
         internal   void Save(XmlDocument i_xmlDoc,XmlNode i_nodePlugins)
 		{
+			// Search paths come first, so that Load has them before any Plugin element.
+			if (m_SearchPaths.Count > 0)
+			{
+				XmlNode nodePaths = i_xmlDoc.CreateNode(XmlNodeType.Element, XML_TAG_SEARCHPATHS, "");
+				i_nodePlugins.AppendChild(nodePaths);
+				foreach (string path in m_SearchPaths)
+				{
+					XmlNode nodePath = i_xmlDoc.CreateNode(XmlNodeType.Element, "Path", "");
+					nodePath.InnerText = path;
+					nodePaths.AppendChild(nodePath);
+				}
+			}
 			foreach (FWPlugin plugin in m_plugins)
 			{
 				// Each plugin writes its own Name, Description, File and Types children into its
