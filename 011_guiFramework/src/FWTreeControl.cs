@@ -154,15 +154,13 @@ namespace guiFramework
 			}
 
 			m_oldNode = ((TreeView)sender).SelectedNode as FWTreeNode;
-			if (e.Node != null)
+			if (m_oldNode != null)
 			{
-				FWTreeNode o_selectedNode = e.Node as FWTreeNode;
-
-				// The unselected callback is looked up by the module of the node about to be
-				// selected, and receives that incoming node, not the one losing selection.
-				OnTreeItemEvent change = (OnTreeItemEvent)m_OnTreeItemUnSelected[o_selectedNode.Module];
+				// The unselected callback is looked up by the module of the node losing
+				// selection, and receives that outgoing node.
+				OnTreeItemEvent change = (OnTreeItemEvent)m_OnTreeItemUnSelected[m_oldNode.Module];
 				if (change != null)
-					change(sender, o_selectedNode);
+					change(sender, m_oldNode);
 			}
 		}
 
