@@ -1048,7 +1048,10 @@ namespace guiFramework
 				{
 					IModule module = m_Modules[m_Modules.GetKeyAt(i)] as IModule;
 					if (module != null && !module.OnPreExit())
+					{
+						m_Closing = false;
 						return false;
+					}
 				}
 			}
 			else
