@@ -31,6 +31,7 @@ namespace guiFramework
             // Size is reapplied on load because setting AutoScaleBaseSize and border style can
             // change the client size set in the constructor.
             ClientSize = this.BackgroundImage.Size;
+            m_splashShown.Set();
         }
 
         public void Exit()
@@ -43,6 +44,7 @@ namespace guiFramework
         }
 
         static Thread m_splashThread = null;
+        static private ManualResetEvent m_splashShown = new ManualResetEvent(false);
         private delegate void ExitDelegate();
 
 
@@ -63,6 +65,7 @@ namespace guiFramework
         }
         static internal void StartSplash()
         {
+            m_splashShown.Reset();
             if(m_silentMode) 
                 return;
             System.Console.WriteLine("Show Splash");
@@ -76,10 +79,14 @@ namespace guiFramework
         }
         static internal void EndSplash()
         {
-            // m_SplashScreen is set on the splash thread, so calling this right after StartSplash
-            // can find it still null.
+            // m_SplashScreen is set on the splash thread, so this waits until the form has loaded
+            // or the splash thread has ended.
             if (m_splashThread != null)
-                m_SplashScreen.Exit();
+            {
+                while (!m_splashShown.WaitOne(50, false) && m_splashThread.IsAlive) { }
+                if (m_splashShown.WaitOne(0, false))
+                    m_SplashScreen.Exit();
+            }
         }
         static internal void DoSplash()
         {
