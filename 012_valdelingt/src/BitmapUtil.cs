@@ -16,7 +16,7 @@ namespace valdelin.gt
 		public static ImageList GetToolbarImageList(string resourceName, System.Drawing.Size imageSize, Color transparentColor )
 		{
 			Assembly a = Assembly.GetExecutingAssembly();
-			Stream s = a.GetManifestResourceStream("guiTools.bitmaps.gt_dialogIconBitmaps.bmp");
+			Stream s = a.GetManifestResourceStream(resourceName);
 			ImageList imageList = new ImageList();
 			
 			imageList.ImageSize = imageSize;
