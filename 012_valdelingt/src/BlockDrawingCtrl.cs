@@ -166,7 +166,7 @@ namespace valdelin.gt
 				int va = Math.Abs(AutoScrollPosition.X) + (Rect.Right - this.ClientRectangle.Width) + 20;
 				int ha = Math.Abs(AutoScrollPosition.Y);
 
-				AutoScrollPosition = new Point(va, AutoScrollPosition.Y);
+				AutoScrollPosition = new Point(va, ha);
 			}
 
 			if (Rect.Top < 0)
@@ -249,6 +249,7 @@ namespace valdelin.gt
 		{
 			SolidBrush BackBrush = new SolidBrush(this.BackColor);
 			Rectangle Rect = this.ClientRectangle;
+			Rect.Offset(-AutoScrollPosition.X, -AutoScrollPosition.Y);
 			dc.FillRectangle(BackBrush, Rect);
 		}
 		
