@@ -213,7 +213,7 @@ namespace valdelin.gt
 		// assumption that shape is on same row
 		public virtual bool IsShapeLeftOf(BlockDrawingShape Shape)
 		{
-			return Shape.Rectangle.Right > Rectangle.Left;
+			return Shape.Rectangle.Right < Rectangle.Left;
 		}
 
 		// is the specified shape to the right of this one?
