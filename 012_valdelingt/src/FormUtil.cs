@@ -18,7 +18,8 @@ namespace valdelin.gt
 
 			// The stored form is, for example, "x=10, y=20, w=800, h=600"; LoadPosition reads the
 			// values back by these prefixes.
-			sb.AppendFormat("x={0}, y={1}, w={2}, h={3}", form.Left, form.Top, form.Width, form.Height);
+			Rectangle b = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+			sb.AppendFormat("x={0}, y={1}, w={2}, h={3}", b.Left, b.Top, b.Width, b.Height);
 			
 			config.SetStringValue(path, key, sb.ToString());
 		}
