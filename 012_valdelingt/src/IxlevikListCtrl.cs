@@ -75,7 +75,8 @@ namespace valdelin.gt
 			BeginUpdate();
 			// All selected rows are set to the opposite of the focused row's value, so a mixed
 			// selection becomes uniform instead of each row flipping.
-			bool currentCheckValue = (bool)Convert.ChangeType(FocusedNode.GetValue(checkCol.AbsoluteIndex), typeof(bool));
+			object focusedCheckValue = FocusedNode.GetValue(checkCol.AbsoluteIndex);
+			bool currentCheckValue = focusedCheckValue != null && !Convert.IsDBNull(focusedCheckValue) && (bool)Convert.ChangeType(focusedCheckValue, typeof(bool));
 			foreach (TreeListNode node in Selection)
 			{
 				// The value is written by absolute index, so this works even if the column is
