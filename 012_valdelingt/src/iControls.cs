@@ -483,7 +483,7 @@ namespace valdelin.gt
 		public int HeaderHeight
 		{
 			get { return m_headerRectangle.Height; }
-			set { m_headerRectangle.Height = value; }
+			set { m_headerHeight = value; m_headerRectangle.Height = value; }
 		}
 
 		public bool CanCollapse
