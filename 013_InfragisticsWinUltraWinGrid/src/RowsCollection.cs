@@ -3923,10 +3923,10 @@ namespace Infragistics.Win.UltraWinGrid
 				UltraGridRow firstRow = rsr.InternalFirstRow;
 				UltraGridRow newFirstRow = null;
 
-				// Only first rows in this band are handled.
+				// Only first rows in this band or a descendant band are handled.
 				if ( null != firstRow &&
-					this.Band == firstRow.Band &&
-					firstRow.Band.IsDescendantOfBand( this.Band ) )
+					( this.Band == firstRow.Band ||
+					firstRow.Band.IsDescendantOfBand( this.Band ) ) )
 				{
 					while ( null != firstRow && 
 						this.Band != firstRow.Band &&
@@ -4231,7 +4231,7 @@ namespace Infragistics.Win.UltraWinGrid
 					{
 						object listObject = existingRow.InternalCachedListObject;
 						object comparisionListObject = this.GetObjectForRowComparision( listObject );
-						int listIndex = null != comparisionListObject ? boundList.IndexOf( comparisionListObject ) : -1;
+						int listIndex = null != comparisionListObject ? boundList.IndexOf( listObject ) : -1;
 
 						if ( listIndex >= 0 )
 							holders.Add( new ListObjectHolder( existingRow, listObject, comparisionListObject, listIndex ) );
@@ -5370,9 +5370,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
-                // Modes other than band-wide use this collection's own filters, which may be null.
+                // Modes other than band-wide use the top-level collection's own filters, which may be null.
                 if ( RowFilterMode.AllRowsInBand != this.Band.RowFilterModeResolved )
-                    return this.columnFilters;
+                    return this.TopLevelRowsCollection.columnFilters;
 
                 return this.Band.HasColumnFilters ? this.Band.ColumnFilters : null;
             }
