@@ -251,7 +251,7 @@ namespace PythonApi
 		public static IntPtr AcquireLock() {
 
 			// Ensure runs first, then the main thread state saved by EndInitThreads is swapped in.
-			// A different previous state is only reported; the swap still holds.
+			// A different previous state is only reported; the calling thread's own state is then swapped back.
 			IntPtr hAcquire = RawPython.PyGILState_Ensure();
 
 			IntPtr tempThreadState = RawPython.PyThreadState_Swap(m_threadState);
@@ -259,6 +259,8 @@ namespace PythonApi
 			if (tempThreadState != m_threadState )
 
 				System.Console.WriteLine("AcquireLock: called from thread other than main thread");
+
+			RawPython.PyThreadState_Swap(tempThreadState);
 
 			return(hAcquire);
 		}
@@ -269,7 +271,7 @@ namespace PythonApi
 		/// <param name="hAcquire">Handle returned from AcquireLock.</param>
 		public static void ReleaseLock(IntPtr hAcquire) {
 
-			// This releases only the Ensure handle; the swapped-in thread state is not restored.
+			// This releases only the Ensure handle; AcquireLock has already restored the thread's own state.
 			RawPython.PyGILState_Release(hAcquire);
 		}
 
@@ -317,8 +319,10 @@ namespace PythonApi
 						tmpObj = RawPython.PyLong_FromLongLong((Int64)obj);
 					else if(obj_type == typeof(System.Double))	
 						tmpObj = RawPython.PyFloat_FromDouble((double)obj);
-					else if(obj_type == typeof(System.Boolean))	
+					else if(obj_type == typeof(System.Boolean))	{
 						tmpObj = PyInt_FromBool((bool)obj);
+						Incref(tmpObj);
+					}
 					else {
 						// Any other argument must be a boxed IntPtr. The count is raised because
 						// the tuple takes over one reference while the caller keeps its own.
