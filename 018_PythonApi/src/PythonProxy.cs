@@ -98,6 +98,8 @@ namespace PythonApi
 				IntPtr lpvoid = new IntPtr(0);
 				// get the item with key 'i'
 				object csArrayItem = csResult.GetValue(pyArrayIndex);
+				if (csArrayItem == null && csArrayType.GetConstructor(Type.EmptyTypes) != null)
+					csArrayItem = Activator.CreateInstance(csArrayType);
 
 				IntPtr pIndex = RawPython.PyInt_FromLong(pyArrayIndex);
 				IntPtr pyItem = RawPython.PyObject_GetItem(pyObject, pIndex);
