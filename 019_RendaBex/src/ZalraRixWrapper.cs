@@ -376,10 +376,12 @@ namespace RendaBex
                     | System.Reflection.BindingFlags.Instance, null,
                     i_ObjCSharp, i_Args);
             }
-
-            // Acquire Global Interpreter Lock
-            if (m_Framework.InvokeRequired)
-                RawPython.PyEval_RestoreThread(_gstate);
+            finally
+            {
+                // Acquire Global Interpreter Lock
+                if (m_Framework.InvokeRequired)
+                    RawPython.PyEval_RestoreThread(_gstate);
+            }
             return ret;
         }
 
@@ -391,16 +393,22 @@ namespace RendaBex
                 _gstate = RawPython.PyEval_SaveThread();
 
             Type classRef = i_ObjCSharp.GetType();
-            Object ret = classRef.InvokeMember(i_Method,
+            Object ret = null;
+            try
+            {
+                ret = classRef.InvokeMember(i_Method,
                     System.Reflection.BindingFlags.SetProperty
                     | System.Reflection.BindingFlags.Public
                     | System.Reflection.BindingFlags.NonPublic
                     | System.Reflection.BindingFlags.Instance, null,
                     i_ObjCSharp, i_Args);
-
-            // Acquire Global Interpreter Lock
-            if (m_Framework.InvokeRequired)
-                RawPython.PyEval_RestoreThread(_gstate);
+            }
+            finally
+            {
+                // Acquire Global Interpreter Lock
+                if (m_Framework.InvokeRequired)
+                    RawPython.PyEval_RestoreThread(_gstate);
+            }
             return ret;
         }
 
