@@ -25,8 +25,11 @@ public abstract class IoHandler : LockableBase
         get { return m_mask; }
         set 
         { 
-            notifier.selectSet.ResetItem(value, ioDescriptor);
-            m_mask = value;
+            using (new Lock(notifier))
+            {
+                notifier.selectSet.ResetItem(value, ioDescriptor);
+                m_mask = value;
+            }
         }
     }
 
