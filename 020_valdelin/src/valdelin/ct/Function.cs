@@ -33,7 +33,7 @@ namespace valdelin.ct {
 				default: 
 					throw new Exception(String.Format("{0} parameters not supported",count));
 			}
-			if (instance==null) {
+			if (instance==null || method.IsStatic) {
 				funcToCall = Delegate.CreateDelegate(delegateType, method);
 			} else {
 				// Binds by method name, so an overloaded name binds whichever overload fits the
@@ -128,7 +128,7 @@ namespace valdelin.ct {
 							valid = false;
 						parameters.Add(pi.Name);
 					}
-					if (valid) {
+					if (valid && parameters.Count <= 2) {
 						string name = type.Name + "." + m.Name + "("
 							+String.Join(",", (string[])parameters.ToArray(typeof(string)))+")";
 						// One default-constructed instance is shared by all instance methods of
