@@ -71,6 +71,8 @@ namespace valdelin.ct
 				foreach(IMExecutive.IMDirective directive in 
 					IMExecutive.ms_InterfaceManagerMonitorRequestList)
 				{
+					try
+					{
 					portDesc = (PortDescription)directive._portDescription;
 		    
 					if(portDesc!=null)
@@ -114,10 +116,15 @@ namespace valdelin.ct
 							"Valdelin.IMMonitor.Error",
 							"No port description for IMDirective");
 					}
+					}
+					catch(Exception e)
+					{
+						Console.WriteLine("Directive not sent: " + e.Message);
+					}
 				}
 
-				// Cleared only after every directive is sent; an exception above leaves the whole
-				// list, including sent entries, queued.
+				// Cleared once every directive has been handled; a directive that fails above is
+				// logged and dropped.
 				IMExecutive.ms_InterfaceManagerMonitorRequestList.Clear();
 
 			}
@@ -186,8 +193,12 @@ namespace valdelin.ct
 
 			using (new Lock(ms_staticLock))
 			{
-				// Time is the key, so two timers set for the same tick overwrite each other and
-				// only the last fires.
+				// Time is the key, so a timer set for an occupied tick is moved to the next free
+				// tick.
+				while(ms_eventTimeToInterfaceMonitorMap.ContainsKey(eventTime))
+				{
+					eventTime = eventTime.AddTicks(1);
+				}
 				ms_eventTimeToInterfaceMonitorMap[eventTime] = eventRecord;
 			}
 		}
@@ -199,6 +210,10 @@ namespace valdelin.ct
 
 			using (new Lock(ms_staticLock))
 			{
+				while(ms_eventTimeToInterfaceMonitorMap.ContainsKey(eventTime))
+				{
+					eventTime = eventTime.AddTicks(1);
+				}
 				ms_eventTimeToInterfaceMonitorMap[eventTime] = eventRecord;
 			}
 		}
@@ -323,7 +338,7 @@ namespace valdelin.ct
 					if(readSocketList.Count != 0)
 					{
 						// Blocking read until results or timeout
-						Socket.Select(readSocketList,null,null,1000);
+						Socket.Select(readSocketList,null,null,1000000);
 					}
 					else
 				    {
