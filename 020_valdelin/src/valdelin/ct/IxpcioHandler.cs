@@ -419,6 +419,11 @@ namespace valdelin.ct
 			// processing.
 			if (Notifier.IoConditionsIntersect(readyMask, 8) == true) {
 				clientState = IxpcioHandler.ClientState.ERROR;
+				if ((m_currentTransaction != null) &&
+				    ((m_currentTransaction.state == IxpcioHandler.Transaction.State.SENDING) ||
+				     (m_currentTransaction.state == IxpcioHandler.Transaction.State.RECEIVING))) {
+					_buildInternalTransactionError(m_currentTransaction, "Interface Manager connection reported an I/O exception");
+				}
 				return;
 			}
 			// 4 is the writable bit; the first writable event after connecting marks the
