@@ -18,7 +18,6 @@ namespace valdelin.ct
 		/// </summary>
 		public Loader(string i_ApplicationName,string i_functionDirectory) {
 			m_ApplicationName = i_ApplicationName;
-            m_ApplicationName = "c:/p4client/valdelin/framework/main/TestServerCS/obj/Debug/TestServerCS.exe";
 			m_RemoteLoaderName = "valdelin.ct.RemoteLoader";
 			AppDomainSetup setup = new AppDomainSetup();  
 			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
