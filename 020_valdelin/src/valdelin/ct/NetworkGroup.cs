@@ -129,9 +129,12 @@ namespace valdelin.ct
                 NetworkGroup f = a as NetworkGroup;
                 NetworkGroup s = b as NetworkGroup;
 
-				// Sign comes from the big integer difference converted to int; differences beyond
-				// int range may not keep their sign.
-				return (f.networkId - s.networkId).IntValue();
+				// Order comes from comparing the big integer network ids directly.
+				if (f.networkId < s.networkId)
+					return -1;
+				if (f.networkId > s.networkId)
+					return 1;
+				return 0;
 			}
 		}
 
