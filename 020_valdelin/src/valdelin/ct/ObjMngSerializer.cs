@@ -36,7 +36,7 @@ namespace valdelin.ct
 
             // Ids already seen in this request come first, so two references to the same negative
             // id resolve to one instance.
-            ServerObjectBase ret = i_context.GetDeserialized( objId );
+            ServerObjectBase ret = objIdStr.Length != 0 ? i_context.GetDeserialized( objId ) : null;
 
             // Only positive ids are looked up in the broker; negative ids name objects new to this
             // request.
@@ -52,9 +52,9 @@ namespace valdelin.ct
             // matches the broker's numbering.
             if ( objId > 0 && objId != ret.objectId )
                     ret.SetObjectId( objId );
-            // Negative ids other than -1 are registered so later elements in the same request with
-            // that id get this instance; -1 means no id was given and is never registered.
-            if ( objId < -1 )
+            // Negative ids that were given are registered so later elements in the same request with
+            // that id get this instance; a missing id is never registered.
+            if ( objId < 0 && objIdStr.Length != 0 )
                 i_context.Register( objId, ret );
 
             return ret;
