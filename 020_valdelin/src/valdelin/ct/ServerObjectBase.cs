@@ -358,11 +358,13 @@ namespace valdelin.ct
                 {
                     ReferenceInfo ri = (ReferenceInfo)(entry.Value);
 
+                    ServerObjectBase referrer = ri.Referrer;
+
                     // The first matching referrer wins. Hashtable order is not defined, so with
                     // several matching referrers the choice is arbitrary.
-                    if(i_type.IsAssignableFrom(ri.Referrer.GetType()))
+                    if(referrer != null && i_type.IsAssignableFrom(referrer.GetType()))
                     {
-                        result = ri.Referrer;
+                        result = referrer;
                         break;
                     }
                 }
@@ -398,11 +400,13 @@ namespace valdelin.ct
             {
                 ReferenceInfo ri = (ReferenceInfo)(entry.Value);
 
+                ServerObjectBase referrer = ri.Referrer;
+
                 // Direct referrers are all checked before any of them is searched further, so a
                 // matching direct referrer beats a deeper one.
-                if(i_type.IsAssignableFrom(ri.Referrer.GetType()))
+                if(referrer != null && i_type.IsAssignableFrom(referrer.GetType()))
                 {
-                    result = ri.Referrer;
+                    result = referrer;
                     break;
                 }
             }
@@ -414,9 +418,10 @@ namespace valdelin.ct
                 {
                     ReferenceInfo ri = (ReferenceInfo)(entry.Value);
 
-                    if(!i_visited.Contains(ri.Referrer))
+                    ServerObjectBase referrer = ri.Referrer;
+                    if(referrer != null && !i_visited.Contains(referrer))
                     {
-                        result = ri.Referrer.getAncestor(i_type, i_visited);
+                        result = referrer.getAncestor(i_type, i_visited);
                         if(result != null) { break; }
                     }
                 }
