@@ -87,7 +87,7 @@ namespace valdelin.ct
 
     public static string GetAssemblyPath()
     {
-      string l_path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+      string l_path = System.IO.Path.GetDirectoryName(new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
       return l_path;
     }
 
@@ -206,7 +206,7 @@ namespace valdelin.ct
           
         l_idx = 0;
 
-        l_requestbuf[l_idx++] = 0x05;
+        l_requestbuf[l_idx++] = 0x01;
         // The length bytes count characters while the payload counts encoded bytes; the two agree
         // only when each character encodes to one byte. Names longer than 255 are truncated in the
         // length byte.
