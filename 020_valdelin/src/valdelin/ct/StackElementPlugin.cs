@@ -649,6 +649,8 @@ namespace valdelin.ct
 			// Events stay off while the tree is rewired, so no handler sees the state in between,
 			// where this plugin is linked under both the old parent and the new plugin.
 			ExecContext.CurrentContext.DisableEvents = true;
+			try
+			{
 			StackElementPlugin parent = (StackElementPlugin)GetAncestor(typeof(StackElementPlugin));
 			Assert.Verify(parent != null);
 			int ix = ((PropertyObjectList)parent.childrenList).IndexOf(this.objectId);
@@ -661,6 +663,11 @@ namespace valdelin.ct
 			parent.childrenList[ix] = newPlugin; // Replace this with the new plugin
 
 			o_newPlugin = newPlugin;
+			}
+			finally
+			{
+				ExecContext.CurrentContext.DisableEvents = false;
+			}
 		}
 
 		/// <summary>
