@@ -65,12 +65,9 @@ namespace valdelin.ct
 
 		static public void EmitEvent(XProtocolEvent i_event, Object[] i_args)
 		{
-			lock(m_channels.SyncRoot)
+			foreach(XPChannel ch in GetChannels())
 			{
-				foreach(XPChannel ch in m_channels)
-				{
-					ch.EmitOneEvent(i_event, i_args);
-				}
+				ch.EmitOneEvent(i_event, i_args);
 			}
 		}
 
