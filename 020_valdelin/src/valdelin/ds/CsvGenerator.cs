@@ -92,9 +92,13 @@ namespace valdelin.ds
 				// The id must come from NewCsvRequest, since an unknown id gives a null request
 				// here. Only the file is closed, and the entry stays in m_CsvRequests.
 				CsvRequest request = (CsvRequest)m_CsvRequests[i_requestId];
-				if (request.fileHandle != null)
+				lock (request)
 				{
-					request.fileHandle.Close();
+					if (request.fileHandle != null)
+					{
+						request.fileHandle.Close();
+						request.fileHandle = null;
+					}
 				}
 			}
 		}
@@ -422,7 +426,13 @@ namespace valdelin.ds
 					request = (CsvRequest)m_CsvRequests[packetData.requestId];
 					// Rows go to the writer registered by NewCsvRequest. AutoFlush was set there,
 					// so each line reaches the file as soon as it is written.
-					request.fileHandle.WriteLine(packetData.rowText);
+					lock (request)
+					{
+						if (request.fileHandle != null)
+						{
+							request.fileHandle.WriteLine(packetData.rowText);
+						}
+					}
 				}
 				else
 				{
