@@ -105,6 +105,14 @@ namespace valdelin.ds
 				{
 					Services.Log.Write("Disposing Controller ...", Log.eLevel.kTrace);
 
+					// End the writer thread before its transaction and command are touched here.
+					if(m_statsWriterThread != null)
+					{
+						m_stopWriter = true;
+						m_blockQueueProcessing.Set();
+						m_statsWriterThread.Join();
+					}
+
 					// An open stats batch is rolled back here, so rows inserted since the last
 					// commit are not kept.
 					if(m_statWriterTransaction != null)
@@ -979,10 +987,9 @@ namespace valdelin.ds
 			out int startId, 
 			out int endId)
 		{
-			// startId consumes one ID from the current block; endId is derived from it. For
-			// example, startId 42 with howMany 10 gives 42..51.
-			startId = GetUniqueId();
-			endId = startId + howMany - 1;
+			// Reserves a separate block from IdGen, apart from the block GetUniqueId draws on.
+			// For example, NextId 42 with howMany 10 gives 42..51.
+			reserveNextIdBlock(howMany, out startId, out endId);
 		}
 
 		/// <summary>
@@ -1181,6 +1188,10 @@ namespace valdelin.ds
 		/// </summary>
 		internal void FlushStatsQueue()
 		{
+			if(m_syncStatsQueue != null && m_syncStatsQueue.Count > 0)
+			{
+				Reset_blockFlushQueue();
+			}
 			UnblockQueueThread();
 			// Waits at most 1000 ms and ignores the result, so this returns after the timeout
 			// whether or not the writer signalled. The true argument exits the synchronization
@@ -1207,7 +1218,7 @@ namespace valdelin.ds
 		}
 
 		/// <summary>
-		/// Runs forever on the writer thread. Each pass dequeues one row. The first row after a
+		/// Runs on the writer thread until Dispose stops it. Each pass dequeues one row. The first row after a
 		/// commit opens a ReadCommitted transaction, and the batch commits when it holds
 		/// INSERT_BATCH_SIZE rows or when a pass finds the queue empty. For example, 2500 queued
 		/// rows commit as 1000, then 1000, then 500 on the empty pass.
@@ -1220,8 +1231,10 @@ namespace valdelin.ds
 
 			TestResultStatSetTable.DbStatInstance instance = null;
 
-			while(true)
+			while(!m_stopWriter)
 			{
+				try
+				{
 				instance = null;
 
 				if(m_syncStatsQueue.Count > 0)
@@ -1270,23 +1283,25 @@ namespace valdelin.ds
 				}
 				else 
 				{
-					// The flush event is set only on an empty pass with no open transaction. A
-					// pass that commits resets it and then waits, so FlushStatsQueue sees it set
-					// only after a later empty pass.
+					// The flush event is set on an empty pass, once any open batch is committed,
+					// so FlushStatsQueue returns after the queued rows are written.
 					if(m_transactionOn == true)
 					{
 						m_statWriterTransaction.Commit();
 						m_statWriterTransaction.Dispose();
 						m_transactionOn = false;
 						m_counterInserts = 0;
-						Reset_blockFlushQueue();
+						Set_blockFlushQueue();
 					}
 					else
 					{
 						Set_blockFlushQueue();
 					}
 
-					m_blockQueueProcessing.WaitOne();
+					if(!m_stopWriter)
+					{
+						m_blockQueueProcessing.WaitOne();
+					}
 				}
 				// Caps a batch at INSERT_BATCH_SIZE inserts even while rows are still queued; the
 				// next row starts a new transaction.
@@ -1300,6 +1315,28 @@ namespace valdelin.ds
 						m_counterInserts = 0;
 						Reset_blockFlushQueue();
 					}
+				}
+				}
+				catch(Exception ex)
+				{
+					Console.WriteLine("{0}\n{1}.{2}\n{3}", ex.Message, ex.Source, 
+						ex.TargetSite, ex.StackTrace);
+
+					if(m_transactionOn == true)
+					{
+						try
+						{
+							m_statWriterTransaction.Rollback();
+						}
+						catch(Exception rbEx)
+						{
+							Console.WriteLine("{0}\n{1}.{2}\n{3}", rbEx.Message, rbEx.Source, 
+								rbEx.TargetSite, rbEx.StackTrace);
+						}
+						m_statWriterTransaction.Dispose();
+						m_transactionOn = false;
+					}
+					m_counterInserts = 0;
 				}
 			}
 		}
@@ -1433,6 +1470,10 @@ namespace valdelin.ds
 		/// Set by the Stats Writer Thread while a Transaction is Open
 		/// </summary>
 		private bool m_transactionOn			= false;
+		/// <summary>
+		/// Set by Dispose to End the Stats Writer Thread
+		/// </summary>
+		private volatile bool m_stopWriter		= false;
 		/// <summary>
 		/// The Value of the Queue Capacity Set in the C'tor
 		/// </summary>
