@@ -158,10 +158,8 @@ namespace valdelin.ds
 			param3.Value = i_ListName;
             param4.Value = i_ListType;
 
-			using(dbConnection)
+			using(dbConnection = m_ctlr.GetConnection(true))
 			{
-				dbConnection = m_ctlr.GetConnection(true);
-
 				dbCommand.Connection = dbConnection;
 	
 				dbCommand.CommandTimeout = 20;
@@ -204,10 +202,8 @@ namespace valdelin.ds
 			dbCommand.CommandText = select;
 			dbCommand.CommandTimeout = 20;
 
-			using(dbConnection)
+			using(dbConnection = m_ctlr.GetConnection(true))
 			{
-				dbConnection = m_ctlr.GetConnection(true);
-
 				dbCommand.Connection = dbConnection;
 
 				if (dbCommand.Connection.State == System.Data.ConnectionState.Closed)
@@ -240,10 +236,8 @@ namespace valdelin.ds
 			dbCommand.CommandText = select;
 			dbCommand.CommandTimeout = 20;
 
-			using(dbConnection)
+			using(dbConnection = m_ctlr.GetConnection(true))
 			{
-				dbConnection = m_ctlr.GetConnection(true);
-
 				dbCommand.Connection = dbConnection;
 
 				if (dbCommand.Connection.State == System.Data.ConnectionState.Closed)
@@ -274,10 +268,8 @@ namespace valdelin.ds
 			dbCommand.CommandText = select;
 			dbCommand.CommandTimeout = 20;
 
-			using(dbConnection)
+			using(dbConnection = m_ctlr.GetConnection(true))
 			{
-				dbConnection = m_ctlr.GetConnection(true);
-
 				dbCommand.Connection = dbConnection;
 
 				if (dbCommand.Connection.State == System.Data.ConnectionState.Closed)
