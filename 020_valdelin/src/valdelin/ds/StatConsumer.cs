@@ -71,6 +71,10 @@ namespace valdelin.ds
 				// Must run after m_id and m_TestResultId are assigned, since the lookup is keyed
 				// on both.
 				loadHeaderFieldsXml();
+				if (m_TestResultId > 0)
+				{
+					loadIIDs();
+				}
 			}
 		}
 		#endregion
@@ -463,7 +467,7 @@ namespace valdelin.ds
 			}
 
 			Services.Log.Write(Log.eLevel.kDebug, "m_csvRequestOptions.OutputCsv = {0}", m_csvRequestOptions.outputCsv.ToString());
-			if (m_csvRequestOptions.outputCsv)
+			if (m_csvRequestOptions.outputCsv && m_CsvGenerator != null && m_csvRequestId.Length > 0)
 			{
 				Services.Log.Write(Log.eLevel.kDebug, "csvRow {0}", csvRow);
 				m_CsvGenerator.WriteToCsvQueue(m_csvRequestId, csvRow);
@@ -705,6 +709,16 @@ namespace valdelin.ds
 				}
 				nextStatSet.stats.Add(statValue);
 				lastIndex++;
+			}
+			if (nextStatSet != null)
+			{
+				for (long i=lastIndex; i<m_IIDList.Count; i++)
+				{
+					StatConsumerSkeleton.StatValue missingValue = new StatConsumerSkeleton.StatValue();
+					missingValue.type = 0;
+					missingValue.intValue = long.MaxValue;
+					nextStatSet.stats.Add(missingValue);
+				}
 			}
 			timer.Stop();
 			Services.Log.Write("ds.StatConsumer.readStats() took " + timer.Duration + " seconds", Log.eLevel.kTrace);
