@@ -144,9 +144,8 @@ namespace valdelin.ds
 			p2.Value = i_StatConsumerName;
 			p3.Value = i_TestResultId;
 			p4.Value = i_HeaderFieldsXml;
-			using(conn)
+			using(conn = m_ctlr.GetConnection(true))
 			{
-				conn = m_ctlr.GetConnection(true);
 				cmd.Connection = conn;
 				cmd.CommandTimeout = 20;
 
@@ -173,9 +172,8 @@ namespace valdelin.ds
 			cmd = m_ctlr.GetDbCommand();
 			cmd.CommandText = sql;
 			cmd.CommandTimeout = 20;
-			using(conn)
+			using(conn = m_ctlr.GetConnection(true))
 			{
-				conn = m_ctlr.GetConnection(true);
 				cmd.Connection = conn;
 				if(conn.State == ConnectionState.Closed)
 				{
@@ -204,9 +202,8 @@ namespace valdelin.ds
 			cmd.CommandText = sql;
 			try
 			{
-				using(conn)
+				using(conn = m_ctlr.GetConnection(i_testResultId))
 				{
-					conn = m_ctlr.GetConnection(i_testResultId);
 					cmd.Connection = conn;
 					cmd.CommandTimeout = 20;
 
@@ -249,9 +246,8 @@ namespace valdelin.ds
 			cmd = m_ctlr.GetDbCommand();
 			cmd.CommandText = sql;
 			cmd.CommandTimeout = 20;
-			using(conn)
+			using(conn = m_ctlr.GetConnection(true))
 			{
-				conn = m_ctlr.GetConnection(true);
 				cmd.Connection = conn;
 				if(conn.State == ConnectionState.Closed)
 				{
@@ -291,9 +287,8 @@ namespace valdelin.ds
 			object o = null;
 			try
 			{
-				using(conn)
+				using(conn = m_ctlr.GetConnection(i_TestResultId))
 				{
-					conn = m_ctlr.GetConnection(i_TestResultId);
 					cmd.Connection = conn;
 					cmd.CommandTimeout = 20;
 
