@@ -137,9 +137,9 @@ namespace valdelin.ds
 			s = s.Replace("__","_");
 			// Only the first three characters are searched, so this strips a leading,
 			// case-sensitive "Sys" and leaves any later one. A name shorter than three characters
-			// makes this throw ArgumentOutOfRangeException. This runs before the leading
+			// is searched whole. This runs before the leading
 			// underscore goes, so "_SysX" ends as "SysX".
-			s.Replace("Sys","",0,3);
+			s.Replace("Sys","",0,Math.Min(3,s.Length));
 			// An empty name at this point, such as one that was just "Sys", throws
 			// ArgumentOutOfRangeException.
 			s.Replace("_","",0,1);
