@@ -115,7 +115,10 @@ namespace valdelin.ds
 	
 		public void SetXml(string i_xml)
 		{
-			m_tblTest.SetXML(m_id, i_xml);
+			if (m_useDB)
+			{
+				m_tblTest.SetXML(m_id, i_xml);
+			}
 		}
 
 		public void SetAppXml(string i_appXml)
