@@ -103,8 +103,8 @@ namespace valdelin.ds
                         WHERE TestId=?";
 					name = new OleDbParameter( "@p2", OleDbType.VarChar, 255, "Name" );
 					user = new OleDbParameter( "@p3", OleDbType.VarChar, 255, "UserName" );
-					xml = new OleDbParameter( "@p4", OleDbType.LongVarChar, 16, "TestXml" );
-					appxml = new OleDbParameter( "@p5", OleDbType.LongVarChar, 16, "AppTestXml" );
+					xml = new OleDbParameter( "@p4", OleDbType.LongVarChar);
+					appxml = new OleDbParameter( "@p5", OleDbType.LongVarChar);
 					id = new OleDbParameter( "@p1", OleDbType.Integer, 4, "TestId" );
 					cmd.Parameters.Add( name );
 					cmd.Parameters.Add( user );
@@ -477,7 +477,7 @@ namespace valdelin.ds
 					cmd = new OleDbCommand();
 					cmd.CommandText = 
 						@"UPDATE Test SET " + field + @"=? WHERE TestId=?";
-					xml = new OleDbParameter( "@p4", OleDbType.LongVarChar, 16, field );
+					xml = new OleDbParameter( "@p4", OleDbType.LongVarChar);
 					id = new OleDbParameter( "@p1", OleDbType.Integer, 4, "TestId" );
 					cmd.Parameters.Add( xml );
 					cmd.Parameters.Add( id );
