@@ -316,6 +316,7 @@ namespace valdelin.tscs {
 		{
 			ReservedRange ret = new ReservedRange();
 			ret.macRange = ReservedMacRange.GenerateMacRangeBasedOnIpRange(i_startingIp, i_incrementBy, i_ipType, i_count, i_startInterfaceId);
+			ret.count = i_count;
 			ret.encapsulation = "1";
 			return ret;
 		}
