@@ -108,6 +108,8 @@ namespace valdelin.tscs
 			Port newPort;
 			
 			foreach(IChassisConfigPackage.chPort port in gotPorts){
+				if(port.uniquePortNo == null)
+					break;
 				newPort = translateCorbaPort(port);
 				o_portInfo.Add(newPort);
 			}
@@ -260,12 +262,14 @@ namespace valdelin.tscs
 				ConfigChassis netManager = null;
 				stPortAddress[] toConnectTo = new stPortAddress[1];
 				toConnectTo = (stPortAddress[])port_enumerator.Value;
-				stPortAddress[] takenPorts;
+				stPortAddress[] takenPorts = new stPortAddress[0];
 				try 
 				{
 					netManager = getNetManager((string)port_enumerator.Key);
+					failed = (netManager == null);
 					Console.WriteLine("Username : "+_userName());
-					((ConfigChassisOperations)netManager).TakeOwnership_V2(toConnectTo,forced,_userName(),out takenPorts);
+					if(!failed)
+						((ConfigChassisOperations)netManager).TakeOwnership_V2(toConnectTo,forced,_userName(),out takenPorts);
 					for(int i=0; i<takenPorts.Length;i++)
 					{
 						string s = takenPorts[i].chassisIp+";"+takenPorts[i].cardId+";"+takenPorts[i].portId;						
@@ -586,6 +590,10 @@ namespace valdelin.tscs
                             parameters[0] = (string)port_enumerator.Key;
                             throw new ServerException(error,parameters);
                         }
+					}
+					catch(ServerException)
+					{
+						throw;
 					}
 					catch(Error e)
 					{
