@@ -220,6 +220,7 @@ namespace valdelin.tscs
                     break;
                 case ixlevik.netmanager.Layer1Type.EthernetFiberType:
                     list = new IChassisConfigPackage.Layer1Type[] {
+							            IChassisConfigPackage.Layer1Type.EthernetFiberType,
 							            IChassisConfigPackage.Layer1Type.BasicEthernetGenericType,
 							            IChassisConfigPackage.Layer1Type.Layer1GenericType, };
                     layer1Class = string.Copy("Ethernet");
