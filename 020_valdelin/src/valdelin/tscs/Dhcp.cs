@@ -88,6 +88,10 @@ namespace valdelin.tscs
 			Hashtable rangeListOffsetToRangeAndDescSizeInfo = new Hashtable();
 			long totalRanges = 0;
 			int totalPortsDesc = i_portDescList.Count;
+			if (totalPortsDesc == 0)
+			{
+				return;
+			}
 
 			/*
 			* Create a config table for the number of DHCP interfaces ports 
@@ -765,6 +769,11 @@ namespace valdelin.tscs
 			using (new Lock(this))
 			{
 				info = (DhcpInterfaceInfo) m_interfaceIdToDhcpInterfaceInfoMap[interfaceId];
+			}
+
+			if (info == null)
+			{
+				return;
 			}
 
 			// Will update LeaseExpireEvent if Ipv4
