@@ -331,13 +331,13 @@ namespace valdelin.tscs
                 <default></default>
                 <choices>
                     <choice value='0x0800' name='IP' description='Internet Protocol'></choice>
-                    <choice value='0x0805' name='ARP' description='Address Resolution Protocol'></choice>
-                    <choice value='0x0806' name='IPv4' description='Internet Protocol'></choice>
+                    <choice value='0x0806' name='ARP' description='Address Resolution Protocol'></choice>
+                    <choice value='0x0800' name='IPv4' description='Internet Protocol'></choice>
                     <choice value='0x8035' name='RARP' description='Reverse Address Resolution Protocol'></choice>
                     <choice value='0x8100' name='VLAN' description='802.1Q VLAN Extended Header'></choice>
                     <choice value='0x8863' name='PPPoE Disc' description='PPPoE Discovery Message'></choice>
                     <choice value='0x8864' name='PPPoE Sess' description='PPPoE Session Message'></choice>
-                    <choice value='0x88DD' name='IPv6' description='Internet Protocol Version 6'></choice>
+                    <choice value='0x86DD' name='IPv6' description='Internet Protocol Version 6'></choice>
                 </choices>
                 <description>Specify hexadecimal values upto 0xFFFF, that represent MAC types that are allowed. Multiple values can be specified by separating them with a ';'</description>
             </PropertyString>
@@ -663,7 +663,7 @@ namespace valdelin.tscs
             }
         }
         /// <summary>
-        /// Holds hexadecimal MAC types up to 0xFFFF separated by ';', for example "0x0800;0x88DD";
+        /// Holds hexadecimal MAC types up to 0xFFFF separated by ';', for example "0x0800;0x86DD";
         /// the text is stored unchecked.
         /// </summary>
         [SerializableProperty] public string mac
