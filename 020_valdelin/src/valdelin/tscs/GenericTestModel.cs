@@ -1014,7 +1014,16 @@ namespace valdelin.tscs
             
             int no_ports = portWatch.portList.Count;
             int timeout = getTimeoutBasedOnPortsCount(no_ports);
-            portWatch.Apply();
+            try
+            {
+                portWatch.Apply();
+            }
+            catch
+            {
+                System.Threading.Monitor.Exit(syncObj);
+                portWatch.Destroy();
+                throw;
+            }
 
             // Wait releases the monitor while it blocks. The flag, not the return value of Wait,
             // decides the result, and it is only cleared once every watched link reads up.
@@ -1335,7 +1344,7 @@ namespace valdelin.tscs
             // Backing chassis Config object acts as a resource manager. Thus, still need to know
             // what a ports are reserved.  Please note that currently the InvalidatePorts action
             // will do a more through job and unreserve the ports.
-            i_context.Add((Object)"ChassisConfig", chassisConfig);
+            i_context[(Object)"ChassisConfig"] = chassisConfig;
 
             
             // Deconfigure runs its steps from highest to lowest and its groups in reverse list
@@ -1591,7 +1600,7 @@ namespace valdelin.tscs
         // Sets the XProtocolObjectSkeleton action behavior of the specified item.
         protected override void SetActionBehavior_impl(eActionBehavior i_action, eActionBehavior i_behavior)
         {
-            m_ActionBehaviorsUser[i_action] = i_behavior;
+            m_ActionBehaviorsUser[(eAction)i_action] = i_behavior;
         }
 
         // Sets the XProtocolObjectSkeleton action behavior of the specified item in the hash.
@@ -1605,6 +1614,7 @@ namespace valdelin.tscs
                 badTable.Add(item, i_behavior);
             }
 
+            if (m_ActionBehaviorsX == m_ActionBehaviorsUser) m_ActionBehaviorsX = badTable;
             m_ActionBehaviorsUser = badTable;
         }
 
