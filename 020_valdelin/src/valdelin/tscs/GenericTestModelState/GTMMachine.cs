@@ -398,11 +398,13 @@ namespace valdelin.tscs.GenericTestModelState
 			}
 		}
 		private void _ports_release_ownership(GenericTestModel gTest) {
-			// Under the smart behavior ownership is kept after the run, so release does nothing.
-			// Any other behavior, including never, clears ownership of every port and
-			// uninitializes the config.
+			// Under the smart behavior ownership is kept after the run, and under never it was
+			// not taken, so release does nothing. Any other behavior clears ownership of every
+			// port and uninitializes the config.
 			if(gTest.ActionHasBehavior(GenericTestModelSkeleton.eAction.kActionTakeOwnership,
-									   GenericTestModelSkeleton.eActionBehavior.kActionBehaviorSmart)){
+									   GenericTestModelSkeleton.eActionBehavior.kActionBehaviorSmart)
+			   || gTest.ActionHasBehavior(GenericTestModelSkeleton.eAction.kActionTakeOwnership,
+									   GenericTestModelSkeleton.eActionBehavior.kActionBehaviorNever)){
 				return;
 			}
 			gTest.chassisConfig.clearOwnership(gTest.GetPortDescriptions(), _FORCELOGIN);
