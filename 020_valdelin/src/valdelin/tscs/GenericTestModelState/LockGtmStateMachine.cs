@@ -786,6 +786,7 @@ namespace valdelin.tscs.GenericTestModelState
         /// </summary>
         public override Boolean Event_FailedDeconfigStack(Machine i_machine, ServerException i_error)
         {
+            i_machine.Record_Error(i_error);
             i_machine.SetState(GTMState.StateReleaseOwnership);
             i_machine.Action_RequestReleaseOwnership();
             return true;
