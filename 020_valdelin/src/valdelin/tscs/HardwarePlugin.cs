@@ -355,9 +355,20 @@ public class HardwarePlugin : HardwarePluginSkeleton
                 else if (chassisConfig.useConfigLayerV2)
                 {
                     // Hashtable.Add throws on a duplicate key. The same xml is used as the key for
-                    // every chassis, so a port group that spans more than one chassis would
-                    // collide here.
-                    xmlPortMap.Add(xml, useports);
+                    // every chassis, so the ports of a later chassis are appended to the existing
+                    // entry.
+                    if (xmlPortMap.ContainsKey(xml))
+                    {
+                        string[] prior = (string[])xmlPortMap[xml];
+                        string[] merged = new string[prior.Length + useports.Length];
+                        prior.CopyTo(merged, 0);
+                        useports.CopyTo(merged, prior.Length);
+                        xmlPortMap[xml] = merged;
+                    }
+                    else
+                    {
+                        xmlPortMap.Add(xml, useports);
+                    }
                 }
                 else
                 {
