@@ -579,7 +579,7 @@ public class PortController : PortControllerSkeleton
                 {
                     // This is the first time through, set the offset to zero and attempt the
                     // write
-                    mask = kHeaderLen;
+                    mask = (int)mode_t.ONINPUT + (int)mode_t.ONOUTPUT + (int)mode_t.ONERROR;
                     m_outgoingOffset = 0;
                 }
 
@@ -676,7 +676,7 @@ public class PortController : PortControllerSkeleton
                     {
                         // The connect event is signaled by an output event from the socket
                         m_bConnecting = false;
-                        mask = kBufferLenLen;
+                        mask = (int)mode_t.ONINPUT + (int)mode_t.ONERROR;
 
                         // This will notify the private service
                         onMessageReceived("");
