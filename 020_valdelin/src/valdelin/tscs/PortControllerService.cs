@@ -338,7 +338,7 @@ namespace valdelin.tscs
 			{
 				// The port stays in m_waitingPorts. The first error reports completion even while
 				// other ports are pending.
-				m_errorPorts.Add(i_error.portContext);
+				m_errorPorts.Add(i_error.portContext.port);
 				m_errors.Add(i_error.portContext.port, i_error);
 				killTimer();
 				m_status = eStatus.kError;
@@ -405,8 +405,8 @@ namespace valdelin.tscs
 		{
 			using (new Lock(this))
 			{
-				// The timer fires OnTimeout through the notifier after kTimerMillisecs.
-				m_timer = new Timer(m_notifier, kTimerMillisecs, OnTimeout);
+				// The timer fires OnTimeout through the notifier after m_millisecsTimeout.
+				m_timer = new Timer(m_notifier, m_millisecsTimeout, OnTimeout);
 			}
 		}
 
