@@ -1245,7 +1245,9 @@ namespace valdelin.tscs {
 				ipAddressList[count++] = ip;
 			}
 
-			rv = convertToXmlIPort(GetIpAddressInfo(ipAddressList));
+			IPortGroupPackage.IPort[] info = GetIpAddressInfo(ipAddressList);
+			if (null == info) return;
+			rv = convertToXmlIPort(info);
 			
 			foreach (PortGroupSkeleton.IPort port in rv)
 			{
@@ -1356,6 +1358,7 @@ namespace valdelin.tscs {
 		{
 			string[] rv = GetAllIpAddresses();
 			io_ipAddressList = new PortGroupSkeleton.IpAddressList();
+			if (null == rv) return;
 			foreach (string ip in rv)
 			{
 				io_ipAddressList.Add(ip);
@@ -1508,6 +1511,7 @@ namespace valdelin.tscs {
 			}
 
 			string[] ipAdd = GetTestIpAddresses(convertToCorbaIPort(ports));
+			if (null == ipAdd) return;
 			foreach (string ipAddress in ipAdd)
 			{
 				io_ipAddressList.Add(ipAddress);
@@ -1598,7 +1602,7 @@ namespace valdelin.tscs {
 				o_portList.Add(info);
 				// Every requested address gets an entry in the list, even an unknown one, so the
 				// output lines up one to one with the input.
-				IpInfo x = ipInfo[ip] as IpInfo;
+				IpInfo x = ipInfo[Address.IpV6.ExpandAndCapitalize(ip)] as IpInfo;
 				if (x != null) {
 					info.ipAddress = ip;
 					info.prefix = x.prefix;
@@ -1784,6 +1788,9 @@ namespace valdelin.tscs {
 
 		public IIpV4V6RangeInfo[] GetIpV4V6RangeList(string a_port) {
 			string query = "Class=Ip";
+			if (this.stack == null) {
+				return new IIpV4V6RangeInfo[0];
+			}
 			ArrayList ipStack = this.stack.SelectPluginsInternal(query);
 			ArrayList matchedDistributions = new ArrayList();
 
@@ -1806,6 +1813,9 @@ namespace valdelin.tscs {
 		}
 
 		private void getIpDistributionLists(StackElementPlugin layer, ArrayList rval) {
+			if (layer == null) {
+				return;
+			}
 			StackElementPluginSkeleton.MAIStackElementPluginList dcl = layer.childrenList;
 			if (dcl == null) {
 				return;
