@@ -132,6 +132,7 @@ namespace valdelin.tscs
                if ( statIndex >= 0 )
                {
                   i_request.RemoveRegisteredStat( statIndex );
+                  m_registeredStats[statIndex] = -1;
                   // Marking -1 keeps the position so a spec enabled again later goes through the
                   // add path above.
                   m_viewStats[i] = -1;
