@@ -63,7 +63,7 @@ namespace valdelin.tscs
                 <PropertyString>
             		<name>crc</name>
             		<description>Values are crc16, crc32</description>
-            		<default>crc16</default>
+            		<default>kcrc16</default>
                     <choices>
                     	<choice value=""kcrc16"" name=""CRC-16"" />
                     	<choice value=""kcrc32"" name=""CRC-32"" />
@@ -330,9 +330,9 @@ namespace valdelin.tscs
             m_c2Transmit = new PropertyInt(19, (Schema)smap["c2Transmit"], this);
             m_c2Expected = new PropertyInt(19, (Schema)smap["c2Expected"], this);
             m_transmitClocking = new PropertyString("internal", (Schema)smap["transmitClocking"], this);
-            // The schema lists only "kcrc16" and "kcrc32" as choices, while both this initial
-            // value and the schema default are "crc16".
-            m_crc = new PropertyString("crc16", (Schema)smap["crc"], this);
+            // The schema lists only "kcrc16" and "kcrc32" as choices, and both this initial
+            // value and the schema default are "kcrc16".
+            m_crc = new PropertyString("kcrc16", (Schema)smap["crc"], this);
             m_dataScrambling = new PropertyBool(false, (Schema)smap["dataScrambling"], this);
         }
 
