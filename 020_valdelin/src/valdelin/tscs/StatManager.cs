@@ -284,7 +284,10 @@ namespace valdelin.tscs
             {
                 ArrayList parameters = new ArrayList();
                 parameters.Add(i_statView);
-                sendCommand(eCommandCode.kCommitView, parameters);
+                using (new Lock(this))
+                {
+                    sendCommand(eCommandCode.kCommitView, parameters);
+                }
             }
             else
             {
