@@ -11,6 +11,7 @@ namespace valdelin.tscs.its
 		GenericTestModel m_testServer;
 
         ArrayList m_warnings;
+        ArrayList m_chassisLines;
 
 
         public Configuration( GenericTestModel testServer )
@@ -20,6 +21,7 @@ namespace valdelin.tscs.its
 
             // configuration warnings
             m_warnings = new ArrayList();
+            m_chassisLines = new ArrayList();
         }
 
         /// <summary>
@@ -32,6 +34,7 @@ namespace valdelin.tscs.its
             // Earlier chassis and port groups are dropped first, so a reload never merges with the
             // previous load. Warnings are not cleared here and keep building up across calls.
             clean();
+            m_chassisLines.Clear();
 
             try
             {
@@ -43,8 +46,8 @@ namespace valdelin.tscs.its
                     // The search starts two characters past the previous break, so the first pass
                     // starts at index 0 because nLastPos begins at minus two.
                     nCur = i_itsLines.IndexOf( "\r\n", nLastPos + nSynonym4EndOfLine );
-                    // A break at index 0 or no break at all ends the loop, so text after the last
-                    // "\r\n" is never parsed and an input that starts with "\r\n" parses nothing.
+                    // A break at index 0 or no break at all ends the loop. Text after the last
+                    // "\r\n" is parsed after the loop.
                     if ( nCur > 0 )
                     {
                         // The line body lies between the previous break plus two and the current
@@ -55,6 +58,16 @@ namespace valdelin.tscs.its
                     }
                 }
                 while ( nCur > 0 );
+
+                if ( nLastPos + nSynonym4EndOfLine < i_itsLines.Length )
+                {
+                    parseItsLine( i_itsLines.Substring( nLastPos + nSynonym4EndOfLine ) );
+                }
+
+                foreach ( string chassisLine in m_chassisLines )
+                {
+                    parseChassisConfigLine( chassisLine );
+                }
 
                 // The model is built only after every line is read, because chassis addresses and
                 // port values can come in any order.
@@ -85,7 +98,7 @@ namespace valdelin.tscs.its
             }
             else if ( i_line.StartsWith( " chassistree.selecteditems" ) )
             {
-                parseChassisConfigLine( i_line );
+                m_chassisLines.Add( i_line );
             }
         }
 
@@ -227,9 +240,12 @@ namespace valdelin.tscs.its
                         space = ipList.IndexOf(' ');
                         if ( space >= 0 )
                         {
-                            // The indexer returns null when this id was never created by a port
-                            // line, and the assignment then throws. LoadConfiguration catches that
-                            // throw.
+                            // An id never created by a port line gets an empty chassis, so the
+                            // address is kept.
+                            if ( this[nFirstChassisId] == null )
+                            {
+                                this[nFirstChassisId] = new Chassis();
+                            }
                             this[nFirstChassisId].ipAddress = ipList.Substring( 0, space );
 
                             // Cut the ipList string at the end of the current list element
