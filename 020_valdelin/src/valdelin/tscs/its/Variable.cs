@@ -43,6 +43,10 @@ namespace valdelin.tscs.its
                     switch(m_type)
                     {
                         case eType.kString:
+                        {
+                            m_value = value;
+                            break;
+                        }
                         case eType.kMacAddress:
                         {
                             m_value = value;
