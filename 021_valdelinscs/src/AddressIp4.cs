@@ -109,7 +109,7 @@ namespace valdelin.scs
 		{
 			ulong nextBase = (RawAddress&MaskFromSlashMask (slashMask));
 
-			nextBase = nextBase + HostCountInMask (slashMask) + 1;
+			nextBase = nextBase + HostCountInMask (slashMask);
 
 			return new AddressIp4 ((uint) nextBase);
 		}
