@@ -189,7 +189,7 @@ namespace valdelin.scs
 			ulong nextBase = (reverseLong (RawAddress.GetLong (1))&MaskFromSlashMask (slashMask));
 			// Adding the block size moves to the next base; for base ::100 at /120, 0x100 + 256
 			// gives ::200.
-			nextBase = nextBase + HostCountInMask (slashMask) + 1;
+			nextBase = nextBase + HostCountInMask (slashMask);
 
 			return new AddressIp6 (reverseLong (RawAddress.GetLong(0)),nextBase);
 		}
