@@ -291,7 +291,7 @@ namespace valdelin.scs
 		}
 
 		/// <summary>
-		/// Errors are written to stderr and swallowed, so a failed load can leave the node partly
+		/// Errors are written to stderr and rethrown; a failed load can leave the node partly
 		/// filled and MetaSchema unset.
 		/// </summary>
 		public void LoadSchemaString(SchemaNode i_schemaNode, string i_metaSchemaString)
@@ -410,6 +410,7 @@ namespace valdelin.scs
 			catch (System.Exception e)
 			{
 				System.Console.Error.WriteLine(e);
+				throw;
 			}
 		}
 	}
