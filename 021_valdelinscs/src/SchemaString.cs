@@ -70,7 +70,7 @@ namespace valdelin.scs
             // An empty pattern turns the regex check off.
             if (RegExpression.Length != 0)
             {
-                Match   t_matchResult = Regex.Match(strValue,RegExpression);
+                Match   t_matchResult = Regex.Match(strValue,"\\A(?:" + RegExpression + ")\\z");
                 // The match must cover the whole text, because an unanchored pattern could
                 // otherwise match only part of it.
                 if (!t_matchResult.Success || t_matchResult.Length != strValue.Length)
