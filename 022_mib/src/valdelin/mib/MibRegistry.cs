@@ -121,7 +121,8 @@ namespace valdelin.mib {
         }
  
         public unsafe static void LoadAll() {
-            // Unlike the other loaders this does not call Init first.
+            // Like the other loaders this calls Init first.
+            Init();
             Module.read_all_mibs();
         }
  
