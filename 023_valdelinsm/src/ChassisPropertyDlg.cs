@@ -128,6 +128,12 @@ namespace valdelin.sm {
 		}
 
 		private void PopulatePages() {
+			// Without a chassis of the selected name there is no page to fill; the title names it.
+			if(SelectedChassis() == null) {
+				m_title.Text = String.Format("Chassis Configuration {0}", m_selectedChassisDns);
+				return;
+			}
+
 			ChassisPropertyPage page1 = new ChassisPropertyPage();
 
 			// The page receives the whole chassis array as well as the selected one.
