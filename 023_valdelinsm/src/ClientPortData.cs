@@ -438,11 +438,12 @@ namespace valdelin.sm
 		{ 
 			get 
 			{ 
+				bool chassisDown = this.m_chassis.Down;
 				lock(this.m_lock) 
 				{ 
 					// A card also counts as down while its config lists no ports, even when the
 					// chassis is up.
-					return (this.m_chassis.Down || this.m_card.portVector.Count == 0 );
+					return (chassisDown || this.m_card.portVector.Count == 0 );
 				} 
 			} 
 		}
@@ -457,9 +458,10 @@ namespace valdelin.sm
 		{ 
 			get 
 			{ 
+				bool down = this.Down;
 				lock(this.m_lock) 
 				{
-					return (this.Down) ? 5 : 4; 
+					return (down) ? 5 : 4; 
 				} 
 			} 
 		}
@@ -682,10 +684,11 @@ namespace valdelin.sm
 		{ 
 			get 
 			{ 
+				bool cardDown = this.m_card.Down;
 				lock(this.m_lock) 
 				{ 
 					// A down card shows every one of its ports as down, whatever their link state.
-					if ( this.m_card.Down )
+					if ( cardDown )
 					{
 						return 8;
 					}
