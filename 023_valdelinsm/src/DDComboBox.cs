@@ -36,6 +36,11 @@ namespace valdelin.sm
         /// without touching the selection or the text being written.
         /// </summary>
         private bool m_ignoreUpdate = false;
+        /// <summary>
+        /// Set while RefreshData selects the stored value, so that the selection change it causes
+        /// is not pushed back into the data.
+        /// </summary>
+        private bool m_refreshing = false;
 
         public DDComboBox(CachingProxyWrapper dataWrapper)
         {
@@ -262,9 +267,11 @@ namespace valdelin.sm
 			
 			// Matching order: a stored value that matches a choice, then free text if
 			// AllowAnyText, then the first item. An empty value always lands on index 0. If "B"
-			// matches no choice and free text is off, the first item is shown, and a changed
-			// SelectedIndex fires SelectedIndexChanged, which pushes that item's Value back into
-			// the data.
+			// matches no choice and free text is off, the first item is shown; selection changes
+			// made here are not pushed back into the data.
+			m_refreshing = true;
+			try
+			{
 			if (val.Length>0 && m_ValueNamePair.Contains(val))
             {
                 SelectedItem = m_ValueNamePair[val];
@@ -277,6 +284,11 @@ namespace valdelin.sm
             {
                 SelectedIndex = 0;
             }
+			}
+			finally
+			{
+				m_refreshing = false;
+			}
         }
 
         public void Serialize(XmlTextWriter i_writer)
@@ -314,7 +326,10 @@ namespace valdelin.sm
 
         private void OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            PushData();
+            if (!m_refreshing)
+            {
+                PushData();
+            }
         }
 
         // does not clear item list. 
