@@ -301,7 +301,7 @@ namespace valdelin.sm
             if (hint == CachingProxyWrapper.eUpdateHint.kItemAdded)
             {
                 RefreshDataSource();
-                m_view.FocusedRowHandle = rowIndex;
+                m_view.FocusedRowHandle = m_view.GetRowHandle(rowIndex);
                 if (enableExpression.Length > 0)
                     this.Enabled = m_ddControl.EvaluateEnableExpression();
                 Focus();
@@ -309,7 +309,7 @@ namespace valdelin.sm
             if (hint == CachingProxyWrapper.eUpdateHint.kItemDeleted)
             {
                 RefreshDataSource();
-                m_view.FocusedRowHandle = rowIndex;
+                m_view.FocusedRowHandle = m_view.GetRowHandle(rowIndex);
                 if (enableExpression.Length > 0)
                     this.Enabled = m_ddControl.EvaluateEnableExpression();
             }
@@ -323,7 +323,7 @@ namespace valdelin.sm
             }
             if (hint == CachingProxyWrapper.eUpdateHint.kRowSelectionChanged)
             {
-                m_view.FocusedRowHandle = rowIndex;
+                m_view.FocusedRowHandle = m_view.GetRowHandle(rowIndex);
             }
         }
 
@@ -684,10 +684,11 @@ namespace valdelin.sm
 				/// remove existing columns
 				m_view.Columns.Clear();
 				((DevExpress.XtraGrid.IXtraList)m_dataSource).GetColumns().Clear();
+				DDColumns.Clear();
 				
 				/// loop through column nodes
 				XmlNodeList columnNodes = ((XmlElement)columns[0]).GetElementsByTagName(s_columnTag);
-				// Parsed entries are appended after whatever DDColumns already holds.
+				// Parsed entries are appended to DDColumns in document order.
 				foreach (XmlElement element_child in columnNodes)
 				{
 					/// get attribute values

@@ -229,6 +229,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return rowHandle >= 0 && rowHandle < m_dataOrder.Length ? m_dataOrder[rowHandle] : -1;
 		}
 
+		public int GetRowHandle(int dataSourceIndex)
+		{
+			int rowHandle = Array.IndexOf(m_dataOrder, dataSourceIndex);
+			return rowHandle >= 0 ? rowHandle : GridControl.InvalidRowHandle;
+		}
+
 		public int RowCount { get { return m_dataOrder.Length; } }
 
 		public bool IsValidRowHandle(int rowHandle)
