@@ -514,20 +514,26 @@ namespace valdelin.sm
             }
             m_newForm = true;
             SuspendLayout();
-            XmlSerializeContext xmlContext = new XmlSerializeContext();
-            xmlContext.Deserialize(xmlDoc, this);
-
-            // The control map must be filled before the script is attached and data is set,
-            // because both look controls up by name.
-            CollectControls();
-
-            // The layout file's write time is passed to the compiler, so a changed layout can be
-            // told apart from a cached script.
-            attachFormScript(File.GetLastWriteTime(getFormXmlLayout()));
-            ResumeLayout(true);
-            if (parent != null)
+            try
             {
-                parent.Controls.Add(this);
+                XmlSerializeContext xmlContext = new XmlSerializeContext();
+                xmlContext.Deserialize(xmlDoc, this);
+
+                // The control map must be filled before the script is attached and data is set,
+                // because both look controls up by name.
+                CollectControls();
+
+                // The layout file's write time is passed to the compiler, so a changed layout can be
+                // told apart from a cached script.
+                attachFormScript(File.GetLastWriteTime(getFormXmlLayout()));
+            }
+            finally
+            {
+                ResumeLayout(true);
+                if (parent != null)
+                {
+                    parent.Controls.Add(this);
+                }
             }
             // SetData runs before RefreshData so that bound controls and sub-forms see the current
             // proxy when they refresh.
