@@ -166,15 +166,24 @@ namespace valdelin.sm
                         if ((property != null) && property.CanWrite)
                         {
                             // Grid editors may supply a value of another type, e.g. a string "5"
-                            // for an int property; ChangeType converts it or throws into the
-                            // catch.
-                            i_data = Convert.ChangeType( i_data, property.PropertyType);
+                            // for an int property; a value not already of the property type is
+                            // converted, or the conversion throws into the catch.
+                            if (i_data != null && !property.PropertyType.IsInstanceOfType(i_data))
+                            {
+                                Type targetType = Nullable.GetUnderlyingType(property.PropertyType);
+                                if (targetType == null)
+                                {
+                                    targetType = property.PropertyType;
+                                }
+                                i_data = targetType.IsEnum ? Enum.ToObject(targetType, i_data) : Convert.ChangeType( i_data, targetType);
+                            }
                             property.SetValue(i_object, i_data, null);
                         }
                     }
                     catch(Exception e)
                     {
                         Console.WriteLine(e);
+                        throw;
                     }
                 }
             }
@@ -295,7 +304,15 @@ namespace valdelin.sm
             }
             else if (m_collection != i_collection)
             {
+                if (m_collection is PropertySubNodeList)
+                {
+                    ((PropertySubNodeList)m_collection).ListChanged -= new ListChangedEventHandler(onListChanged);
+                }
                 m_collection = i_collection;
+                if (m_collection is PropertySubNodeList)
+                {
+                    ((PropertySubNodeList)m_collection).ListChanged += new ListChangedEventHandler(onListChanged);
+                }
                 if (m_listChanged != null)
                 {
                     m_listChanged(this, new ListChangedEventArgs(ListChangedType.Reset, 0));
