@@ -400,7 +400,7 @@ namespace valdelin.sm
 
             m_graphCtrl.PopulateBlockImage(m_group);
             m_graphCtrl.Refresh();
-            if (m_elementForms.Contains(i_selectnode))
+            if (i_selectnode != null && m_elementForms.Contains(i_selectnode))
             {
                 Select(i_selectnode);
             }
@@ -882,7 +882,7 @@ namespace valdelin.sm
         /// selection.
         /// </summary>
         private void ImageKeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyCode == Keys.Delete) {
+            if (e.KeyCode == Keys.Delete && !AppConfig.IsReadOnly()) {
                 DeleteNode();
             }
         }
