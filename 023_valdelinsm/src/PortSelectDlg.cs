@@ -64,7 +64,7 @@ namespace valdelin.sm
                 // Invoke blocks this worker until applyUpdate has run on the UI thread.
                 // applyUpdate checks m_disposed under the lock, so a dialog closed meanwhile is
                 // not touched.
-                Form.Invoke(new ApplyUpdate(Form.applyUpdate));
+                Form.invokeApplyUpdate();
             }
 
             public void TakeOwnership()
@@ -83,7 +83,7 @@ namespace valdelin.sm
 
                 Form.m_dataModel.RefreshPorts(ports);
 
-                Form.Invoke(new ApplyUpdate(Form.applyUpdate));
+                Form.invokeApplyUpdate();
             }
 
             public void ReleaseOwnership()
@@ -100,7 +100,7 @@ namespace valdelin.sm
 
                 Form.m_dataModel.RefreshPorts(ports);
 
-                Form.Invoke(new ApplyUpdate(Form.applyUpdate));
+                Form.invokeApplyUpdate();
             }
 
             /// <summary>
@@ -121,7 +121,7 @@ namespace valdelin.sm
 
                 Form.m_dataModel.RefreshPorts(ports);
 
-                Form.Invoke(new ApplyUpdate(Form.applyUpdate));
+                Form.invokeApplyUpdate();
             }
         }
  
@@ -250,7 +250,19 @@ namespace valdelin.sm
         private void asyncRefresh()
         {
             m_dataModel.Refresh();
-            Invoke(new ApplyUpdate(applyUpdate));
+            invokeApplyUpdate();
+        }
+
+        private void invokeApplyUpdate()
+        {
+            try
+            {
+                Invoke(new ApplyUpdate(applyUpdate));
+            }
+            catch (InvalidOperationException)
+            {
+                // The form was closed while the worker ran; there is nothing left to update.
+            }
         }
 
         private void updateControls()
