@@ -47,7 +47,7 @@ namespace valdelin.sm
                 e.Value = ip;
                 e.Handled = true;
             }
-            if ((parsedResult & (int) valdelin.gt.IPParser.eParsingResult.kParsedChanged) > 0)
+            else if ((parsedResult & (int) valdelin.gt.IPParser.eParsingResult.kParsedChanged) > 0)
             {
                 string pip = m_ipParser.ParsedIPString;
                 int mask = m_ipParser.ParsedMask;
