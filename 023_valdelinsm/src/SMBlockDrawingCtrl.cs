@@ -410,6 +410,8 @@ namespace valdelin.sm
 			if(m_edit == null)
 				return;
 			
+			if(!save)
+				m_editNode = null;
 			m_edit.Hide();
 			if(save)
 			{
