@@ -61,7 +61,10 @@ namespace valdelin.sm
 			Stream		stream		= Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(SMBlockDrawingShape), i_name);
 			if (stream != null)
 			{
-				rt					= new Bitmap(stream);
+				using (Bitmap source = new Bitmap(stream))
+				{
+					rt				= new Bitmap(source);
+				}
 				stream.Close();
 			}
 			return rt;
