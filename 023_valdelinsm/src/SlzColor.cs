@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace valdelin.sm
 {
@@ -23,6 +24,9 @@ namespace valdelin.sm
         public object Deserialize(System.Xml.XmlElement i_parent, object i_oldValue)
         {
             Color c = Color.FromName(i_parent.InnerText);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(i_parent.InnerText, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                c = Color.FromArgb(argb);
             return c;
         }
 
