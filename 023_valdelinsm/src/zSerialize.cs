@@ -145,6 +145,7 @@ namespace valdelin.sm
 					if (uuid==Guid.Empty)
 						uuid=Guid.NewGuid();
 					m_context.SetGuid(i_object,uuid);
+					i_writer.WriteAttributeString("uuid",XmlConvert.ToString(uuid));
 
 					Hashtable hashtable=(Hashtable)i_object;
 					Type valueType=i_object.GetType();
@@ -180,6 +181,8 @@ namespace valdelin.sm
 				{
 					ht.Clear();
 				}
+				if (strGuid!="")
+					m_context.SetGuid(ht,XmlConvert.ToGuid(strGuid));
 
 				for(XmlNode node=i_parent.FirstChild; node!=null; node=node.NextSibling)
 				{
