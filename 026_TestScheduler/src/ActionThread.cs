@@ -26,6 +26,7 @@ namespace TestScheduler
            if (ts.TimerOutOfRange == true)
            {
                 ts.Schedule();
+                return;
            }
 
            
