@@ -85,10 +85,10 @@ namespace TestScheduler
             UInt32 testHandle);
 
         /// <summary>
-        /// This entry point is bound to CHR_test_stop, so calling CHR_test_abandon issues a second
-        /// stop request rather than a separate abandon call.
+        /// This entry point is bound to CHR_test_abandon, so calling CHR_test_abandon issues a
+        /// separate abandon call rather than a second stop request.
         /// </summary>
-        [DllImport(chariotDllPath, CallingConvention = CallingConvention.StdCall, EntryPoint = "CHR_test_stop")]
+        [DllImport(chariotDllPath, CallingConvention = CallingConvention.StdCall, EntryPoint = "CHR_test_abandon")]
         public static extern Int32 CHR_test_abandon(
             UInt32 testHandle);
 

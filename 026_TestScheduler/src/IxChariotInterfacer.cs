@@ -220,8 +220,8 @@ namespace TestScheduler
                                 rc = (IxChariotTypes.CHR_RETURN_CODES)IxChariotAPIWrapper.CHR_test_stop(testHandle);
                                 if (rc != IxChariotTypes.CHR_RETURN_CODES.CHR_OK)
                                 {
-                                    // A failed stop is retried once through the abandon binding,
-                                    // and its result is ignored.
+                                    // A failed stop is followed by one abandon call, whose result
+                                    // is ignored.
                                     IxChariotAPIWrapper.CHR_test_abandon(testHandle);
                                 }
                                 // Loop until we really stop or we timeout

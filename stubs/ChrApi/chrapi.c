@@ -5,9 +5,9 @@
  * of "key=value" lines:
  *     duration=<seconds>       how long the test runs (required)
  *     end=fixed|all|first      how the test ends (default fixed: after the duration)
- * A loaded test runs for its duration once started, then ends normally; a stop ends it as stopped
- * by the user. Saving writes the test's lines and its results to the file name set last (by default
- * the loaded file).
+ * A loaded test runs for its duration once started, then ends normally; a stop or an abandon ends
+ * it as stopped by the user. Saving writes the test's lines and its results to the file name set
+ * last (by default the loaded file).
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -272,6 +272,12 @@ int32_t CHR_test_stop(uint32_t handle)
         t->ended = time(NULL);
     }
     return CHR_OK;
+}
+
+/* The stand-in runs no traffic to cut short, so an abandon ends the test as a stop does. */
+int32_t CHR_test_abandon(uint32_t handle)
+{
+    return CHR_test_stop(handle);
 }
 
 /* CHR_TEST_RUNNING until the test has ended; then how it ended. */
