@@ -626,7 +626,8 @@ namespace TestScheduler
 				return GetNextOccurence(from, weekBeginning12AM.AddDays(7 * weeksInterval));
 			}
 
-			// Stays DateTime.MinValue if no day flag is set, and that value is then returned.
+			// Stays DateTime.MinValue until a selected day is tried; with no day flag set, Monday
+			// is used, matching the calendar's weekly default.
 			DateTime minDateTime = DateTime.MinValue;
 
 			if (occurSunday)
@@ -641,7 +642,7 @@ namespace TestScheduler
 				// soonest.
 				minDateTime = nextOccurence.AddDays(7 * weeksInterval);
 			}
-			if (occurMonday)
+			if (occurMonday || !(occurSunday || occurTuesday || occurWednesday || occurThursday || occurFriday || occurSaturday))
 			{
 				DateTime nextOccurence = weekBeginning12AM.AddDays(1);
 				nextOccurence = nextOccurence.Add(startDateTime.TimeOfDay);
