@@ -44,7 +44,7 @@ namespace TestScheduler
                 dr["ReportTime"] = mr.ReportTime;
                 // Codes from 200 up are left blank.
                 if ((int)mr.Code < 200) dr["Code"] = mr.Code;
-                else dr["Code"] = null;
+                else dr["Code"] = System.DBNull.Value;
                 dr["Message"] = mr.Message;
                 dt.Rows.Add(dr);
             }
