@@ -174,7 +174,7 @@ namespace TestScheduler
             ReadWrite = 0x0004
         }
         [DllImport("Kernel32.dll", SetLastError=true, CharSet=CharSet.Auto)]
-        static extern IntPtr CreateFileMapping(uint hFile, IntPtr lpAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpName);
+        static extern IntPtr CreateFileMapping(IntPtr hFile, IntPtr lpAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpName);
 
         [DllImport("Kernel32.dll")]
         static extern IntPtr MapViewOfFile(IntPtr hFileMappingObject, uint dwDesiredAccess, uint dwFileOffsetHigh, uint dwFileOffsetLow, uint dwNumberOfBytesToMap);
@@ -304,9 +304,11 @@ namespace TestScheduler
         public void PublishWindowHandle(IntPtr hWnd)
         {
             const uint INT_SIZE = 8;
-            // 0xFFFFFFFF as the file handle backs the mapping with the paging file instead of a
+            // An invalid file handle (-1) backs the mapping with the paging file instead of a
             // disk file; the mapping name must match MMF_NAME used by later copies.
-            IntPtr mmf = CreateFileMapping(0xFFFFFFFF, IntPtr.Zero, (uint)MmfAccess.ReadWrite, 0, INT_SIZE, MMF_NAME);
+            IntPtr mmf = CreateFileMapping(new IntPtr(-1), IntPtr.Zero, (uint)MmfAccess.ReadWrite, 0, INT_SIZE, MMF_NAME);
+            if (mmf == IntPtr.Zero)
+                throw new Exception("Creating the Shared Memory failed.");
             
             IntPtr mappedAddress = MapViewOfFile(mmf, FILE_MAP_WRITE, 0, 0, INT_SIZE);
             if (mappedAddress == IntPtr.Zero)
