@@ -1077,8 +1077,8 @@ namespace TestScheduler{
 			// together with prevEndDateTime, so it overrides those intermediate results.
 			dtpStartTime.Value = testScheduling.StartDateTime;
 			isFixedDuration = testScheduling.isFixedDuration;
-			// Duration.Hours is only the 0 to 23 hour part, so whole days are not shown.
-			nudHrs.Value = testScheduling.Duration.Hours;
+			// TotalHours includes whole days, so a duration of a day or more keeps all its hours.
+			nudHrs.Value = (int)testScheduling.Duration.TotalHours;
 			nudHrs.Enabled = !isFixedDuration;
 			nudMin.Value = testScheduling.Duration.Minutes;
 			nudMin.Enabled = !isFixedDuration;
@@ -1457,8 +1457,10 @@ namespace TestScheduler{
 			TimeSpan duration = new TimeSpan((int)nudHrs.Value, (int)nudMin.Value, (int)nudSec.Value);
 			DateTime newVal = this.dtpStartTime.Value + duration;
 		
-			this.endTimeCodeChange = true;
-			this.dtpEndTime.Value = newVal;
+			if(this.dtpEndTime.Value != newVal){
+				this.endTimeCodeChange = true;
+				this.dtpEndTime.Value = newVal;
+			}
 		}
 
 		/// <summary>
