@@ -448,7 +448,7 @@ namespace valdelin.sm
 			} 
 		}
 
-		public string Dns { get { lock(this.m_lock) { return this.m_chassis.Dns; } } }
+		public string Dns { get { return this.m_chassis.Dns; } }
 
 		public int CardId { get { lock(this.m_lock) { return this.m_card.cardId; } } }
 
@@ -655,11 +655,13 @@ namespace valdelin.sm
 		{ 
 			get 
 			{
+				string dns = this.m_card.Dns;
+				int cardId = this.m_card.CardId;
 				lock(this.m_lock) 
 				{
 					return string.Format( "{0};{1};{2}", 
-						this.m_card.Dns, 
-						this.m_card.CardId, 
+						dns, 
+						cardId, 
 						this.m_port.portAddr.portId );
 				}
 			}
