@@ -74,5 +74,12 @@ namespace valdelin.scs.ut
 			Assert.AreEqual("0.0.1.0", AddressFactory.ConvertAddress("2001:db8::100", "IPv4"));
 			Assert.Throws<Exception>(delegate { AddressFactory.CreateAddress("2001:db8:::1"); });
 		}
+
+		[Test]
+		public void NextBaseAddressIsTheStartOfTheNextBlock()
+		{
+			Assert.AreEqual("10.0.1.0", AddressFactory.CreateAddress("10.0.0.5").NextBaseAddress(24).AsString());
+			Assert.AreEqual("2001:db8::200", AddressFactory.CreateAddress("2001:db8::105").NextBaseAddress(120).AsString());
+		}
 	}
 }
