@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 using NUnit.Framework;
 
@@ -72,6 +73,20 @@ namespace valdelin.sm.ut
 				File.Delete(file);
 				context.Close();
 			}
+		}
+
+		/// <summary>
+		/// A color that has no name, saved with a form layout, loads back as the same color.
+		/// </summary>
+		[Test]
+		public void ACustomColorLoadsBack()
+		{
+			Label label = new Label();
+			label.BackColor = Color.FromArgb(18, 52, 86);
+			XmlDocument layout = new XmlDocument();
+			layout.LoadXml(new XmlSerializeContext().Serialize(label));
+			Label copy = (Label)new XmlSerializeContext().Deserialize(layout);
+			Assert.AreEqual(label.BackColor.ToArgb(), copy.BackColor.ToArgb());
 		}
 	}
 }
