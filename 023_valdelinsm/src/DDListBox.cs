@@ -91,8 +91,11 @@ namespace valdelin.sm
 			string letdata = m_ddControl.dataWrapper.GetData1(this.dataBinding, -1, ref extdata);
 			if (letdata == null) { return; }
 
-			// Values not among the choices, including empty, fall back to the first item. Changing
-			// the selection fires OnSelectedIndexChanged, which pushes that item back to the data.
+			// Values not among the choices, including empty, fall back to the first item; that
+			// selection is not pushed back to the data.
+			m_refreshing = true;
+			try
+			{
 			if (letdata.Length > 0 && m_ValueNamePair.Contains(letdata))
 			{
 				this.SelectedItem = m_ValueNamePair[letdata];
@@ -101,6 +104,8 @@ namespace valdelin.sm
 			{
 				this.SelectedIndex = 0;
 			}
+			}
+			finally { m_refreshing = false; }
 
 			Enabled = (extdata != null);
 
@@ -174,13 +179,12 @@ namespace valdelin.sm
 		#region -Events-
 
 		/// <summary>
-		/// Every selection change, from the user or from RefreshData, is pushed straight to the
-		/// data.
+		/// Every selection change but the one RefreshData makes is pushed straight to the data.
 		/// </summary>
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged (e);
-			PushData();
+			if (!m_refreshing) { PushData(); }
 		}
 		#endregion
 
@@ -232,6 +236,7 @@ namespace valdelin.sm
 
 		private DDControl	m_ddControl;
 		private Hashtable m_ValueNamePair;							// Value/Name pair list
+		private bool m_refreshing = false;							// set while RefreshData selects
 		#endregion
 	}
 }
