@@ -1080,9 +1080,8 @@ namespace TestScheduler
 			xmlWriter.WriteElementString(XmlStartDateTime, startDateTime.ToString());
 
 			xmlWriter.WriteStartElement(XmlDuration);
-			// Only hours, minutes and seconds are saved; whole days are lost, so a 26-hour
-			// duration is read back as 2 hours.
-			xmlWriter.WriteAttributeString(XmlHours, duration.Hours.ToString());
+			// Whole days are saved as hours, so a 26-hour duration is read back as 26 hours.
+			xmlWriter.WriteAttributeString(XmlHours, ((int)duration.TotalHours).ToString());
 			xmlWriter.WriteAttributeString(XmlMinutes, duration.Minutes.ToString());
 			xmlWriter.WriteAttributeString(XmlSeconds, duration.Seconds.ToString());
 			xmlWriter.WriteAttributeString(XmlIsFixedDuration, isFixedDuration.ToString().ToLower());
