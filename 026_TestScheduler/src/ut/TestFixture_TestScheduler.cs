@@ -100,6 +100,21 @@ namespace TestScheduler.ut
         }
 
         [Test]
+        public void SaveAndLoadKeepADurationOfADayOrMore()
+        {
+            TestSchedulerEngine engine = TestSchedulerEngine.GetInstance();
+            IxTestScheduling ts = NewScheduling("/tmp/long.tst", new DateTime(2020, 3, 2, 9, 0, 0));
+            ts.Duration = new TimeSpan(26, 0, 30);
+            engine.tsForm.calendarInfo.Appointments.Add(ts.tsAppointment);
+
+            engine.Save();
+            engine.tsForm.calendarInfo.Appointments.Clear();
+            engine.Load();
+
+            Assert.AreEqual(new TimeSpan(26, 0, 30), ((TestSchedulingAppt)engine.tsForm.calendarInfo.Appointments[0]).testScheduling.Duration);
+        }
+
+        [Test]
         public void TriggerPeriodFollowsRecurrenceRules()
         {
             // Monday 09:00, every 3 days: from Thursday 10:00 the next run is start + 6 days, from
