@@ -150,6 +150,19 @@ namespace TestScheduler.ut
         }
 
         [Test]
+        public void WeeklyWithNoDaySelectedRunsOnMonday()
+        {
+            // Monday is the day the calendar shows for it: from the Saturday after a Monday start,
+            // the next run is the next Monday.
+            DateTime start = new DateTime(2020, 3, 2, 9, 0, 0);
+            IxTestScheduling weekly = NewScheduling("/tmp/b.tst", start);
+            weekly.RecurrencePattern = RecurrencePattern.Weekly;
+            weekly.EndOfRecurrence = EndOfRecurrence.RecurrenceDoesntEnd;
+            DateTime saturday = start.AddDays(5);
+            Assert.AreEqual(start.AddDays(7) - saturday, weekly.GetTriggerPeriod(saturday));
+        }
+
+        [Test]
         public void RunSavesResultsAndStartsSuccessApp()
         {
             string testFile = Path.Combine(dir, "run.tst");
