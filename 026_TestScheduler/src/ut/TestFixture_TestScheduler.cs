@@ -163,6 +163,23 @@ namespace TestScheduler.ut
         }
 
         [Test]
+        public void EarlyWakeUpOfALaterTestOnlyRearmsIt()
+        {
+            // A start beyond the timer's range wakes the timer early; the test must not run then.
+            string testFile = Path.Combine(dir, "later.tst");
+            File.WriteAllText(testFile, "duration=1\n");
+            IxTestScheduling ts = NewScheduling(testFile, DateTime.Now.AddDays(60));
+            ts.Schedule();
+            Assert.IsTrue(ts.TimerOutOfRange);
+
+            new ActionThread(ts).Action();
+
+            Assert.AreEqual(0, ts.messages.Count);
+            Assert.IsNotNull(ts.timer);
+            ts.Unschedule();
+        }
+
+        [Test]
         public void RunSavesResultsAndStartsSuccessApp()
         {
             string testFile = Path.Combine(dir, "run.tst");
