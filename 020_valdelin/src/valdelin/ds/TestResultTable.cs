@@ -437,7 +437,7 @@ namespace valdelin.ds
 				case "xDb_OleDb":
 					o_cmd = new OleDbCommand();
 					o_cmd.CommandText = "UPDATE TestResult SET ReporterXmd=? WHERE TestResultId=?";
-					o_parm = new OleDbParameter("@p4",OleDbType.LongVarChar,16,"ReporterXmd");
+					o_parm = new OleDbParameter("@p4",OleDbType.LongVarChar);
 					o_parmTestResultId = new OleDbParameter("@p1", OleDbType.Integer, 4, "TestResultId");
 					o_cmd.Parameters.Add(o_parm);
 					o_cmd.Parameters.Add(o_parmTestResultId);
@@ -576,7 +576,7 @@ namespace valdelin.ds
 				case "xDb_OleDb":
 					o_cmd = new OleDbCommand();
 					o_cmd.CommandText = "UPDATE TestResult SET " + colName + "=? WHERE TestResultId=?";
-					o_parm = new OleDbParameter("@p4",OleDbType.LongVarChar,16, colName);
+					o_parm = new OleDbParameter("@p4",OleDbType.LongVarChar);
 					o_parmTestResultId = new OleDbParameter("@p1", OleDbType.Integer, 4, "TestResultId");
 					o_cmd.Parameters.Add(o_parm);
 					o_cmd.Parameters.Add(o_parmTestResultId);
