@@ -126,7 +126,7 @@ namespace valdelin.ds
 					p1 = new OleDbParameter("@p0",OleDbType.Integer,4,"StatConsumerId");
 					p2 = new OleDbParameter("@p1",OleDbType.VarChar,255,"Name");
 					p3 = new OleDbParameter("@p2",OleDbType.Integer,4,"TestResultId");
-					p4 = new OleDbParameter("@p3",OleDbType.LongVarChar,16,"HeaderFieldsXml");
+					p4 = new OleDbParameter("@p3",OleDbType.LongVarChar);
 
 					cmd.Parameters.Add(p1);
 					cmd.Parameters.Add(p2);
