@@ -301,9 +301,8 @@ namespace valdelin.ds
 			}
 
 			int id;					//temporary storage for ids
-			using(IDbConnection con = oConnection) 
+			using(oConnection = m_ctlr.GetConnection(true))		//No CommandText or Transaction
 			{
-				oConnection = m_ctlr.GetConnection(true);		//No CommandText or Transaction
 				icmd.Connection = oConnection;
 				icmd.CommandTimeout = 20;
 
@@ -452,9 +451,8 @@ namespace valdelin.ds
 				param9.Value = changeInfo.resultIndex;
 			}
 
-			using (oConnection)
+			using (oConnection = m_ctlr.GetConnection(true))		//No CommandText or Transaction
 			{
-				oConnection = m_ctlr.GetConnection(true);		//No CommandText or Transaction
 				icmd.Connection = oConnection;
 				icmd.CommandTimeout = 20;
 
