@@ -598,7 +598,7 @@ namespace valdelin.ct
             while (!ms_imTimedOut) {
                 readableSockets = (ArrayList) ms_readSocketList.Clone();
                 if (readableSockets.Count != 0) {
-                    Socket.Select(readableSockets, null, null, 1000);
+                    Socket.Select(readableSockets, null, null, 1000000);
                 }
                 if (readableSockets.Count != 0) {
                     break;
