@@ -130,6 +130,20 @@ namespace valdelin.ds.ut
 		}
 
 		[Test]
+		public void TestGetNextIdBlockThenUniqueId()
+		{
+			if (DataStore.UseDB)
+			{
+				// A unique id handed out after a block is reserved must lie outside that block.
+				int firstValue;
+				int lastValue;
+				m_controller1.GetNextIdBlock(10, out firstValue, out lastValue);
+				int uniqueId = m_controller1.GetUniqueId();
+				Assert.IsFalse(uniqueId >= firstValue && uniqueId <= lastValue, @"Unique id in reserved block");
+			}
+		}
+
+		[Test]
 		public void SplitJoinConnectionString()
 		{
 			if (DataStore.UseDB)
