@@ -86,6 +86,25 @@ namespace valdelin.ds.ut
 			}
 		}
 
+		[Test]
+		public void TestQueueStatFlush()
+		{
+			if(DataStore.UseDB)
+			{
+				string sql = "DELETE FROM IID WHERE TestResultId=" + 1001;
+				m_controller1.ExecuteSQL(sql);
+				long iid = m_tblTestResultStatSet.SaveIID(1001, 88, 1, 25001);
+				// Every queued stat is stored once FlushStatsQueue returns.
+				for(int i = 0; i < 100; i++)
+				{
+					m_tblTestResultStatSet.QueueStat(iid, i, 123456789, true);
+				}
+				m_controller1.FlushStatsQueue();
+				sql = "DELETE FROM TestResultStats WHERE IID=" + iid;
+				Assert.AreEqual(100, m_controller1.ExecuteSQL(sql));
+			}
+		}
+
 		/// <summary>
 		/// This method has no [Test] attribute, so NUnit never runs it.
 		/// </summary>
