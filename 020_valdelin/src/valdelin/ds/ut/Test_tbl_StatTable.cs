@@ -72,6 +72,17 @@ namespace valdelin.ds.ut
             Assert.AreEqual( expectedDbName, actualDbName );
          }
       }
+
+      [Test]
+      public void Install_ShortName()
+      {
+         if (DataStore.UseDB)
+         {
+            // A database name of two characters is cleaned like any other.
+            int statId = m_tblStat.Install(1, System.Guid.NewGuid().ToString(), "Tx");
+            Assert.AreEqual("Tx", m_tblStat.GetDbName(statId));
+         }
+      }
       
       [Test]
       public void GetId_forUnregisteredStat() 
