@@ -141,6 +141,33 @@ namespace valdelin.ct.ut
                 }
             }
             //--------------------------------------------------------------------------
+            [Test]
+            public void Test_UsernamePasswordLogin()
+            {
+                // A proxy that picks username/password gets the login sub-negotiation, version 1.
+                TcpListener listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+                listener.Start();
+                byte[] received = new byte[257];
+                System.Threading.Thread proxy = new System.Threading.Thread(delegate()
+                {
+                    using (Socket s = listener.AcceptSocket())
+                    {
+                        s.Receive(new byte[257]);
+                        s.Send(new byte[] {5, 2});
+                        s.Receive(received);
+                        s.Send(new byte[] {1, 0});
+                        s.Receive(new byte[257]);
+                        s.Send(new byte[] {5, 0, 0, 1, 127, 0, 0, 1, 0, 80});
+                    }
+                });
+                proxy.Start();
+                ushort proxyPort = (ushort)((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+                SocksProxy.ConnectToSocks5Proxy("127.0.0.1", proxyPort, "127.0.0.1", 80, "user", "secret").Close();
+                proxy.Join();
+                listener.Stop();
+                NUnit.Framework.Assert.AreEqual(1, received[0], "login sub-negotiation version");
+            }
+            //--------------------------------------------------------------------------
         }
         //==============================================================================
 
