@@ -589,7 +589,7 @@ namespace valdelin.clcs {
 			    "      </choice>\n"+
 			    "      <choice value=\"0x8864\" name=\"PPPoE Sess\" description=\"PPPoE Session Message\">\n"+
 			    "      </choice>\n"+
-			    "      <choice value=\"0x88DD\" name=\"IPv6\" description=\"Internet Protocol Version 6\">\n"+
+			    "      <choice value=\"0x86DD\" name=\"IPv6\" description=\"Internet Protocol Version 6\">\n"+
 			    "      </choice>\n"+
 			    "    </choices>\n"+
 			    "    <description>Specify hexadecimal values upto 0xFFFF, that represent MAC types that are allowed. Multiple values can be specified by separating them with a \';\'</description>\n"+
