@@ -419,16 +419,22 @@ namespace RendaBex
             if (m_Framework.InvokeRequired)
                 _gstate = RawPython.PyEval_SaveThread();
             Type classRef = i_ObjCSharp.GetType();
-            Object ret = classRef.InvokeMember(i_Method,
+            Object ret = null;
+            try
+            {
+                ret = classRef.InvokeMember(i_Method,
                     System.Reflection.BindingFlags.GetProperty
                     | System.Reflection.BindingFlags.Public
                     | System.Reflection.BindingFlags.NonPublic
                     | System.Reflection.BindingFlags.Instance, null,
                     i_ObjCSharp, null);
-
-            // Acquire Global Interpreter Lock
-            if (m_Framework.InvokeRequired)
-                RawPython.PyEval_RestoreThread(_gstate);
+            }
+            finally
+            {
+                // Acquire Global Interpreter Lock
+                if (m_Framework.InvokeRequired)
+                    RawPython.PyEval_RestoreThread(_gstate);
+            }
             return ret;
         }
 
