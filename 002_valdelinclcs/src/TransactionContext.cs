@@ -601,6 +601,11 @@ namespace valdelin.clcs
         public void QueueEventRequest(IXProtocolRequest i_request)
         {
             FlushAll();
+            if (m_clientSocket == null)
+            {
+                i_request.ProcessException( new ClientException("Closed") );
+                return;
+            }
             m_requestData.SetEventRequest(i_request);
             SendMessage(i_request.GetMessage());
         }
@@ -608,6 +613,11 @@ namespace valdelin.clcs
         public void QueueEventCancel(IXProtocolRequest i_request)
         {
             FlushAll();
+            if (m_clientSocket == null)
+            {
+                i_request.ProcessException( new ClientException("Closed") );
+                return;
+            }
             if (m_requestData.SetEventCancelRequest(i_request))
                 SendMessage(i_request.GetMessage());
         }
