@@ -205,6 +205,22 @@ namespace valdelin.clcs
                     m_requests.Clear();
                 }
             }
+
+            /// <summary>
+            /// Passes the exception to every discrete request and drops them, for a connection
+            /// that failed: no reply will come for them.
+            /// </summary>
+            public void FailDiscreteRequests(ClientException i_ex)
+            {
+                Hashtable requests;
+                lock (this)
+                {
+                    requests = m_discreteRequests;
+                    m_discreteRequests = new Hashtable();
+                }
+                foreach (IXProtocolRequest request in requests.Values)
+                    request.ProcessException(i_ex);
+            }
         }
 
 
@@ -658,10 +674,14 @@ namespace valdelin.clcs
         {
             try
             {
-                // A null reader is how the socket reports a connection failure; it is turned into
-                // a transaction error like any other failure.
+                // A null reader is how the socket reports a connection failure; the discrete
+                // requests get it at once, and it is turned into a transaction error like any other
+                // failure.
                 if (i_xmlReader == null) 
+                {
+                    m_requestData.FailDiscreteRequests(new ClientException("socket error"));
                     throw new Exception("socket error");
+                }
 
                 // Read the xml
                 XmlDocument xmlDocument = new XmlDocument();
