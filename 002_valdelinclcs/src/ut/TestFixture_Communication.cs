@@ -2,6 +2,9 @@
 
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 
 using NUnit.Framework;
 
@@ -205,6 +208,40 @@ public class TestFixture_Communication {
         catch (ClientException e) {
             System.Console.WriteLine(e.Message);
         }
+    }
+
+    /// <summary>
+    /// A server that closes the connection after reading the first request: Init has to fail
+    /// instead of waiting for its reply for ever.
+    /// </summary>
+    [Test]
+    public void TestServerClosesConnection() {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        new Thread(delegate() {
+            using (Socket socket = listener.AcceptSocket()) {
+                // Reads up to the zero byte that ends the request, then closes.
+                byte[] buffer = new byte[1];
+                while (socket.Receive(buffer) == 1 && buffer[0] != 0) {
+                }
+            }
+        }).Start();
+        Exception error = null;
+        Thread client = new Thread(delegate() {
+            try {
+                TransactionFactory.Factory.CreateTransactionContext().Init("localhost",
+                    ((IPEndPoint)listener.LocalEndpoint).Port);
+            }
+            catch (Exception e) {
+                error = e;
+            }
+        });
+        client.IsBackground = true;
+        client.Start();
+        bool ended = client.Join(10000);
+        listener.Stop();
+        Assert.IsTrue(ended);
+        Assert.IsInstanceOf<ClientException>(error);
     }
 
 #region Primitives
