@@ -42,6 +42,28 @@ namespace PythonApi.ut
 		}
 
 		[Test]
+		public void CallFromWorkerThread()
+		{
+			IntPtr func = Eval("lambda a, b: a + b");
+			object result = null;
+			System.Threading.Thread worker = new System.Threading.Thread(delegate() { result = Python.CallObject(func, 2, 3); });
+			worker.Start();
+			worker.Join();
+			Assert.AreEqual(5, result);
+		}
+
+		[Test]
+		public void BoolArgumentsKeepTheirReferences()
+		{
+			IntPtr count = Eval("lambda: __import__('sys').getrefcount(1)");
+			IntPtr func = Eval("lambda b: b");
+			object before = Python.CallObject(count);
+			for (int i = 0; i < 10; i++)
+				Python.CallObject(func, true);
+			Assert.AreEqual(before, Python.CallObject(count));
+		}
+
+		[Test]
 		public void ListArgumentAndResult()
 		{
 			IntPtr hAcquire = Python.AcquireLock();
