@@ -35,7 +35,9 @@ namespace valdelin.tscs
 				{
 					portAddrList = (stPortAddress[])chassisEnumerator.Value;
 					cc = getNetManager((string)chassisEnumerator.Key);
-					((ConfigChassisOperations)cc).GetPortsInformation(portAddrList,_userName(),out gotPorts);
+					failed = (cc == null);
+					if(!failed)
+						((ConfigChassisOperations)cc).GetPortsInformation(portAddrList,_userName(),out gotPorts);
 				}
 				catch(valdelin.Error e)
 				{
@@ -381,12 +383,14 @@ namespace valdelin.tscs
 				ConfigChassis netManager = null;
 				stPortAddress[] fromConnectTo = new stPortAddress[1];
 				fromConnectTo = (stPortAddress[])port_enumerator.Value;
-				stPortAddress[] clearedPorts;
+				stPortAddress[] clearedPorts = new stPortAddress[0];
 				try 
 				{
 					netManager = getNetManager((string)port_enumerator.Key);
+					failed = (netManager == null);
 					Console.WriteLine("Username : "+_userName());
-					((ConfigChassisOperations)netManager).ClearOwnership_V2(fromConnectTo,forced,_userName(),out clearedPorts);
+					if(!failed)
+						((ConfigChassisOperations)netManager).ClearOwnership_V2(fromConnectTo,forced,_userName(),out clearedPorts);
 					for(int i=0; i<clearedPorts.Length;i++)
 					{
 						string s = clearedPorts[i].chassisIp+";"+clearedPorts[i].cardId+";"+clearedPorts[i].portId;						
