@@ -794,6 +794,8 @@ namespace valdelin.tscs
             GetPortInformation(stringListToStringArray(i_ports), out portInfo);
             foreach (IChassisConfigPackage.chPort port in portInfo)
             {
+                if (port.uniquePortNo == null)
+                    break;
                 ChassisConfigSkeleton.Port translatedPort = translateCorbaPort(port);
                 o_portInfo.Add(translatedPort);
             }
