@@ -210,6 +210,39 @@ namespace valdelin.tscs.ut
         }
 
         /// <summary>
+        /// With take ownership set to never, the test neither takes nor releases the ports; the
+        /// user took them himself.
+        /// </summary>
+        [Test]
+        public void DeconfigureKeepsThePortsOwnershipNeverTook()
+        {
+            Clcs.GenericTestModel model = openSavedTest(null);
+            model.SetActionBehavior((Clcs.GenericTestModel.eActionBehavior)Clcs.GenericTestModel.eAction.kActionTakeOwnership,
+                                    Clcs.GenericTestModel.eActionBehavior.kActionBehaviorNever);
+            Clcs.ChassisConfig.StringVector ports = new Clcs.ChassisConfig.StringVector();
+            foreach (string port in kPorts)
+            {
+                ports.Add(port);
+            }
+            model.chassisConfig.TakeOwnership(ports, false);
+            try
+            {
+                m_session.ConfigureTest();
+                waitForEvent(Clcs.Session.eEventType.kConfigured);
+                m_session.DeconfigureTest();
+                waitForEvent(Clcs.Session.eEventType.kUnconfigured);
+                foreach (string port in kPorts)
+                {
+                    StringAssert.EndsWith("/testuser", portInfo(model, port).owner);
+                }
+            }
+            finally
+            {
+                model.chassisConfig.ClearOwnership(ports, false);
+            }
+        }
+
+        /// <summary>
         /// The port CPUs of the stand-in have no DNS protocol (stubs/interfacemanager's settings).
         /// </summary>
         [Test]
