@@ -1,4 +1,5 @@
 using NUnit.Framework;
+using Assert = NUnit.Framework.Assert;
 using valdelin.ds;
 using valdelin.ct;
 using Activity = valdelin.tscs.ActivityConfigSkeleton.Activity;
@@ -73,5 +74,26 @@ namespace valdelin.tscs.ut
 								
 			}
 		} //SetActivityModels
+
+		/// <summary>
+		/// The chassis line may come before the port lines, and the last line needs no line break.
+		/// </summary>
+		[Test]
+		public void ImportItsWithTheChassisLineFirst()
+		{
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
+			{
+				string[] warnings;
+				m_test.ImportItsConfig(
+					" chassistree.selecteditems\t{127.0.0.1 {}}\r\n" +
+					" port/1.1.1/if,1.ipAddress\t10.0.0.2\r\n" +
+					" port/1.1.1/if,1.mask\t255.255.255.0\r\n" +
+					" port/1.1.2/if,1.ipAddress\t10.0.1.2\r\n" +
+					" port/1.1.2/if,1.mask\t255.255.0.0", out warnings);
+
+				Assert.AreEqual( 2, m_test.portGroupList.Count );
+				Assert.AreEqual( "127.0.0.1:1.2", m_test.portGroupList[1].name );
+			}
+		} //ImportItsWithTheChassisLineFirst
 	} //class
 }//namespace
