@@ -50,5 +50,17 @@ namespace valdelin.tscs.ut
 		public void PluginInsertion()
 		{
 		}
+
+		[Test]
+		public void PortGroupWithoutStackHasNoIpRanges()
+		{
+			using (ExecContext unused1 = new ExecContext( (ISession)null ) )
+			{
+				PortGroup portGroup = new PortGroup();
+				m_test.portGroupList.Add( portGroup );
+
+				Assert.AreEqual( 0, portGroup.GetIpV4V6RangeList( "stubchassis;1;1" ).Length );
+			}
+		}
 	} //class
 } //namespace
