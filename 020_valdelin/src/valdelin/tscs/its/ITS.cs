@@ -683,7 +683,7 @@ namespace valdelin.tscs.its
                 }
 
                 mac = "ARP";
-                val = "0x0805";
+                val = "0x0806";
                 if ( filterPlugin.mac.IndexOf( mac ) < 0 && filterPlugin.mac.IndexOf( val ) < 0 )
                 {
                     if ( filterPlugin.mac != "" )
@@ -700,7 +700,7 @@ namespace valdelin.tscs.its
                 }
 
                 mac = "IPv4";
-                val = "0x0806";
+                val = "0x0800";
                 if ( filterPlugin.mac.IndexOf( mac ) < 0 && filterPlugin.mac.IndexOf( val ) < 0 )
                 {
                     if ( filterPlugin.mac != "" )
