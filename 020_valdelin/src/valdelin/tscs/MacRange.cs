@@ -326,16 +326,19 @@ namespace valdelin.tscs
                 enumText.AppendFormat("The MAC range '{0}' cannot be deleted because is already used by:", this.name);
                 for(int i = 0; i < refInfos.Length; i++)
                 {
+                    ServerObjectBase referrer = refInfos[i].Referrer;
+                    if (referrer == null)
+                        continue;
                     StackElementPlugin stackPlugin = null;
                     // A referrer that is not itself a stack plugin is attributed to its nearest
                     // stack plugin ancestor.
-                    if( refInfos[i].Referrer is StackElementPlugin )
+                    if( referrer is StackElementPlugin )
                     {
-                        stackPlugin = refInfos[i].Referrer as StackElementPlugin;    
+                        stackPlugin = referrer as StackElementPlugin;    
                     }
                     else
                     {
-                        stackPlugin = refInfos[i].Referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
+                        stackPlugin = referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
                     }
 
                     // The owning plugin is left out of the list and each other module is named
