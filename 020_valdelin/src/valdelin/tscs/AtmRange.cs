@@ -338,13 +338,16 @@ namespace valdelin.tscs {
 				sb.AppendFormat("The ATM range '{0}' cannot be deleted because is already used by:", name);
 				for(int i=0;i<refs.Length; i++)
 				{
+					ServerObjectBase referrer=refs[i].Referrer;
+					if (referrer==null)
+						continue;
 					StackElementPlugin parent=null;
 					// A referrer is either a module itself or something nested inside one, so the
 					// owning module is found by walking up the ancestors.
-					if (refs[i].Referrer is StackElementPlugin)
-						parent=refs[i].Referrer as StackElementPlugin;
+					if (referrer is StackElementPlugin)
+						parent=referrer as StackElementPlugin;
 					else
-						parent=refs[i].Referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
+						parent=referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
 					// The hashtable keeps each module listed once, even when it holds several
 					// references to this range.
 					if (parent.objectId!=cur.objectId && !parents.ContainsKey(parent))
