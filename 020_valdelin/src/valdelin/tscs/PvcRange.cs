@@ -93,17 +93,20 @@ namespace valdelin.tscs
                 errorDescription.AppendFormat("The PVC range '{0}' cannot be deleted because is already used by:", name);
                 for (int i = 0; i < refInfoArray.Length; i++ )
                 {
+                    ServerObjectBase referrer = refInfoArray[i].Referrer;
+                    if (referrer == null)
+                        continue;
                     StackElementPlugin refSe = null;
 
-                    if ( refInfoArray[i].Referrer is StackElementPlugin )
+                    if ( referrer is StackElementPlugin )
                     {
-                        refSe = refInfoArray[i].Referrer as StackElementPlugin;
+                        refSe = referrer as StackElementPlugin;
                     }
                     else
                     {
                         // A referrer that is not itself a stack element is charged to the nearest
                         // stack element above it.
-                        refSe = refInfoArray[i].Referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
+                        refSe = referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
                     }
 
                     // References from the range's own stack element are not listed. Only other
