@@ -62,11 +62,14 @@ namespace valdelin.tscs
             localBuilder.AppendFormat("The Vlan range '{0}' cannot be deleted because is already used by:", this.name);
             for (int index = 0; index < arrayReferenceInfo.Length; index++)
             {
+                ServerObjectBase referrer = arrayReferenceInfo[index].Referrer;
+                if (referrer == null)
+                    continue;
                 StackElementPlugin localStackRef = null;
-                if (arrayReferenceInfo[index].Referrer is StackElementPlugin)
-                    localStackRef = arrayReferenceInfo[index].Referrer as StackElementPlugin;
+                if (referrer is StackElementPlugin)
+                    localStackRef = referrer as StackElementPlugin;
                 else
-                    localStackRef = arrayReferenceInfo[index].Referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
+                    localStackRef = referrer.GetAncestor(typeof(StackElementPlugin)) as StackElementPlugin;
 
                 // Leaves out the stack element that owns this range and lists each other module
                 // once, even when it holds several references.
