@@ -202,10 +202,12 @@ namespace valdelin.sm
 		{
 			Rectangle r = ClientRectangle;
 
-			// Paints at least the full scroll height so the globals band sits at the bottom of the
-			// content, not of the visible area.
+			// Paints at least the full scroll size so the globals band sits at the bottom of the
+			// content, not of the visible area, and a horizontal scroll leaves nothing unpainted.
 			if(r.Height < AutoScrollMinSize.Height)
 				r.Height = AutoScrollMinSize.Height;
+			if(r.Width < AutoScrollMinSize.Width)
+				r.Width = AutoScrollMinSize.Width;
 
 			SolidBrush backbr = new SolidBrush(BackColor);
 
