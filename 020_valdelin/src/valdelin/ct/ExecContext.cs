@@ -204,7 +204,7 @@ namespace valdelin.ct
       set { m_channelWriteLock = value; }
     }
 
-    private interface Imitable
+    private interface IEmittable
     {
       void Emit();
     }
@@ -212,7 +212,7 @@ namespace valdelin.ct
     /// <summary>
     /// A queued value change; the handler runs later with the object and event captured here.
     /// </summary>
-    private struct ValueChange : Imitable
+    private struct ValueChange : IEmittable
     {
       private ValueChangeHandler m_handler;
       private ServerObjectBase m_object;
@@ -232,7 +232,7 @@ namespace valdelin.ct
       }
     }
 
-    private struct ReferenceChange : Imitable
+    private struct ReferenceChange : IEmittable
     {
       private ReferenceChangeHandler m_handler;
       private ServerObjectBase m_object;
@@ -301,7 +301,7 @@ namespace valdelin.ct
     {
       while(m_delayedchangeEvents.Count != 0)
       {
-        Imitable l_event = m_delayedchangeEvents[0] as Imitable;
+        IEmittable l_event = m_delayedchangeEvents[0] as IEmittable;
         m_delayedchangeEvents.RemoveAt(0);
         l_event.Emit();
       }

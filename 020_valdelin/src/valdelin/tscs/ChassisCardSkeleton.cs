@@ -192,16 +192,16 @@ public abstract class ChassisCardSkeleton : XProtocolObject
     {
         get
         {          
-            ArrayList loadorder = new ArrayList();
+            ArrayList udts = new ArrayList();
 
-            loadorder.Add(new PackageManager.UserDefinedTypeVersion("ChassisCard", 1, false));
+            udts.Add(new PackageManager.UserDefinedTypeVersion("ChassisCard", 1, false));
 
             return new PackageManager.ClassInfo(XProtocolObjectSkeleton._classInfo,
                                           typeof(ChassisCard), 
                                           "ChassisCard", 
 										  1, 
                                           false,
-										  loadorder, "");
+										  udts, "");
         }
     }
     #endregion

@@ -633,11 +633,11 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_enabled.v;
+                object oldValue = m_enabled.v;
                 // A set to the current value returns here, so neither event fires and listeners
                 // never see a no-op change. The comparison boxes both sides, so for the bool
                 // properties it compares values, and for speed it is string equality.
-                if ( object.Equals(obj2, value) )
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
@@ -647,7 +647,7 @@ namespace valdelin.tscs
                     // that throws stops the setter here, so the old value stays in place.
                     if ( (m_enabledChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_enabledChanging(this, new ValueChangeEvent(m_enabled.Name, obj2, value));
+                        m_enabledChanging(this, new ValueChangeEvent(m_enabled.Name, oldValue, value));
                     }
                     // The value is stored before the Changed event is raised, so Changed handlers
                     // read the new value through the getter. Any checking of the value happens
@@ -659,7 +659,7 @@ namespace valdelin.tscs
                         // handler list is passed to the execution context, which decides how and
                         // when it runs. Both events carry the same old and new values, taken
                         // before the store.
-                        ExecContext.CurrentContext.ProcessEvent(m_enabledChanged, this, new ValueChangeEvent(m_enabled.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_enabledChanged, this, new ValueChangeEvent(m_enabled.Name, oldValue, value));
                     }
                 }
             }
@@ -678,20 +678,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_autoNegotiate.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_autoNegotiate.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_autoNegotiateChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_autoNegotiateChanging(this, new ValueChangeEvent(m_autoNegotiate.Name, obj2, value));
+                        m_autoNegotiateChanging(this, new ValueChangeEvent(m_autoNegotiate.Name, oldValue, value));
                     }
                     m_autoNegotiate.v = value;
                     if ( m_autoNegotiateChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_autoNegotiateChanged, this, new ValueChangeEvent(m_autoNegotiate.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_autoNegotiateChanged, this, new ValueChangeEvent(m_autoNegotiate.Name, oldValue, value));
                     }
                 }
             }
@@ -710,20 +710,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_speed.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_speed.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_speedChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_speedChanging(this, new ValueChangeEvent(m_speed.Name, obj2, value));
+                        m_speedChanging(this, new ValueChangeEvent(m_speed.Name, oldValue, value));
                     }
                     m_speed.v = value;
                     if ( m_speedChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_speedChanged, this, new ValueChangeEvent(m_speed.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_speedChanged, this, new ValueChangeEvent(m_speed.Name, oldValue, value));
                     }
                 }
             }
@@ -742,20 +742,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_advertise10Half.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_advertise10Half.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_advertise10HalfChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_advertise10HalfChanging(this, new ValueChangeEvent(m_advertise10Half.Name, obj2, value));
+                        m_advertise10HalfChanging(this, new ValueChangeEvent(m_advertise10Half.Name, oldValue, value));
                     }
                     m_advertise10Half.v = value;
                     if ( m_advertise10HalfChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_advertise10HalfChanged, this, new ValueChangeEvent(m_advertise10Half.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_advertise10HalfChanged, this, new ValueChangeEvent(m_advertise10Half.Name, oldValue, value));
                     }
                 }
             }
@@ -774,20 +774,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_advertise10Full.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_advertise10Full.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_advertise10FullChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_advertise10FullChanging(this, new ValueChangeEvent(m_advertise10Full.Name, obj2, value));
+                        m_advertise10FullChanging(this, new ValueChangeEvent(m_advertise10Full.Name, oldValue, value));
                     }
                     m_advertise10Full.v = value;
                     if ( m_advertise10FullChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_advertise10FullChanged, this, new ValueChangeEvent(m_advertise10Full.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_advertise10FullChanged, this, new ValueChangeEvent(m_advertise10Full.Name, oldValue, value));
                     }
                 }
             }
@@ -806,20 +806,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_advertise100Half.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_advertise100Half.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_advertise100HalfChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_advertise100HalfChanging(this, new ValueChangeEvent(m_advertise100Half.Name, obj2, value));
+                        m_advertise100HalfChanging(this, new ValueChangeEvent(m_advertise100Half.Name, oldValue, value));
                     }
                     m_advertise100Half.v = value;
                     if ( m_advertise100HalfChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_advertise100HalfChanged, this, new ValueChangeEvent(m_advertise100Half.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_advertise100HalfChanged, this, new ValueChangeEvent(m_advertise100Half.Name, oldValue, value));
                     }
                 }
             }
@@ -838,20 +838,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_advertise100Full.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_advertise100Full.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_advertise100FullChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_advertise100FullChanging(this, new ValueChangeEvent(m_advertise100Full.Name, obj2, value));
+                        m_advertise100FullChanging(this, new ValueChangeEvent(m_advertise100Full.Name, oldValue, value));
                     }
                     m_advertise100Full.v = value;
                     if ( m_advertise100FullChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_advertise100FullChanged, this, new ValueChangeEvent(m_advertise100Full.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_advertise100FullChanged, this, new ValueChangeEvent(m_advertise100Full.Name, oldValue, value));
                     }
                 }
             }
@@ -870,20 +870,20 @@ namespace valdelin.tscs
             }
             set
             {
-                object obj2 = m_advertise1000Full.v;
-                if ( object.Equals(obj2, value) )
+                object oldValue = m_advertise1000Full.v;
+                if ( object.Equals(oldValue, value) )
                 {
                 }
                 else
                 {
                     if ( (m_advertise1000FullChanging != null) && (!ExecContext.CurrentContext.DisableEvents) )
                     {
-                        m_advertise1000FullChanging(this, new ValueChangeEvent(m_advertise1000Full.Name, obj2, value));
+                        m_advertise1000FullChanging(this, new ValueChangeEvent(m_advertise1000Full.Name, oldValue, value));
                     }
                     m_advertise1000Full.v = value;
                     if ( m_advertise1000FullChanged != null )
                     {
-                        ExecContext.CurrentContext.ProcessEvent(m_advertise1000FullChanged, this, new ValueChangeEvent(m_advertise1000Full.Name, obj2, value));
+                        ExecContext.CurrentContext.ProcessEvent(m_advertise1000FullChanged, this, new ValueChangeEvent(m_advertise1000Full.Name, oldValue, value));
                     }
                 }
             }

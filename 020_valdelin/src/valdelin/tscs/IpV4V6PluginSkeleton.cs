@@ -119,14 +119,14 @@ public abstract class IpV4V6PluginSkeleton : StackElementPlugin {
     #region Type registration
     public static PackageManager.ClassInfo _classInfo {
         get {
-            ArrayList uts =  new ArrayList();
+            ArrayList udts =  new ArrayList();
             // The type is registered at version 1 under the name "IpV4V6Plugin", which must agree
             // with the schema's nodeType.
-            uts.Add(new PackageManager.UserDefinedTypeVersion(
+            udts.Add(new PackageManager.UserDefinedTypeVersion(
                 "IpV4V6Plugin", 1, false));
             return new PackageManager.ClassInfo(
                 StackElementPluginSkeleton._classInfo,
-                typeof(IpV4V6Plugin), "IpV4V6Plugin", 1, false, uts, "");
+                typeof(IpV4V6Plugin), "IpV4V6Plugin", 1, false, udts, "");
         }
     }
     #endregion // Type registration

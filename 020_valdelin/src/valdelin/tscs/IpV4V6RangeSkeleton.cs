@@ -849,15 +849,15 @@ public override bool EventMatcher(XmlRequestContext i_context)
         {
             get
             {
-            	ArrayList upgradeers = new ArrayList();
+            	ArrayList udts = new ArrayList();
             
 #pragma warning disable 0618
-            	upgradeers.Add(new PackageManager.UserDefinedTypeVersion(
+            	udts.Add(new PackageManager.UserDefinedTypeVersion(
                         "IpV4V6Range", 1, false));
 #pragma warning restore 0618
   
                 return new PackageManager.ClassInfo(XProtocolObjectSkeleton._classInfo, typeof(IpV4V6Range), "IpV4V6Range", 1, false,
-                    upgradeers, "");
+                    udts, "");
             }
         }
     } // class IpV4V6RangeSkeleton

@@ -280,15 +280,15 @@ namespace valdelin.tscs {
 
         public static PackageManager.ClassInfo _classInfo {
             get {
-                System.Collections.ArrayList userInfo = new System.Collections.ArrayList();
-                userInfo.Add(new PackageManager.UserDefinedTypeVersion("TenGigabitWANPlugin", 1, false));
+                System.Collections.ArrayList udts = new System.Collections.ArrayList();
+                udts.Add(new PackageManager.UserDefinedTypeVersion("TenGigabitWANPlugin", 1, false));
                 return new PackageManager.ClassInfo(
                     valdelin.tscs.CardPluginSkeleton._classInfo,
                     typeof(valdelin.tscs.TenGigabitWANPlugin),
                     "TenGigabitWANPlugin",
                     1,
                     false,
-                    userInfo,
+                    udts,
                     "");
             }
         }

@@ -399,15 +399,15 @@ namespace valdelin.tscs {
         /// </summary>
         public static PackageManager.ClassInfo _classInfo {
             get {
-                System.Collections.ArrayList userInfo = new System.Collections.ArrayList();
-                userInfo.Add(new PackageManager.UserDefinedTypeVersion("TestServer", 1, false));
+                System.Collections.ArrayList udts = new System.Collections.ArrayList();
+                udts.Add(new PackageManager.UserDefinedTypeVersion("TestServer", 1, false));
                 return new PackageManager.ClassInfo(
                     valdelin.ct.XProtocolObjectSkeleton._classInfo,
                     typeof(valdelin.tscs.TestServer),
                     "TestServer",
                     1,
                     false,
-                    userInfo,
+                    udts,
                     "");
             }
         }

@@ -626,9 +626,9 @@ namespace valdelin.tscs
 		{
 			get
 			{
-				ArrayList p_subclasses = new ArrayList();
-				p_subclasses.Add(new PackageManager.UserDefinedTypeVersion("Test", 1, false));
-				return new PackageManager.ClassInfo(TreeNodeSkeleton._classInfo, typeof(Test), "Test", 1, false, p_subclasses, "");
+				ArrayList udts = new ArrayList();
+				udts.Add(new PackageManager.UserDefinedTypeVersion("Test", 1, false));
+				return new PackageManager.ClassInfo(TreeNodeSkeleton._classInfo, typeof(Test), "Test", 1, false, udts, "");
 			}
 		}
 		#endregion ClassInfo

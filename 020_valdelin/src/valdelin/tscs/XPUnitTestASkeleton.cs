@@ -256,9 +256,9 @@ public abstract class XPUnitTestASkeleton : XProtocolObject
   public static new PackageManager.ClassInfo _classInfo
   {
       get {
-        ArrayList usts = new ArrayList();
-        usts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestA", 1, false));
-        return new PackageManager.ClassInfo (XProtocolObjectSkeleton._classInfo, typeof (XPUnitTestA), "XPUnitTestA", 1, false, usts, "");    
+        ArrayList udts = new ArrayList();
+        udts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestA", 1, false));
+        return new PackageManager.ClassInfo (XProtocolObjectSkeleton._classInfo, typeof (XPUnitTestA), "XPUnitTestA", 1, false, udts, "");    
     }
   }
     #region NestedClasses

@@ -168,9 +168,9 @@ public abstract class XPUnitTestBSkeleton : XPUnitTestA
   public static new PackageManager.ClassInfo _classInfo
   {
       get {
-        ArrayList usts = new ArrayList();
-        usts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestB", 1, false));
-        return new PackageManager.ClassInfo (XPUnitTestASkeleton._classInfo, typeof (XPUnitTestB), "XPUnitTestB", 1, false, usts, "");    
+        ArrayList udts = new ArrayList();
+        udts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestB", 1, false));
+        return new PackageManager.ClassInfo (XPUnitTestASkeleton._classInfo, typeof (XPUnitTestB), "XPUnitTestB", 1, false, udts, "");    
     }
   }
 }

@@ -167,9 +167,9 @@ public abstract class XPUnitTestCSkeleton : XPUnitTestA
   public static new PackageManager.ClassInfo _classInfo
   {
       get {
-        ArrayList usts = new ArrayList();
-        usts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestC", 1, false));
-        return new PackageManager.ClassInfo (XPUnitTestASkeleton._classInfo, typeof (XPUnitTestC), "XPUnitTestC", 1, false, usts, "");    
+        ArrayList udts = new ArrayList();
+        udts.Add (new PackageManager.UserDefinedTypeVersion ("XPUnitTestC", 1, false));
+        return new PackageManager.ClassInfo (XPUnitTestASkeleton._classInfo, typeof (XPUnitTestC), "XPUnitTestC", 1, false, udts, "");    
     }
   }
 }
