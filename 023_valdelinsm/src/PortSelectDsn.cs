@@ -33,7 +33,7 @@ namespace valdelin.sm
 		protected DevExpress.XtraTreeList.TreeList m_chassisTree;
 		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_clChassis;
 		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_clOwner;
-		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_clTyme;
+		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_clType;
 		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_clName;
 		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_GroupPort;
 		protected DevExpress.XtraTreeList.Columns.TreeListColumn m_Owner;
@@ -125,7 +125,7 @@ namespace valdelin.sm
 			this.m_chassisTree = new DevExpress.XtraTreeList.TreeList();
 			this.m_clChassis = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 			this.m_clOwner = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-			this.m_clTyme = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+			this.m_clType = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 			this.m_clName = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 			this.m_addPortToGroup = new DevExpress.XtraEditors.SimpleButton();
 			this.m_removePortFromGroup = new DevExpress.XtraEditors.SimpleButton();
@@ -241,7 +241,7 @@ namespace valdelin.sm
 			this.m_chassisTree.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
 																										 this.m_clChassis,
 																										 this.m_clOwner,
-																										 this.m_clTyme,
+																										 this.m_clType,
 																										 this.m_clName});
 			this.m_chassisTree.Dock = System.Windows.Forms.DockStyle.Left;
 			this.m_chassisTree.Location = new System.Drawing.Point(0, 0);
@@ -289,16 +289,16 @@ namespace valdelin.sm
 			this.m_clOwner.VisibleIndex = 1;
 			this.m_clOwner.Width = 20;
 			// 
-			// m_clTyme
+			// m_clType
 			// 
-			this.m_clTyme.Caption = "Type";
-			this.m_clTyme.FieldName = "Type";
-			this.m_clTyme.Name = "m_clTyme";
-			this.m_clTyme.OptionsColumn.AllowEdit = false;
-			this.m_clTyme.OptionsColumn.AllowFocus = false;
-			this.m_clTyme.OptionsColumn.AllowMove = false;
-			this.m_clTyme.VisibleIndex = 2;
-			this.m_clTyme.Width = 40;
+			this.m_clType.Caption = "Type";
+			this.m_clType.FieldName = "Type";
+			this.m_clType.Name = "m_clType";
+			this.m_clType.OptionsColumn.AllowEdit = false;
+			this.m_clType.OptionsColumn.AllowFocus = false;
+			this.m_clType.OptionsColumn.AllowMove = false;
+			this.m_clType.VisibleIndex = 2;
+			this.m_clType.Width = 40;
 			// 
 			// m_clName
 			// 
