@@ -39,7 +39,7 @@ namespace guiFramework
 		/// Key - parameter name<br></br>
 		/// Value - parameter value<br></br>
 		/// </summary>
-		internal volatile OrderedMap m_modulsParams = new OrderedMap();
+		internal volatile OrderedMap m_modulesParams = new OrderedMap();
 
 
 		/// <summary>
@@ -136,7 +136,7 @@ namespace guiFramework
 					shared.module.IModule module = (shared.module.IModule)Activator.CreateInstance(m_assembly.GetType(i_type, true));
  					// The OrderedMap keeps insertion order, and that order is the order used later
  					// by InitModules, AfterModulesInitialized and Save.
- 					m_modulsParams[module] =i_params; // all the parameters of the module are locked into the HashTable.
+ 					m_modulesParams[module] =i_params; // all the parameters of the module are locked into the HashTable.
 					return module;
 				}
 			}
@@ -160,7 +160,7 @@ namespace guiFramework
 		/// </returns>
 		public Hashtable GetModules()
 		{
-		   return m_modulsParams;
+		   return m_modulesParams;
 		}
 
 		/// <summary>
@@ -210,21 +210,21 @@ namespace guiFramework
 			XmlNode  nodeModuleTypes =    i_xmlDoc.CreateNode(XmlNodeType.Element, "Types", "");
 			i_nodePlugin.AppendChild(nodeModuleTypes);
 
-			for(int i=0; i<m_modulsParams.Count; i++)
+			for(int i=0; i<m_modulesParams.Count; i++)
 			{
-				shared.module.IModule module = m_modulsParams.GetKeyAt(i) as shared.module.IModule;
-				Hashtable type = m_modulsParams[module] as Hashtable; 
+				shared.module.IModule module = m_modulesParams.GetKeyAt(i) as shared.module.IModule;
+				Hashtable type = m_modulesParams[module] as Hashtable; 
 
 				// Save Module Type
 				XmlElement  nodeTypeElm =   (XmlElement)i_xmlDoc.CreateNode(XmlNodeType.Element, "Type", "");
                 nodeModuleTypes.AppendChild(nodeTypeElm);
 
 				//   save module type atrribute  (module type name)
-				XmlAttribute typeAtrrib = i_xmlDoc.CreateAttribute(XML_ATTR_VALUE);
+				XmlAttribute typeAttrib = i_xmlDoc.CreateAttribute(XML_ATTR_VALUE);
 				// The module's runtime type name is written. The last loaded type name is used
 				// only when the key is not an IModule.
-				typeAtrrib.Value = module != null ? module.GetType().FullName : m_typeName;
-				nodeTypeElm.SetAttributeNode(typeAtrrib);
+				typeAttrib.Value = module != null ? module.GetType().FullName : m_typeName;
+				nodeTypeElm.SetAttributeNode(typeAttrib);
 
 				// Save Module Params
 
@@ -233,13 +233,13 @@ namespace guiFramework
 					XmlNode  nodeParamElm =   i_xmlDoc.CreateNode(XmlNodeType.Element, XML_TAG_PARAM, "");
 					nodeTypeElm.AppendChild(nodeParamElm);
 					string parmName= (string)parmEntry.Key;
-					XmlAttribute nameAtrrib = i_xmlDoc.CreateAttribute(XML_ATTR_NAME);
-					nameAtrrib.Value = (string)parmEntry.Key;
-					((XmlElement)nodeParamElm).SetAttributeNode(nameAtrrib);
+					XmlAttribute nameAttrib = i_xmlDoc.CreateAttribute(XML_ATTR_NAME);
+					nameAttrib.Value = (string)parmEntry.Key;
+					((XmlElement)nodeParamElm).SetAttributeNode(nameAttrib);
 					string parmVal =  (string)parmEntry.Value;
-					XmlAttribute valueAtrrib = i_xmlDoc.CreateAttribute(XML_ATTR_VALUE);
-					valueAtrrib.Value = (string)parmEntry.Value;
-					((XmlElement)nodeParamElm).SetAttributeNode(valueAtrrib);
+					XmlAttribute valueAttrib = i_xmlDoc.CreateAttribute(XML_ATTR_VALUE);
+					valueAttrib.Value = (string)parmEntry.Value;
+					((XmlElement)nodeParamElm).SetAttributeNode(valueAttrib);
 				}
 			}
 		}
@@ -256,10 +256,10 @@ namespace guiFramework
 		/// </summary>
 		internal void InitModules()
 		{
-			for(int i=0; i<m_modulsParams.Count; i++)
+			for(int i=0; i<m_modulesParams.Count; i++)
 			{
-				shared.module.IModule module = m_modulsParams.GetKeyAt(i) as shared.module.IModule;
-				Hashtable moduleParams = m_modulsParams[module] as Hashtable; 
+				shared.module.IModule module = m_modulesParams.GetKeyAt(i) as shared.module.IModule;
+				Hashtable moduleParams = m_modulesParams[module] as Hashtable; 
                 
                 DateTime start =  DateTime.Now;
 				Console.Write("   Begin InitModule: \""+m_name+"\" ");
@@ -285,9 +285,9 @@ namespace guiFramework
 					throw;
 				}
 
-				// m_modulsParams is locked while the module is written into the map that all
+				// m_modulesParams is locked while the module is written into the map that all
 				// plugins share.
-				Monitor.Enter(m_modulsParams);
+				Monitor.Enter(m_modulesParams);
 				try
 				{
 					// Modules with the same id overwrite each other in the shared map, so the one
@@ -296,7 +296,7 @@ namespace guiFramework
 				}
 				finally
 				{
-					Monitor.Exit(m_modulsParams);
+					Monitor.Exit(m_modulesParams);
 				}
 			}
 		}
@@ -306,11 +306,11 @@ namespace guiFramework
         /// </summary>
         internal void AfterModulesInitialized()
         {
-            for (int i = 0; i < m_modulsParams.Count; i++)
+            for (int i = 0; i < m_modulesParams.Count; i++)
             {
                 // Only modules that implement IModule2 get the notification. Other modules are
                 // skipped.
-                shared.module.IModule2 module = m_modulsParams.GetKeyAt(i) as shared.module.IModule2;
+                shared.module.IModule2 module = m_modulesParams.GetKeyAt(i) as shared.module.IModule2;
                 if (module != null)
                     module.OnModulesInitialized();
             }

@@ -250,9 +250,9 @@ namespace guiFramework
 					{
 						// CreateTabPage only builds the page; FWTabPage.Load adds it to m_pages
 						// once it finds a panel element, so a Tab with no Panel child is not kept.
-						FWTabPage	childTablPage = (FWTabPage)CreateTabPage();
-						childTablPage.m_persistent = true;
-						childTablPage.Load(childElement);
+						FWTabPage	childTabPage = (FWTabPage)CreateTabPage();
+						childTabPage.m_persistent = true;
+						childTabPage.Load(childElement);
 					}
 				}
 			}

@@ -95,8 +95,8 @@ namespace guiFramework
 
 			// Settings written by a different product version, or a missing file, leave the table
 			// empty.
-			String persistantVersion = GetValue("ApplicationVersion") as String;
-			if (persistantVersion != Application.ProductVersion)
+			String persistentVersion = GetValue("ApplicationVersion") as String;
+			if (persistentVersion != Application.ProductVersion)
 			{
 				m_map.Clear();
 			}
