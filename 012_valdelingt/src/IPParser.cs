@@ -479,27 +479,27 @@ namespace valdelin.gt
 				return eParsingResult.kInvalid;
 			}
 
-			string[] doubleBloks = MiscUtil.Split(ipstring, "::");
+			string[] doubleBlocks = MiscUtil.Split(ipstring, "::");
 
-			string block1 = doubleBloks[0];
+			string block1 = doubleBlocks[0];
 			string block2 = "";
-			if (doubleBloks.Length == 2)
+			if (doubleBlocks.Length == 2)
 			{
-				block2 = doubleBloks[1];
+				block2 = doubleBlocks[1];
 			}
 			
 			// More than one "::", or nothing but "::", is rejected.
-			if (doubleBloks.Length > 2 || (block1 == "" && block2 == ""))
+			if (doubleBlocks.Length > 2 || (block1 == "" && block2 == ""))
 			{
 				m_errorResult = "Error in IPv6 address";
 				return eParsingResult.kInvalid;
 			}
 
-			string temp = doubleBloks[0];
+			string temp = doubleBlocks[0];
 			string temp2 = String.Empty;
-			if (doubleBloks.Length == 2) 
+			if (doubleBlocks.Length == 2) 
 			{
-				temp2 = doubleBloks[1];
+				temp2 = doubleBlocks[1];
 			}
 
 			// A dotted IPv4 part is only accepted in the last block; before "::" it is an error.
