@@ -146,7 +146,7 @@ public class POSPlugin : POSPluginSkeleton
     public override void TestConfigure(System.Collections.Hashtable i_context)
     {
 	base.TestConfigure(i_context);
-	System.Collections.ArrayList ipReseved = assembleChildRequirements(i_context);
+	System.Collections.ArrayList ipReserved = assembleChildRequirements(i_context);
 	System.Collections.ArrayList imDirectiveList = new System.Collections.ArrayList();
 
 	PortGroup pg = (PortGroup)i_context["PortGroup"];
@@ -173,7 +173,7 @@ public class POSPlugin : POSPluginSkeleton
 	    cmd = new IMExecutive.IMDirective(pluginType, port, "ixim-pass");
 	    cmd.addTagLn("protocol-id", pi);
 	    cmd.addLn("<batch>");
-	    foreach(IpDistributionInfo rr in ipReseved)
+	    foreach(IpDistributionInfo rr in ipReserved)
 	    {
 			// A reservation applies to a port only when both chassis and management IP match.
 			if(( rr.portDesc.chassis == port.chassis) && ( rr.portDesc.managementIp == port.managementIp ))
