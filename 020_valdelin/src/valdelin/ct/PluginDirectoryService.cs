@@ -207,7 +207,7 @@ public class PluginDirectoryService
             xpillist[i].Class = _GetRegEntryItem(xType,"Class");
             xpillist[i].Version = _GetRegEntryItem(xType,"Version");
 
-            ICardPluginInfo[] cards = fillComaptibleCardInfo(xpiltype);
+            ICardPluginInfo[] cards = fillCompatibleCardInfo(xpiltype);
             xpillist[i].CompatibleCards = new ICardPluginInfo[cards.Length];
             Array.Copy(cards,xpillist[i].CompatibleCards,cards.Length);
             i++;
@@ -226,7 +226,7 @@ public class PluginDirectoryService
     // "EthernetPlugin" -----> { "Dual Phy Card", "DualPhyPlugin",
     //                           "Encrypting Load Modules(ELM)", "EthernetELMPlugin" }
     //
-    private ICardPluginInfo[] fillComaptibleCardInfo(string i_type)
+    private ICardPluginInfo[] fillCompatibleCardInfo(string i_type)
     {
         // Only "EthernetPlugin" has compatible cards. Every other type, including "ATMPlugin",
         // gets an empty array, never null.

@@ -29,19 +29,19 @@ namespace valdelin.tscs {
         //! </summary>
         public DnsPluginSkeleton() {
             //! Get a list of children schemas
-            System.Collections.SortedList proprtyMap = ms_metaSchema.GetPropertyMap();
+            System.Collections.SortedList propertyMap = ms_metaSchema.GetPropertyMap();
             //! Setup each property with its corresponding schema.
-            m_domain = new PropertyString("", (valdelin.scs.Schema)proprtyMap["domain"], this);
+            m_domain = new PropertyString("", (valdelin.scs.Schema)propertyMap["domain"], this);
             // The literal 5 repeats the schema's <default>5</default>. Change both together, or a
             // new object and one built from the schema defaults will start with different
             // timeouts.
-            m_timeout = new PropertyInt((Int64)5, (valdelin.scs.Schema)proprtyMap["timeout"], this);
+            m_timeout = new PropertyInt((Int64)5, (valdelin.scs.Schema)propertyMap["timeout"], this);
             // Each list gets the schema of its own property name. If a name such as
             // "nameServerList" is misspelled here, the indexer returns null and the list is built
             // with no schema.
-            m_nameServerList = new MAIDnsNameServerList((valdelin.scs.Schema)proprtyMap["nameServerList"], this);
-            m_searchList = new MAIDnsSearchList((valdelin.scs.Schema)proprtyMap["searchList"], this);
-            m_hostList = new MAIDnsHostList((valdelin.scs.Schema)proprtyMap["hostList"], this);
+            m_nameServerList = new MAIDnsNameServerList((valdelin.scs.Schema)propertyMap["nameServerList"], this);
+            m_searchList = new MAIDnsSearchList((valdelin.scs.Schema)propertyMap["searchList"], this);
+            m_hostList = new MAIDnsHostList((valdelin.scs.Schema)propertyMap["hostList"], this);
         }
 
 

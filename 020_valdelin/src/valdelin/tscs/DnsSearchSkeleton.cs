@@ -24,9 +24,9 @@ namespace valdelin.tscs {
         //! </summary>
         public DnsSearchSkeleton() {
             //! Get a list of children schemas
-            System.Collections.SortedList proprtyMap = ms_metaSchema.GetPropertyMap();
+            System.Collections.SortedList propertyMap = ms_metaSchema.GetPropertyMap();
             //! Setup each property with its corresponding schema.
-            m_search = new PropertyString("Untitled", (valdelin.scs.Schema)proprtyMap["search"], this);
+            m_search = new PropertyString("Untitled", (valdelin.scs.Schema)propertyMap["search"], this);
         }
 
 

@@ -22,9 +22,9 @@ namespace valdelin.tscs {
         //! </summary>
         public DualPhyPluginSkeleton() {
             //! Get a list of children schemas
-            System.Collections.SortedList proprtyMap = ms_metaSchema.GetPropertyMap();
+            System.Collections.SortedList propertyMap = ms_metaSchema.GetPropertyMap();
             //! Setup each property with its corresponding schema.
-            m_medium = new PropertyString("copper", (valdelin.scs.Schema)proprtyMap["medium"], this);
+            m_medium = new PropertyString("copper", (valdelin.scs.Schema)propertyMap["medium"], this);
         }
 
 

@@ -1017,10 +1017,10 @@ namespace valdelin.tscs
                 // port loop.
                 IMExecutive.BufferIMDirectives(ipd_combo_d);
 
-                IMDirective ifStassStart_d = new IMDirective ( pluginType, port, "ixim-pass" );
-                ifStassStart_d.addTagLn( "protocol-id", statsProtocolId );
-                ifStassStart_d.addLn("<batch>");
-                ifStassStart_d.addLn("<start-statistics>");
+                IMDirective ifStatsStart_d = new IMDirective ( pluginType, port, "ixim-pass" );
+                ifStatsStart_d.addTagLn( "protocol-id", statsProtocolId );
+                ifStatsStart_d.addLn("<batch>");
+                ifStatsStart_d.addLn("<start-statistics>");
 
                 IMDirective pass_d = null;
 
@@ -1088,13 +1088,13 @@ namespace valdelin.tscs
                             {
                                 if(count > MAXIPS)
                                 {
-                                    ifStassStart_d.addLn("<range baseip=\"{0}\" increment=\"{1}\" count=\"{2}\" />",
+                                    ifStatsStart_d.addLn("<range baseip=\"{0}\" increment=\"{1}\" count=\"{2}\" />",
                                         range.startingIp, range.incrementBy, MAXIPS);
                                     MAXIPS = 0;
                                 }
                                 else
                                 {
-                                    ifStassStart_d.addLn("<range baseip=\"{0}\" increment=\"{1}\" count=\"{2}\" />",
+                                    ifStatsStart_d.addLn("<range baseip=\"{0}\" increment=\"{1}\" count=\"{2}\" />",
                                         range.startingIp, range.incrementBy, count);
                                     MAXIPS -= count;
                                 }
@@ -1150,11 +1150,11 @@ namespace valdelin.tscs
                 //
                 if (haveStatisticsToConfigure)
                 {
-                    ifStassStart_d.addLn("</start-statistics>");
-                    ifStassStart_d.addLn("</batch>");
-                    ifStassStart_d.wrapRequestTag();
+                    ifStatsStart_d.addLn("</start-statistics>");
+                    ifStatsStart_d.addLn("</batch>");
+                    ifStatsStart_d.wrapRequestTag();
 
-                    requests.Add(ifStassStart_d);
+                    requests.Add(ifStatsStart_d);
                 
                     // The statistics start is applied at once rather than buffered, because its
                     // response is needed right away to fill ipToInterfaceTable.

@@ -2500,7 +2500,7 @@ namespace valdelin.tscs
 					newStat.indexMin = stat.m_indexMin;
 					newStat.indexMax = stat.m_indexMax;
 				}
-				poupulateStatFilterList(ref statItem, item);
+				populateStatFilterList(ref statItem, item);
 			}
 		}
 
@@ -2560,7 +2560,7 @@ namespace valdelin.tscs
 			m_catalogItems.Add(new UniqueCatalogItem(i_catalogItem, i_chassis));
 		}
 
-		private void poupulateStatFilterList(ref StatCatalogItem io_statCatalogItem, UniqueCatalogItem i_catalogItem)
+		private void populateStatFilterList(ref StatCatalogItem io_statCatalogItem, UniqueCatalogItem i_catalogItem)
 		{
 			StatFilter filterChassis = new StatFilter();
 			io_statCatalogItem.statFilterList.Add(filterChassis);
@@ -2974,14 +2974,14 @@ namespace valdelin.tscs
 			}
 		}
 
-		private void SetStreamFlowInfo(ref StreamFlowInfo io_sreamFlowInfo, string i_publisher, StatManagerSkeleton.StreamInfoList i_streamTable, StatManagerSkeleton.FlowInfoList i_flowTable)
+		private void SetStreamFlowInfo(ref StreamFlowInfo io_streamFlowInfo, string i_publisher, StatManagerSkeleton.StreamInfoList i_streamTable, StatManagerSkeleton.FlowInfoList i_flowTable)
 		{
-			if (io_sreamFlowInfo != null)
+			if (io_streamFlowInfo != null)
 			{
-				io_sreamFlowInfo.Clear();
+				io_streamFlowInfo.Clear();
 			}
 
-			io_sreamFlowInfo = new StreamFlowInfo(i_publisher, i_streamTable, i_flowTable);
+			io_streamFlowInfo = new StreamFlowInfo(i_publisher, i_streamTable, i_flowTable);
 		}
 
 		private bool isStreamInfoReady()

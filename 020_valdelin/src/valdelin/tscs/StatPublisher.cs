@@ -127,7 +127,7 @@ namespace valdelin.tscs
             statCatalogStat.indexMin = 0;
             statCatalogStat.indexMax = 1 * 1000;
 
-            poupulateCommonStatFilterList( ref statCatalogItem );
+            populateCommonStatFilterList( ref statCatalogItem );
 
             // run state
             statCatalogItem = new StatCatalogItem();
@@ -145,14 +145,14 @@ namespace valdelin.tscs
             statCatalogStat.valueType = (long)IStatCatalogStatPackage.eValueType.kCounter;
             statCatalogStat.statType = (long)IStatSpecPackage.eStatType.kDefault;
 
-            poupulateCommonStatFilterList( ref statCatalogItem );
+            populateCommonStatFilterList( ref statCatalogItem );
         
         }
         /// <summary>
         /// Both catalog items get the same fixed topology: one chassis, two cards and three ports
         /// per card, giving six port values.
         /// </summary>
-        void poupulateCommonStatFilterList( ref StatCatalogItem io_statCatalogItem )
+        void populateCommonStatFilterList( ref StatCatalogItem io_statCatalogItem )
         {
             StatFilter filter;
 

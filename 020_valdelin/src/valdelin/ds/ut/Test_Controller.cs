@@ -81,7 +81,7 @@ namespace valdelin.ds.ut
 		}
 
 		[Test]
-		public void GenerateMutlipleIds()
+		public void GenerateMultipleIds()
 		{
 			if (DataStore.UseDB)
 			{

@@ -45,8 +45,8 @@ namespace valdelin.ds.ut
 				Assert.IsTrue(expected > 0);
 				// Installing the same name a second time must return the first id rather than add
 				// a new row.
-				int actucal = m_applicationTable.Install(@"MyApp");
-				Assert.AreEqual(expected, actucal);
+				int actual = m_applicationTable.Install(@"MyApp");
+				Assert.AreEqual(expected, actual);
 			}
 		}
 		[Test]
