@@ -54,7 +54,7 @@ namespace valdelin.sm.Design
 		private System.Windows.Forms.Panel m_pnlProperties;
 		private System.Windows.Forms.ImageList m_toolBarImages;
 		private System.Windows.Forms.ToolBarButton m_alignLeft;
-		private System.Windows.Forms.ToolBarButton m_aignCenter;
+		private System.Windows.Forms.ToolBarButton m_alignCenter;
 		private System.Windows.Forms.ToolBarButton m_alignRight;
 		private System.Windows.Forms.ToolBarButton m_alignVCenter;
 		private System.Windows.Forms.ToolBarButton m_alignTop;
@@ -76,7 +76,7 @@ namespace valdelin.sm.Design
 		private System.Windows.Forms.ToolBarButton m_controlHelp;
 		Form m_editForm;
 
-		static Hashtable ms_gelpTypeMap = new Hashtable();
+		static Hashtable ms_helpTypeMap = new Hashtable();
 		
 		#endregion
 		
@@ -89,14 +89,14 @@ namespace valdelin.sm.Design
 		/// </summary>
 		static FormDesigner()
 		{
-			ms_gelpTypeMap.Add(typeof(DDRadioButton), typeof(System.Windows.Forms.RadioButton));
-			ms_gelpTypeMap.Add(typeof(DDLongEdit), typeof(System.Windows.Forms.TextBox));
-			ms_gelpTypeMap.Add(typeof(DDComboBox), typeof(DevExpress.XtraEditors.ComboBoxEdit));
-			ms_gelpTypeMap.Add(typeof(DDGridCtrl), typeof(DevExpress.XtraGrid.GridControl));
-			ms_gelpTypeMap.Add(typeof(DDIPEdit), typeof(System.Windows.Forms.TextBox));
-			ms_gelpTypeMap.Add(typeof(DynamicGridControl), typeof(DevExpress.XtraGrid.GridControl));
-			ms_gelpTypeMap.Add(typeof(DevExLookUpEdit), typeof(DevExpress.XtraEditors.LookUpEdit));
-			ms_gelpTypeMap.Add(typeof(DevExSpinEdit), typeof(DevExpress.XtraEditors.SpinEdit));
+			ms_helpTypeMap.Add(typeof(DDRadioButton), typeof(System.Windows.Forms.RadioButton));
+			ms_helpTypeMap.Add(typeof(DDLongEdit), typeof(System.Windows.Forms.TextBox));
+			ms_helpTypeMap.Add(typeof(DDComboBox), typeof(DevExpress.XtraEditors.ComboBoxEdit));
+			ms_helpTypeMap.Add(typeof(DDGridCtrl), typeof(DevExpress.XtraGrid.GridControl));
+			ms_helpTypeMap.Add(typeof(DDIPEdit), typeof(System.Windows.Forms.TextBox));
+			ms_helpTypeMap.Add(typeof(DynamicGridControl), typeof(DevExpress.XtraGrid.GridControl));
+			ms_helpTypeMap.Add(typeof(DevExLookUpEdit), typeof(DevExpress.XtraEditors.LookUpEdit));
+			ms_helpTypeMap.Add(typeof(DevExSpinEdit), typeof(DevExpress.XtraEditors.SpinEdit));
 			
 			XmlSerializeContext.AddFilter(new PropertyFilter(propertyFilter));
 			XmlSerializeContext.AddDontRefType( typeof( DevExpress.XtraEditors.Mask.NumericMaskProperties ) );
@@ -206,7 +206,7 @@ namespace valdelin.sm.Design
 			this.m_redo = new System.Windows.Forms.ToolBarButton();
 			this.m_separator2 = new System.Windows.Forms.ToolBarButton();
 			this.m_alignLeft = new System.Windows.Forms.ToolBarButton();
-			this.m_aignCenter = new System.Windows.Forms.ToolBarButton();
+			this.m_alignCenter = new System.Windows.Forms.ToolBarButton();
 			this.m_alignRight = new System.Windows.Forms.ToolBarButton();
 			this.m_alignTop = new System.Windows.Forms.ToolBarButton();
 			this.m_alignVCenter = new System.Windows.Forms.ToolBarButton();
@@ -245,7 +245,7 @@ namespace valdelin.sm.Design
 																						 this.m_redo,
 																						 this.m_separator2,
 																						 this.m_alignLeft,
-																						 this.m_aignCenter,
+																						 this.m_alignCenter,
 																						 this.m_alignRight,
 																						 this.m_alignTop,
 																						 this.m_alignVCenter,
@@ -288,10 +288,10 @@ namespace valdelin.sm.Design
 			this.m_alignLeft.ImageIndex = 0;
 			this.m_alignLeft.ToolTipText = "Align Left";
 			// 
-			// m_aignCenter
+			// m_alignCenter
 			// 
-			this.m_aignCenter.ImageIndex = 1;
-			this.m_aignCenter.ToolTipText = "Align Center";
+			this.m_alignCenter.ImageIndex = 1;
+			this.m_alignCenter.ToolTipText = "Align Center";
 			// 
 			// m_alignRight
 			// 
@@ -740,7 +740,7 @@ namespace valdelin.sm.Design
 			// act relative to the primary selection.
 			m_controlHelp.Enabled = ss.SelectionCount == 1;
 			m_alignLeft.Enabled = ss.SelectionCount > 1;
-			m_aignCenter.Enabled = ss.SelectionCount > 1;
+			m_alignCenter.Enabled = ss.SelectionCount > 1;
 			m_alignRight.Enabled = ss.SelectionCount > 1;
 			m_alignVCenter.Enabled = ss.SelectionCount > 1;
 			m_alignTop.Enabled = ss.SelectionCount > 1;
@@ -781,7 +781,7 @@ namespace valdelin.sm.Design
 			{
 				// The Hashtable indexer gives null for an unmapped type, and the type's own name
 				// is used then.
-				Type helpType = (Type)ms_gelpTypeMap[type];
+				Type helpType = (Type)ms_helpTypeMap[type];
 				if ( helpType == null ) helpType = type;
 				
 				Assembly assembly = Assembly.GetExecutingAssembly();
@@ -820,7 +820,7 @@ namespace valdelin.sm.Design
 			{
 				m_menuService.GlobalInvoke( StandardCommands.AlignLeft );
 			}
-			else if( e.Button == m_aignCenter )
+			else if( e.Button == m_alignCenter )
 			{
 				m_menuService.GlobalInvoke( StandardCommands.AlignVerticalCenters );
 			}
