@@ -162,8 +162,8 @@ namespace valdelin.tscs.ut
 
             using (new Lock(m_lock))
             {
-                // Connects to the local stat source named "matrix" on port 9102.
-                m_statEngineProxy.ConnectToSource("127.0.0.1", 9102, "matrix");
+                // Connects to the local stat source named "matrix" on kSourcePort.
+                m_statEngineProxy.ConnectToSource("127.0.0.1", kSourcePort, "matrix");
             }
 
             using (new Lock(m_lock))
