@@ -19,8 +19,8 @@ namespace valdelin.ds.ut
 		/// </summary>
 		const long NUMBER_OF_SAMPLES = 5;
 		/// <summary>
-		/// Must equal numberOfStats in SimpleView_RunTest, because the fetched sets are checked
-		/// against this value.
+		/// The number of stats SimpleView_RunTest logs per sample (its numberOfStats); the fetched
+		/// sets are checked against this value.
 		/// </summary>
 		const int NUMBER_OF_STATS = 3;
 
@@ -387,7 +387,7 @@ namespace valdelin.ds.ut
                     // Test 1: add 3 stats, the StatView is empty, so the one of added stats is defined as a StatChange
                     //
                     valdelin.tscs.StatConsumerSkeleton.StatSetList statSetList = new valdelin.tscs.StatConsumerSkeleton.StatSetList();
-                    int numberOfStats = 3;
+                    int numberOfStats = NUMBER_OF_STATS;
                     Console.WriteLine("numberOfStats = {0}", numberOfStats);
                     int min, max; min = 0;	max = 25;
                     for (int i = 0; i < NUMBER_OF_SAMPLES; i++)
@@ -395,7 +395,7 @@ namespace valdelin.ds.ut
                         valdelin.tscs.StatConsumerSkeleton.StatSet statSet = new valdelin.tscs.StatConsumerSkeleton.StatSet();
                         // Ticks divided by 10,000 gives milliseconds, so the timestamps are 0,
                         // 2000, 4000, 6000 and 8000.
-                        statSet.timestamp = startTime.Ticks / (long)10000;
+                        statSet.timestamp = startTime.Ticks / TimeSpan.TicksPerMillisecond;
                         startTime = startTime.Add(gap);	// next loop, next 2 sec
                         statSet.stats = new valdelin.tscs.StatConsumerSkeleton.StatValueList();
                         statSet.changes = new valdelin.tscs.StatConsumerSkeleton.StatChangeList();
@@ -466,7 +466,7 @@ namespace valdelin.ds.ut
 
                     // The range runs from 0 to 4000 ms and includes both ends, so the samples at
                     // 0, 2000 and 4000 give a count of 3.
-                    fetchStatSetList = m_simpleStatView.GetStats(firstTime.Ticks / 10000, (firstTime.Ticks + gap.Ticks + gap.Ticks) / 10000);
+                    fetchStatSetList = m_simpleStatView.GetStats(firstTime.Ticks / TimeSpan.TicksPerMillisecond, (firstTime.Ticks + gap.Ticks + gap.Ticks) / TimeSpan.TicksPerMillisecond);
                     Assert.AreEqual(3, fetchStatSetList.Count, "return 3 samples");
                     fetchStatSet = (valdelin.tscs.StatConsumerSkeleton.StatSet)fetchStatSetList[0];
                     Assert.AreEqual(NUMBER_OF_STATS, fetchStatSet.stats.Count, "return 3 samples; NUMBER_OF_STATS");
