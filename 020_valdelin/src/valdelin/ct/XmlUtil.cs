@@ -10,9 +10,7 @@ namespace valdelin.ct
     {
         public static string XmlEscape( string i_text )
         {
-            string ret = i_text;
-
-            return ret;
+            return i_text;
         }
 
 

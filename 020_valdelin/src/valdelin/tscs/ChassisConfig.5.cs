@@ -284,7 +284,6 @@ SessionSkeleton.SupportedCardList cardsSupportedByApplication
 	{
 	    // Values that no case below matches come back as kControl.
 	    valdelin.tscs.ChassisConfigSkeleton.ePortCapabilityValues l_Attrib = valdelin.tscs.ChassisConfigSkeleton.ePortCapabilityValues.kControl;
-	    l_Attrib = valdelin.tscs.ChassisConfigSkeleton.ePortCapabilityValues.kControl;
 	    switch( i_Attrib)
 		{
 	    case 	IChassisConfigPackage.ePortCapabilityValues.kControl:
