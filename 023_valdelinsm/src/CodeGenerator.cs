@@ -689,14 +689,12 @@ namespace valdelin.sm
 
 		private static string getFromMethodName(BindingCSSource i_source)
 		{
-			string    name = String.Format("from_{0}_{1}",i_source.PropertyName,i_source.Control.Name);
-			return name;
+			return String.Format("from_{0}_{1}",i_source.PropertyName,i_source.Control.Name);
 		}
 
 		private static string getToMethodName(BindingCSSource i_source)
 		{
-			string    name = String.Format("to_{0}_{1}",i_source.PropertyName,i_source.Control.Name);
-			return name;
+			return String.Format("to_{0}_{1}",i_source.PropertyName,i_source.Control.Name);
 		}
 
 		/// <summary>
@@ -721,9 +719,7 @@ namespace valdelin.sm
 			Type           ct = i_source.Control.GetType();
 			PropertyInfo   pi = ct.GetProperty(i_source.PropertyName);
 
-			string      rv = String.Format("private void {0} ({1} value)",getFromMethodName(i_source),getTypeName(pi.PropertyType));
-
-			return rv;
+			return String.Format("private void {0} ({1} value)",getFromMethodName(i_source),getTypeName(pi.PropertyType));
 		}
 
 		public static string GetToPrototype(BindingCSSource i_source)
@@ -733,9 +729,7 @@ namespace valdelin.sm
 			Type           ct = i_source.Control.GetType();
 			PropertyInfo   pi = ct.GetProperty(i_source.PropertyName);
 
-			string rv = String.Format("private  {0} {1} ()",getTypeName(pi.PropertyType),getToMethodName(i_source));
-
-			return rv;
+			return String.Format("private  {0} {1} ()",getTypeName(pi.PropertyType),getToMethodName(i_source));
 		}
 
 		private void emitBindings(StringWriter i_writer)
@@ -946,14 +940,12 @@ namespace valdelin.sm
 		/// </summary>
 		private static string getMethodName(EventCSSource i_source)
 		{
-			string    name = String.Format("on{0}_{1}",i_source.EventName,i_source.Control.Name);
-			return name;
+			return String.Format("on{0}_{1}",i_source.EventName,i_source.Control.Name);
 		}
 
 		private static string getMethodName(EventInfo i_info,Control i_control)
 		{
-			string    name = String.Format("on{0}_{1}",i_info.Name,i_control.Name);
-			return name;
+			return String.Format("on{0}_{1}",i_info.Name,i_control.Name);
 		}
 
 		/// <summary>
