@@ -1,107 +1,92 @@
-using System;
 using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraEditors;
 
-using valdelin.gt;
 using valdelin.clcs;
 
+using DevExpress.XtraTreeList.Nodes;
 namespace valdelin.sm
 {
-	/// <summary>
-	/// Summary description for DDTabPageInfo.
-	/// </summary>
-	public class DDTabPageInfo
-	{
-		private string m_subFormName = "ddgroup_default.xml";
-		private string m_text = String.Empty;
+    /// <summary>
+    /// Tab page whose content is a DataDrivenForm built from a definition file; every data call is
+    /// forwarded to that form and silently does nothing when the sub-form is not a DataDrivenForm.
+    /// </summary>
+    public class DDTabPage : DDTabBasePage
+    {
+        public DDTabPage()
+            :this(new CachingProxyWrapper(),"")
+        {
+        }
 
-		/// <summary>
-		/// Constructor
-		/// </summary>
-		public DDTabPageInfo()
-		{
-		}
+        public DDTabPage(CachingProxyWrapper dataWrapper, string formfilename)
+            :base(dataWrapper,formfilename)
+        {
+        }
 
-		/// <summary>
-		/// Form Filename to use for this view.
-		/// </summary>
-		public string FormFilename
-		{
-			get { return m_subFormName; }
-			set { m_subFormName = value; }
-		}
+        public override void Activate(ClientObjectBase node)
+        {
+            DataDrivenForm subf = m_subForm as DataDrivenForm;
+            if (subf == null)
+                return;
 
-		/// <summary>
-		/// Text to display for this ctrl in the Views tab. If this value
-		/// is not empty the ToString() will return this value.
-		/// </summary>
-		public string Text
-		{
-			get { return m_text; }
-			set { m_text = value;	}
-		}
+            // If the form is not loaded yet
+            if (subf.Controls.Count == 0)
+            {
+                // This prevents creating the table layout 3 times
+                subf.Dock = DockStyle.None;
+                
+                // The form is loaded only on the first activation, detected by it having no
+                // controls yet.
+                subf.LoadForm();
+                // Docking is restored only after loading so the layout is built once with the
+                // final size.
+                subf.Dock = DockStyle.Fill;
+            }
+            // Passing true refreshes the controls each time the tab is shown for a node.
+            subf.SetData(node, true);
+        }
 
-		/// <summary>
-		/// Overridden ToString that returns custom grid text.
-		/// </summary>
-		/// <returns></returns>
-		public override string ToString()
-		{
-			if (m_text.Length > 0) { return m_text; }
-			return base.ToString();
-		}
-	}
+        // Push the form's data
+        public override void PushData()
+        {
+            DataDrivenForm subf = m_subForm as DataDrivenForm;
+            if (subf != null)
+                subf.PushData();
+        }
 
-	/// <summary>
-	/// Summary description for TabBasePage.
-	/// </summary>
-	public class DDTabBasePage : System.Windows.Forms.TabPage
-	{
-		protected Control m_subForm = null;
+        // Save the form
+        public override void SaveData()
+        {
+            DataDrivenForm subf = m_subForm as DataDrivenForm;
+            if (subf != null)
+                subf.SaveData();
+        }
 
-		/// <summary>
-		/// An empty file name leaves m_subForm null, so no child control is added. A null file name
-		/// throws here.
-		/// </summary>
-		public DDTabBasePage(CachingProxyWrapper dataWrapper, string formfilename)
-		{
-			if( formfilename.Length != 0 )
-			{
-				m_subForm = CreateSubForm( dataWrapper, formfilename );
-				m_subForm.Dock = DockStyle.Fill;
-				Controls.Add(m_subForm);
-			}
-		}
+        // Refresh the form
+        public override void RefreshData()
+        {
+            DataDrivenForm subf = m_subForm as DataDrivenForm;
+            if (subf != null)
+                subf.RefreshData();
+        }
 
-		public Control SubForm
-		{
-			get	{ return m_subForm; }
-			set	{ m_subForm = value; }
-		}
+        public override void SetData(ClientObjectBase node, bool refreshControls)
+        {
+            DataDrivenForm subf = m_subForm as DataDrivenForm;
+            if (subf != null)
+                subf.SetData(node, refreshControls);
+        }
 
-		#region implementaion
+        // Create the data driven form for this page
+        protected override Control CreateSubForm(CachingProxyWrapper dataWrapper, string formfilename)
+        {
+            DataDrivenForm form = new DataDrivenForm(dataWrapper);
+            // The filename is only stored here; the form is read later, on the first Activate.
+            form.SetFormFilename(formfilename);
+            form.Dock = DockStyle.Fill;
 
-		/// <summary>
-		/// These do nothing here and are meant to be overridden by subclasses.
-		/// </summary>
-		public virtual void Activate(ClientObjectBase node)
-		{}
+            return form;
+        }
 
-		/// <summary>
-		/// The base returns null, so a subclass must override this before passing a non-empty file
-		/// name; otherwise setting Dock on the result throws.
-		/// </summary>
-		protected virtual Control	CreateSubForm( CachingProxyWrapper dataWrapper, string formfilename )
-		{ return null; }
-
-		public virtual void PushData()
-		{}
-		public virtual void SaveData()
-		{}
-		public virtual void RefreshData()
-		{}
-		public virtual void SetData(ClientObjectBase node, bool refreshControls)
-		{}
-		#endregion
-
-	}
+    }
 }
