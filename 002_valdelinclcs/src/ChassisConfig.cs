@@ -116,11 +116,11 @@ namespace valdelin.clcs
 		    // This string must match a Method2 name in _Metaschema exactly; a misspelling is not
 		    // caught in this file.
 		    request.AddMethod("EstablishConnection");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
 			// o_retval is a by-value parameter, so it only fills the argument slot and can never
 			// receive the result. The answer comes back through the callback and is read by the
 			// blocking or wait overload.
-			request.AddBoolArg((bool)o_retval,eArgumentDirection.kOut);
+			request.AddBoolArg(o_retval,eArgumentDirection.kOut);
 			request.EndRequest();
 		    // The second flag is true only when a callback was supplied; with a null i_callBack
 		    // the request is queued with false. Every request builder in this class passes its
@@ -176,8 +176,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("TakeOwnership");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddBoolArg((bool)i_forced,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddBoolArg(i_forced,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -222,8 +222,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearOwnership");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddBoolArg((bool)i_forced,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddBoolArg(i_forced,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -264,9 +264,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("TakeOwnership_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddBoolArg((bool)i_forced,eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddBoolArg(i_forced,eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -313,9 +313,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearOwnership_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddBoolArg((bool)i_forced,eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddBoolArg(i_forced,eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -358,8 +358,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetPortInformation");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portInfo,typeof(PortVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portInfo,typeof(PortVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -402,7 +402,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ResetPortCpu");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -439,8 +439,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ResetPortCpu_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -484,7 +484,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetFactoryDefaults");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -519,8 +519,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetFactoryDefaults_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -559,7 +559,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetModeDefaults");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -593,8 +593,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetModeDefaults_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -634,8 +634,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ConfigurePhysical");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddStringArg((string)i_xml,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddStringArg(i_xml,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -673,8 +673,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetBaseAddress");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddStringArg((string)i_baseIpAddress,eArgumentDirection.kIn);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(i_baseIpAddress,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -709,7 +709,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("WriteChangesToPort");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -744,7 +744,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearPcpuGrpTimeStamp");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -779,7 +779,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StartCapture");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -816,7 +816,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StopCapture");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -850,7 +850,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StartTransmit");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -884,7 +884,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StopTransmit");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -918,7 +918,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StartLatency");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -952,7 +952,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StopLatency");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -986,7 +986,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearTimeStamp");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1021,7 +1021,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SwitchToCapture");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1055,8 +1055,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SwitchToPacketGroup");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1095,8 +1095,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SwitchToWidePacketGroup");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1135,7 +1135,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SwitchToPacketStreams");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1169,7 +1169,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SwitchToAdvancedScheduler");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1204,8 +1204,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SimulateLinkState");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddBoolArg((bool)i_linkStateUp,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddBoolArg(i_linkStateUp,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1240,10 +1240,10 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetCaptureFile");
-			request.AddStringArg((string)i_port,eArgumentDirection.kIn);
+			request.AddStringArg(i_port,eArgumentDirection.kIn);
 			// Sent as int32. Nothing here rejects a zero or negative count.
-			request.AddInt32Arg((int)i_numPackets,eArgumentDirection.kIn);
-			request.AddStringArg((string)i_exportFileName,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_numPackets,eArgumentDirection.kIn);
+			request.AddStringArg(i_exportFileName,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1278,12 +1278,12 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetCaptureFile_V2");
-			request.AddStringArg((string)i_port,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_numPackets,eArgumentDirection.kIn);
+			request.AddStringArg(i_port,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_numPackets,eArgumentDirection.kIn);
 			// The enum goes through the generic AddArg together with its type, not through
 			// AddInt32Arg. Its values 0 to 3 must stay equal to the schema's eFileFormat choices.
-			request.AddArg((object)i_fileFormat,typeof(eFileFormat),eArgumentDirection.kIn);
-			request.AddRemoteFileArg((RemoteFile)o_outFile,eArgumentDirection.kOut);
+			request.AddArg(i_fileFormat,typeof(eFileFormat),eArgumentDirection.kIn);
+			request.AddRemoteFileArg(o_outFile,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1323,8 +1323,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ImportPrtFile_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddRemoteFileArg((RemoteFile)i_inFile,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddRemoteFileArg(i_inFile,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1359,8 +1359,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetPortMemory");
-			request.AddStringArg((string)i_port,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)o_mbytes,eArgumentDirection.kOut);
+			request.AddStringArg(i_port,eArgumentDirection.kIn);
+			request.AddInt32Arg(o_mbytes,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1397,8 +1397,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetMemory");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_mbytesVector,typeof(LongVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_mbytesVector,typeof(LongVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1435,8 +1435,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("FileBeginDownLoad");
-			request.AddStringArg((string)i_filename,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)o_sessionId,eArgumentDirection.kOut);
+			request.AddStringArg(i_filename,eArgumentDirection.kIn);
+			request.AddInt32Arg(o_sessionId,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1483,8 +1483,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("FileUploadSegment");
-			request.AddInt32Arg((int)i_sessionID,eArgumentDirection.kIn);
-			request.AddOctetsArg((byte[])i_segment,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_sessionID,eArgumentDirection.kIn);
+			request.AddOctetsArg(i_segment,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1523,7 +1523,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("FileEndDownLoad");
-			request.AddInt32Arg((int)i_sessionID,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_sessionID,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1558,9 +1558,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ImportPrtFile");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_sessionID,eArgumentDirection.kIn);
-			request.AddBoolArg((bool)o_retval,eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddInt32Arg(i_sessionID,eArgumentDirection.kIn);
+			request.AddBoolArg(o_retval,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1598,8 +1598,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetChassisTopology");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddArg((object)o_chassis,typeof(XPChassis),eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddArg(o_chassis,typeof(XPChassis),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1638,9 +1638,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetDetailedChassisTopology");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddArg((object)o_chassis,typeof(XPChassis2),eArgumentDirection.kOut);
-			request.AddArg((object)o_portVec,typeof(PortAddressWithPropertiesVector),eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddArg(o_chassis,typeof(XPChassis2),eArgumentDirection.kOut);
+			request.AddArg(o_portVec,typeof(PortAddressWithPropertiesVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1718,8 +1718,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("EstablishChassisConnection");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_retval,eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(o_retval,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1756,7 +1756,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearStatistics");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1790,8 +1790,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ClearStatistics_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1831,8 +1831,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetNicVector");
-			request.AddStringArg((string)i_uniquePortId,eArgumentDirection.kIn);
-			request.AddArg((object)o_nics,typeof(SeqNicVector),eArgumentDirection.kOut);
+			request.AddStringArg(i_uniquePortId,eArgumentDirection.kIn);
+			request.AddArg(o_nics,typeof(SeqNicVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1868,7 +1868,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetFactoryDefaultsForNics");
-			request.AddArg((object)i_nics,typeof(SeqNicAddressVector),eArgumentDirection.kIn);
+			request.AddArg(i_nics,typeof(SeqNicAddressVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1903,8 +1903,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ConfigurePhysicalForNics");
-			request.AddArg((object)i_nics,typeof(SeqNicAddressVector),eArgumentDirection.kIn);
-			request.AddStringArg((string)i_xml,eArgumentDirection.kIn);
+			request.AddArg(i_nics,typeof(SeqNicAddressVector),eArgumentDirection.kIn);
+			request.AddStringArg(i_xml,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1938,7 +1938,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("StartTrafficGeneration");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -1973,9 +1973,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("InvokeTranslatorModuleFunc");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddStringArg((string)i_xml_in,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_xmlStream,eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(i_xml_in,eArgumentDirection.kIn);
+			request.AddStringArg(o_xmlStream,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2013,9 +2013,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("DownloadPackagesToPorts");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddRemoteFileArg((RemoteFile)i_File,eArgumentDirection.kIn);
-			request.AddStringArg((string)i_fileName,eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddRemoteFileArg(i_File,eArgumentDirection.kIn);
+			request.AddStringArg(i_fileName,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2050,8 +2050,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("DeletePackagesFromPorts");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)i_packages,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(i_packages,typeof(StringVector),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2086,9 +2086,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("InvokeTranslatorModuleFuncWithCompression");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddRemoteFileArg((RemoteFile)i_xml_in,eArgumentDirection.kIn);
-			request.AddRemoteFileArg((RemoteFile)o_xmlStream,eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddRemoteFileArg(i_xml_in,eArgumentDirection.kIn);
+			request.AddRemoteFileArg(o_xmlStream,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2127,8 +2127,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("RebootPortCpuAndBlockUntilReady");
-			request.AddArg((object)i_portsIn,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_portsIn,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2168,9 +2168,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("ConfigurePhysical_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddStringArg((string)i_xml,eArgumentDirection.kIn);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddStringArg(i_xml,eArgumentDirection.kIn);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2208,8 +2208,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("PingChassis");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddBoolArg((bool)o_retval,eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddBoolArg(o_retval,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2247,9 +2247,9 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetPortInformation_V2");
-			request.AddArg((object)i_ports,typeof(StringVector),eArgumentDirection.kIn);
-			request.AddArg((object)o_portInfo,typeof(PortVector),eArgumentDirection.kOut);
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(i_ports,typeof(StringVector),eArgumentDirection.kIn);
+			request.AddArg(o_portInfo,typeof(PortVector),eArgumentDirection.kOut);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2293,7 +2293,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetFailedPortsForLayer1");
-			request.AddArg((object)o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
+			request.AddArg(o_portsFailed,typeof(StringVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2329,7 +2329,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("RemoveChassisConnectionCache");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2364,8 +2364,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetVersion");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_version,eArgumentDirection.kOut);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddStringArg(o_version,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2403,8 +2403,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetManagementNicVector");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddArg((object)o_nicVector,typeof(CPDNicAddressVector),eArgumentDirection.kOut);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddArg(o_nicVector,typeof(CPDNicAddressVector),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2440,8 +2440,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetHostname");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddStringArg((string)i_hostname,eArgumentDirection.kIn);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddStringArg(i_hostname,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2476,8 +2476,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetDnsServer");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_dnsServer,eArgumentDirection.kIn);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_dnsServer,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2511,8 +2511,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetHardwareManagerBuildVersion");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_version,eArgumentDirection.kOut);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddStringArg(o_version,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2548,7 +2548,7 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetDhcp");
-			request.AddArg((object)i_nicAddress,typeof(CPDNicAddress),eArgumentDirection.kIn);
+			request.AddArg(i_nicAddress,typeof(CPDNicAddress),eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2583,10 +2583,10 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetStaticIp");
-			request.AddArg((object)i_nicAddress,typeof(CPDNicAddress),eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_ip,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_netmask,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_gateway,eArgumentDirection.kIn);
+			request.AddArg(i_nicAddress,typeof(CPDNicAddress),eArgumentDirection.kIn);
+			request.AddInt32Arg(i_ip,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_netmask,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_gateway,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2620,8 +2620,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetKernelCrashDump");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_crashDump,eArgumentDirection.kOut);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddStringArg(o_crashDump,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2657,8 +2657,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("CPDConfigurePhysical");
-			request.AddArg((object)i_nicAddressVector,typeof(CPDNicAddressVector),eArgumentDirection.kIn);
-			request.AddStringArg((string)i_configuration,eArgumentDirection.kIn);
+			request.AddArg(i_nicAddressVector,typeof(CPDNicAddressVector),eArgumentDirection.kIn);
+			request.AddStringArg(i_configuration,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2692,8 +2692,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("DoesChassisSupportMultiNic");
-			request.AddStringArg((string)i_chassisHostName,eArgumentDirection.kIn);
-			request.AddBoolArg((bool)o_retVal,eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisHostName,eArgumentDirection.kIn);
+			request.AddBoolArg(o_retVal,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2730,8 +2730,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetIxOSVersion");
-			request.AddStringArg((string)i_machineIp,eArgumentDirection.kIn);
-			request.AddStringArg((string)o_version,eArgumentDirection.kOut);
+			request.AddStringArg(i_machineIp,eArgumentDirection.kIn);
+			request.AddStringArg(o_version,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2768,8 +2768,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("SetDelayStartTransmitTime");
-			request.AddStringArg((string)i_masterChassisIp,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)i_delay,eArgumentDirection.kIn);
+			request.AddStringArg(i_masterChassisIp,eArgumentDirection.kIn);
+			request.AddInt32Arg(i_delay,eArgumentDirection.kIn);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2803,8 +2803,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetDelayStartTransmitTime");
-			request.AddStringArg((string)i_masterChassisIp,eArgumentDirection.kIn);
-			request.AddInt32Arg((int)o_delay,eArgumentDirection.kOut);
+			request.AddStringArg(i_masterChassisIp,eArgumentDirection.kIn);
+			request.AddInt32Arg(o_delay,eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -2842,8 +2842,8 @@ namespace valdelin.clcs
 
 		    request.BeginRequest();
 		    request.AddMethod("GetChassisTimeSource");
-			request.AddStringArg((string)i_chassisIp,eArgumentDirection.kIn);
-			request.AddArg((object)o_source,typeof(eTimeSource),eArgumentDirection.kOut);
+			request.AddStringArg(i_chassisIp,eArgumentDirection.kIn);
+			request.AddArg(o_source,typeof(eTimeSource),eArgumentDirection.kOut);
 			request.EndRequest();
 		    _Context.QueueRequest(request, (null != i_callBack), false);
 		}
@@ -4125,17 +4125,17 @@ namespace valdelin.clcs
 
 			public PortAddress Get(int i_index) { return (PortAddress)(InnerList[i_index]); }
 
-			public new PortAddress[] ToArray() { return (PortAddress[])((System.Array)InnerList.ToArray(typeof(PortAddress))); }
+			public new PortAddress[] ToArray() { return (PortAddress[])(InnerList.ToArray(typeof(PortAddress))); }
 
-			public void CopyTo(PortAddress[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(PortAddress[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(PortAddress[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(PortAddress[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, PortAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, PortAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(PortAddress[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(PortAddress[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, PortAddress[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, PortAddress[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			/// <summary>
 			/// Reports the element type, which must equal the type the indexer casts to.
@@ -4166,17 +4166,17 @@ namespace valdelin.clcs
 
 			public eLayer1Type Get(int i_index) { return (eLayer1Type)(InnerList[i_index]); }
 
-			public new eLayer1Type[] ToArray() { return (eLayer1Type[])((System.Array)InnerList.ToArray(typeof(eLayer1Type))); }
+			public new eLayer1Type[] ToArray() { return (eLayer1Type[])(InnerList.ToArray(typeof(eLayer1Type))); }
 
-			public void CopyTo(eLayer1Type[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(eLayer1Type[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(eLayer1Type[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(eLayer1Type[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, eLayer1Type[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, eLayer1Type[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(eLayer1Type[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(eLayer1Type[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, eLayer1Type[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, eLayer1Type[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4288,17 +4288,17 @@ namespace valdelin.clcs
 
 			public Port Get(int i_index) { return (Port)(InnerList[i_index]); }
 
-			public new Port[] ToArray() { return (Port[])((System.Array)InnerList.ToArray(typeof(Port))); }
+			public new Port[] ToArray() { return (Port[])(InnerList.ToArray(typeof(Port))); }
 
-			public void CopyTo(Port[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(Port[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(Port[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(Port[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, Port[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, Port[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(Port[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(Port[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, Port[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, Port[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4373,17 +4373,17 @@ namespace valdelin.clcs
 
 			public Card Get(int i_index) { return (Card)(InnerList[i_index]); }
 
-			public new Card[] ToArray() { return (Card[])((System.Array)InnerList.ToArray(typeof(Card))); }
+			public new Card[] ToArray() { return (Card[])(InnerList.ToArray(typeof(Card))); }
 
-			public void CopyTo(Card[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(Card[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(Card[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(Card[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, Card[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, Card[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(Card[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(Card[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, Card[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, Card[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4408,17 +4408,17 @@ namespace valdelin.clcs
 
 			public string Get(int i_index) { return (string)(InnerList[i_index]); }
 
-			public new string[] ToArray() { return (string[])((System.Array)InnerList.ToArray(typeof(string))); }
+			public new string[] ToArray() { return (string[])(InnerList.ToArray(typeof(string))); }
 
-			public void CopyTo(string[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(string[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(string[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(string[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, string[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, string[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(string[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(string[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, string[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, string[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4650,17 +4650,17 @@ namespace valdelin.clcs
 
 			public Layer1 Get(int i_index) { return (Layer1)(InnerList[i_index]); }
 
-			public new Layer1[] ToArray() { return (Layer1[])((System.Array)InnerList.ToArray(typeof(Layer1))); }
+			public new Layer1[] ToArray() { return (Layer1[])(InnerList.ToArray(typeof(Layer1))); }
 
-			public void CopyTo(Layer1[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(Layer1[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(Layer1[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(Layer1[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, Layer1[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, Layer1[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(Layer1[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(Layer1[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, Layer1[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, Layer1[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4685,17 +4685,17 @@ namespace valdelin.clcs
 
 			public PackagePort Get(int i_index) { return (PackagePort)(InnerList[i_index]); }
 
-			public new PackagePort[] ToArray() { return (PackagePort[])((System.Array)InnerList.ToArray(typeof(PackagePort))); }
+			public new PackagePort[] ToArray() { return (PackagePort[])(InnerList.ToArray(typeof(PackagePort))); }
 
-			public void CopyTo(PackagePort[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(PackagePort[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(PackagePort[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(PackagePort[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, PackagePort[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, PackagePort[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(PackagePort[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(PackagePort[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, PackagePort[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, PackagePort[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4726,17 +4726,17 @@ namespace valdelin.clcs
 
 			public int Get(int i_index) { return (int)(InnerList[i_index]); }
 
-			public new int[] ToArray() { return (int[])((System.Array)InnerList.ToArray(typeof(int))); }
+			public new int[] ToArray() { return (int[])(InnerList.ToArray(typeof(int))); }
 
-			public void CopyTo(int[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(int[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(int[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(int[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, int[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, int[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(int[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(int[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, int[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, int[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4761,17 +4761,17 @@ namespace valdelin.clcs
 
 			public bool Get(int i_index) { return (bool)(InnerList[i_index]); }
 
-			public new bool[] ToArray() { return (bool[])((System.Array)InnerList.ToArray(typeof(bool))); }
+			public new bool[] ToArray() { return (bool[])(InnerList.ToArray(typeof(bool))); }
 
-			public void CopyTo(bool[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(bool[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(bool[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(bool[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, bool[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, bool[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(bool[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(bool[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, bool[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, bool[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4945,17 +4945,17 @@ namespace valdelin.clcs
 
 			public ChNic Get(int i_index) { return (ChNic)(InnerList[i_index]); }
 
-			public new ChNic[] ToArray() { return (ChNic[])((System.Array)InnerList.ToArray(typeof(ChNic))); }
+			public new ChNic[] ToArray() { return (ChNic[])(InnerList.ToArray(typeof(ChNic))); }
 
-			public void CopyTo(ChNic[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(ChNic[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(ChNic[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(ChNic[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, ChNic[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, ChNic[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(ChNic[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(ChNic[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, ChNic[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, ChNic[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -4980,17 +4980,17 @@ namespace valdelin.clcs
 
 			public ChNicAddress Get(int i_index) { return (ChNicAddress)(InnerList[i_index]); }
 
-			public new ChNicAddress[] ToArray() { return (ChNicAddress[])((System.Array)InnerList.ToArray(typeof(ChNicAddress))); }
+			public new ChNicAddress[] ToArray() { return (ChNicAddress[])(InnerList.ToArray(typeof(ChNicAddress))); }
 
-			public void CopyTo(ChNicAddress[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(ChNicAddress[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(ChNicAddress[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(ChNicAddress[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, ChNicAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, ChNicAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(ChNicAddress[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(ChNicAddress[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, ChNicAddress[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, ChNicAddress[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -5057,17 +5057,17 @@ namespace valdelin.clcs
 
 			public CapabilityMatrix Get(int i_index) { return (CapabilityMatrix)(InnerList[i_index]); }
 
-			public new CapabilityMatrix[] ToArray() { return (CapabilityMatrix[])((System.Array)InnerList.ToArray(typeof(CapabilityMatrix))); }
+			public new CapabilityMatrix[] ToArray() { return (CapabilityMatrix[])(InnerList.ToArray(typeof(CapabilityMatrix))); }
 
-			public void CopyTo(CapabilityMatrix[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(CapabilityMatrix[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(CapabilityMatrix[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(CapabilityMatrix[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, CapabilityMatrix[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, CapabilityMatrix[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(CapabilityMatrix[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(CapabilityMatrix[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, CapabilityMatrix[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, CapabilityMatrix[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -5130,17 +5130,17 @@ namespace valdelin.clcs
 
 			public PortAddressWithProperties Get(int i_index) { return (PortAddressWithProperties)(InnerList[i_index]); }
 
-			public new PortAddressWithProperties[] ToArray() { return (PortAddressWithProperties[])((System.Array)InnerList.ToArray(typeof(PortAddressWithProperties))); }
+			public new PortAddressWithProperties[] ToArray() { return (PortAddressWithProperties[])(InnerList.ToArray(typeof(PortAddressWithProperties))); }
 
-			public void CopyTo(PortAddressWithProperties[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(PortAddressWithProperties[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(PortAddressWithProperties[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(PortAddressWithProperties[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, PortAddressWithProperties[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, PortAddressWithProperties[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(PortAddressWithProperties[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(PortAddressWithProperties[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, PortAddressWithProperties[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, PortAddressWithProperties[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -5192,17 +5192,17 @@ namespace valdelin.clcs
 
 			public ePortCapabilityValues Get(int i_index) { return (ePortCapabilityValues)(InnerList[i_index]); }
 
-			public new ePortCapabilityValues[] ToArray() { return (ePortCapabilityValues[])((System.Array)InnerList.ToArray(typeof(ePortCapabilityValues))); }
+			public new ePortCapabilityValues[] ToArray() { return (ePortCapabilityValues[])(InnerList.ToArray(typeof(ePortCapabilityValues))); }
 
-			public void CopyTo(ePortCapabilityValues[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(ePortCapabilityValues[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(ePortCapabilityValues[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(ePortCapabilityValues[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, ePortCapabilityValues[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, ePortCapabilityValues[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(ePortCapabilityValues[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(ePortCapabilityValues[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, ePortCapabilityValues[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, ePortCapabilityValues[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{
@@ -5257,17 +5257,17 @@ namespace valdelin.clcs
 
 			public CPDNicAddress Get(int i_index) { return (CPDNicAddress)(InnerList[i_index]); }
 
-			public new CPDNicAddress[] ToArray() { return (CPDNicAddress[])((System.Array)InnerList.ToArray(typeof(CPDNicAddress))); }
+			public new CPDNicAddress[] ToArray() { return (CPDNicAddress[])(InnerList.ToArray(typeof(CPDNicAddress))); }
 
-			public void CopyTo(CPDNicAddress[] i_array) { InnerList.CopyTo((System.Array)i_array); }
+			public void CopyTo(CPDNicAddress[] i_array) { InnerList.CopyTo(i_array); }
 
-			public void CopyTo(CPDNicAddress[] i_array, int i_start) { InnerList.CopyTo((System.Array)i_array, i_start); }
+			public void CopyTo(CPDNicAddress[] i_array, int i_start) { InnerList.CopyTo(i_array, i_start); }
 
-			public void CopyTo(int i_from, CPDNicAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, (System.Array)i_array, i_start, i_count); }
+			public void CopyTo(int i_from, CPDNicAddress[] i_array, int i_start, int i_count) { InnerList.CopyTo(i_from, i_array, i_start, i_count); }
 
-			public void AddRange(CPDNicAddress[] i_array) { InnerList.AddRange((System.Array)i_array); }
+			public void AddRange(CPDNicAddress[] i_array) { InnerList.AddRange(i_array); }
 
-			public void InsertRange(int i_index, CPDNicAddress[] i_array) { InnerList.InsertRange(i_index, (System.Array)i_array); }
+			public void InsertRange(int i_index, CPDNicAddress[] i_array) { InnerList.InsertRange(i_index, i_array); }
 			
 			public override Type ElementType
 			{

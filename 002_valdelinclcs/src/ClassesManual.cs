@@ -1473,7 +1473,7 @@ AverageRate is the statistical mean rate, the sum of all rates divided by the nu
 			public int Add(StatFilter i_value)
 			{
 				// The cast selects the base Add overload instead of recursing into this one.
-				return base.Add((ClientObjectBase)i_value);
+				return base.Add(i_value);
 			}
 
 			public bool Contains(StatFilter i_value)
@@ -1483,12 +1483,12 @@ AverageRate is the statistical mean rate, the sum of all rates divided by the nu
 
 			public int IndexOf(StatFilter i_value)
 			{
-				return base.IndexOf((ClientObjectBase)i_value);
+				return base.IndexOf(i_value);
 			}
 
 			public void Remove(StatFilter i_value)
 			{
-				base.Remove((ClientObjectBase)i_value);
+				base.Remove(i_value);
 			}
 
 			public StatFilter Get(int i_index)

@@ -90,7 +90,7 @@ namespace valdelin.clcs
 				context.RemoveObject(m_objectId);
 			try
 			{
-				_Disposed((ArgumentsCallback) null);
+				_Disposed(null);
 			}
 			catch (Exception)
 			{

@@ -142,7 +142,7 @@ public class DDGTest : DataDrivenFormBase
         m_intVar1 = new PropertyInt(2, k_intVar1, this, false);
         // The cast picks the long overload; the schema limit for both ints is 0 to 900, and the
         // code here does not check it.
-        m_intVar2 = new PropertyInt((long) 0, k_intVar2, this, false);
+        m_intVar2 = new PropertyInt(0, k_intVar2, this, false);
         m_booleanVar1 = new PropertyBool(false, k_booleanVar1, this, false);
         m_booleanVar2 = new PropertyBool(false, k_booleanVar2, this, false);
         // The doubles start at 300.5, inside the schema range 5.9 to 700.9, so a fresh object

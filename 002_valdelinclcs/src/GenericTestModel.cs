@@ -52,7 +52,7 @@ public class GenericTestModel: Test
 		{
 			// The explicit upcast selects the base Add(ClientObjectBase) instead of recursing into
 			// this overload.
-			return base.Add ((ClientObjectBase) i_value);
+			return base.Add (i_value);
 		}
 		/// <summary>Check whether a value is in a list</summary>
 		public bool Contains (PortGroup i_value)
@@ -62,12 +62,12 @@ public class GenericTestModel: Test
 		/// <summary>Get the position of a value in a list</summary>
 		public int IndexOf (PortGroup i_value)
 		{
-			return base.IndexOf ((ClientObjectBase) i_value);
+			return base.IndexOf (i_value);
 		}
 		/// <summary>Remove a value from a list</summary>
 		public void Remove (PortGroup i_value)
 		{
-			base.Remove ((ClientObjectBase) i_value);
+			base.Remove (i_value);
 		}
 		/// <summary>Get the nth item from the list</summary>
 		public PortGroup Get (int i_index)
@@ -106,7 +106,7 @@ public class GenericTestModel: Test
 		/// <summary>Add a value to a list</summary>
 		public int Add (GenericStatSource i_value)
 		{
-			return base.Add ((ClientObjectBase) i_value);
+			return base.Add (i_value);
 		}
 		/// <summary>Check whether a value is in a list</summary>
 		public bool Contains (GenericStatSource i_value)
@@ -116,12 +116,12 @@ public class GenericTestModel: Test
 		/// <summary>Get the position of a value in a list</summary>
 		public int IndexOf (GenericStatSource i_value)
 		{
-			return base.IndexOf ((ClientObjectBase) i_value);
+			return base.IndexOf (i_value);
 		}
 		/// <summary>Remove a value from a list</summary>
 		public void Remove (GenericStatSource i_value)
 		{
-			base.Remove ((ClientObjectBase) i_value);
+			base.Remove (i_value);
 		}
 		/// <summary>Get the nth item from the list</summary>
 		public GenericStatSource Get (int i_index)
@@ -158,7 +158,7 @@ public class GenericTestModel: Test
 		/// <summary>Add a value to a list</summary>
 		public int Add (ActivityModelInstance i_value)
 		{
-			return base.Add ((ClientObjectBase) i_value);
+			return base.Add (i_value);
 		}
 		/// <summary>Check whether a value is in a list</summary>
 		public bool Contains (ActivityModelInstance i_value)
@@ -168,12 +168,12 @@ public class GenericTestModel: Test
 		/// <summary>Get the position of a value in a list</summary>
 		public int IndexOf (ActivityModelInstance i_value)
 		{
-			return base.IndexOf ((ClientObjectBase) i_value);
+			return base.IndexOf (i_value);
 		}
 		/// <summary>Remove a value from a list</summary>
 		public void Remove (ActivityModelInstance i_value)
 		{
-			base.Remove ((ClientObjectBase) i_value);
+			base.Remove (i_value);
 		}
 		/// <summary>Get the nth item from the list</summary>
 		public ActivityModelInstance Get (int i_index)

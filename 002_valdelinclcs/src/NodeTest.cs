@@ -115,8 +115,8 @@ namespace valdelin.clcs {
 		private void init() {
 			// The local default of 5 must match the schema default for intVar, or a new proxy and
 			// the server start out with different values.
-			m_intVar = new PropertyInt((long) 5, k_intVar, this, false);
-			m_intVarNoLimits = new PropertyInt((long) 5, k_intVarNoLimits, this, false);
+			m_intVar = new PropertyInt(5, k_intVar, this, false);
+			m_intVarNoLimits = new PropertyInt(5, k_intVarNoLimits, this, false);
 			// false stands for the schema default of 0 for booleanVar.
 			m_booleanVar = new PropertyBool(false, k_booleanVar, this, false);
 			// 300.5 matches the schema default and lies inside the schema range 5.9 to 700.9.

@@ -2219,7 +2219,7 @@ namespace valdelin.clcs {
 			GenericCallback sync = new GenericCallback();
 			DodBeginDownLoad(i_name, i_timeOut, o_sessionId, sync.Callback);
 			sync.WaitOne();
-			o_sessionId = (int)(int)sync[0];
+			o_sessionId = (int)sync[0];
 		}
 		
 		/// <summary>
@@ -2238,7 +2238,7 @@ namespace valdelin.clcs {
 		public void DodBeginDownLoad(GenericCallback i_sync, ref int o_sessionId)
 		{
 			i_sync.WaitOne();
-			o_sessionId = (int)(int)i_sync[0];
+			o_sessionId = (int)i_sync[0];
 		}
 		
 		/// <summary>

@@ -1188,7 +1188,7 @@ namespace valdelin.clcs
 			public int Add(SnmpStatSource i_value)
 			{
 				// This converts the base Add result to an index.
-				return (int)base.Add(i_value);
+				return base.Add(i_value);
 			}
 			
 			/// <summary>

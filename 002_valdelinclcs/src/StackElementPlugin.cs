@@ -649,7 +649,7 @@ namespace valdelin.clcs
             /// This mirrors the schema default of 99999, so a freshly constructed struct matches
             /// what the server assumes when the value is absent.
             /// </summary>
-            private int m_maxInterfaces = (int)99999;
+            private int m_maxInterfaces = 99999;
             internal static new int ms_serverClassVersion = 1;
             public SupportedCardInfo()
             {

@@ -30,8 +30,8 @@ namespace valdelin.clcs
 
         private void init()
         {
-            m_statCatalog = new StatCatalogItem_List(k_statCatalog, (ClientObjectBase)this);
-            m_statViewer = new PropertySubNode(k_statViewer, (ClientObjectBase)this, typeof(StatViewer), false, false);
+            m_statCatalog = new StatCatalogItem_List(k_statCatalog, this);
+            m_statViewer = new PropertySubNode(k_statViewer, this, typeof(StatViewer), false, false);
         }
 
         /// <summary>

@@ -181,179 +181,179 @@ namespace valdelin.clcs
 		private void init()
 		{
 			m_tcp_abort_on_overflow =
-				new PropertyBool((bool)(false), k_tcp_abort_on_overflow, this, false);
+				new PropertyBool(false, k_tcp_abort_on_overflow, this, false);
 
 			m_tcp_adv_win_scale =
-				new PropertyInt((long)(2L), k_tcp_adv_win_scale, this, false);
+				new PropertyInt(2L, k_tcp_adv_win_scale, this, false);
 
 			m_tcp_app_win =
-				new PropertyInt((long)(31L), k_tcp_app_win, this, false);
+				new PropertyInt(31L, k_tcp_app_win, this, false);
 
 			m_tcp_bic =
-				new PropertyInt((long)(0L), k_tcp_bic, this, false);
+				new PropertyInt(0L, k_tcp_bic, this, false);
 
 			m_tcp_bic_fast_convergence =
-				new PropertyInt((long)(1L), k_tcp_bic_fast_convergence, this, false);
+				new PropertyInt(1L, k_tcp_bic_fast_convergence, this, false);
 
 			m_tcp_bic_low_window =
-				new PropertyInt((long)(14L), k_tcp_bic_low_window, this, false);
+				new PropertyInt(14L, k_tcp_bic_low_window, this, false);
 
 			m_tcp_dsack =
-				new PropertyBool((bool)(true), k_tcp_dsack, this, false);
+				new PropertyBool(true, k_tcp_dsack, this, false);
 
 			m_tcp_ecn =
-				new PropertyBool((bool)(false), k_tcp_ecn, this, false);
+				new PropertyBool(false, k_tcp_ecn, this, false);
 
 			m_tcp_fack =
-				new PropertyBool((bool)(true), k_tcp_fack, this, false);
+				new PropertyBool(true, k_tcp_fack, this, false);
 
 			m_tcp_fin_timeout =
-				new PropertyInt((long)(60L), k_tcp_fin_timeout, this, false);
+				new PropertyInt(60L, k_tcp_fin_timeout, this, false);
 
 			m_tcp_frto =
-				new PropertyInt((long)(0L), k_tcp_frto, this, false);
+				new PropertyInt(0L, k_tcp_frto, this, false);
 
 			m_tcp_keepalive_intvl =
-				new PropertyInt((long)(75L), k_tcp_keepalive_intvl, this, false);
+				new PropertyInt(75L, k_tcp_keepalive_intvl, this, false);
 
 			m_tcp_keepalive_probes =
-				new PropertyInt((long)(9L), k_tcp_keepalive_probes, this, false);
+				new PropertyInt(9L, k_tcp_keepalive_probes, this, false);
 
 			// Keep-alive defaults work together: 7200 s idle, then 9 probes 75 s apart. That is 9
 			// × 75 = 675 s, about 11 extra minutes, so a dead peer is dropped after roughly 7875
 			// s.
 			m_tcp_keepalive_time =
-				new PropertyInt((long)(7200L), k_tcp_keepalive_time, this, false);
+				new PropertyInt(7200L, k_tcp_keepalive_time, this, false);
 
 			m_tcp_low_latency =
-				new PropertyInt((long)(0L), k_tcp_low_latency, this, false);
+				new PropertyInt(0L, k_tcp_low_latency, this, false);
 
 			m_tcp_max_orphans =
-				new PropertyInt((long)(8192L), k_tcp_max_orphans, this, false);
+				new PropertyInt(8192L, k_tcp_max_orphans, this, false);
 
 			m_tcp_max_syn_backlog =
-				new PropertyInt((long)(256L), k_tcp_max_syn_backlog, this, false);
+				new PropertyInt(256L, k_tcp_max_syn_backlog, this, false);
 
 			m_tcp_max_tw_buckets =
-				new PropertyInt((long)(16384L), k_tcp_max_tw_buckets, this, false);
+				new PropertyInt(16384L, k_tcp_max_tw_buckets, this, false);
 
 			// The defaults keep low < pressure < high: 6144 < 8192 < 12288 pages. init does not
 			// check this ordering, so anyone changing one default should keep the order.
 			m_tcp_mem_low =
-				new PropertyInt((long)(6144L), k_tcp_mem_low, this, false);
+				new PropertyInt(6144L, k_tcp_mem_low, this, false);
 
 			m_tcp_mem_pressure =
-				new PropertyInt((long)(8192L), k_tcp_mem_pressure, this, false);
+				new PropertyInt(8192L, k_tcp_mem_pressure, this, false);
 
 			m_tcp_mem_high =
-				new PropertyInt((long)(12288L), k_tcp_mem_high, this, false);
+				new PropertyInt(12288L, k_tcp_mem_high, this, false);
 
 			m_tcp_moderate_rcvbuf =
-				new PropertyInt((long)(0L), k_tcp_moderate_rcvbuf, this, false);
+				new PropertyInt(0L, k_tcp_moderate_rcvbuf, this, false);
 
 			m_tcp_no_metrics_save =
-				new PropertyBool((bool)(false), k_tcp_no_metrics_save, this, false);
+				new PropertyBool(false, k_tcp_no_metrics_save, this, false);
 
 			m_tcp_orphan_retries =
-				new PropertyInt((long)(0L), k_tcp_orphan_retries, this, false);
+				new PropertyInt(0L, k_tcp_orphan_retries, this, false);
 
 			m_tcp_reordering =
-				new PropertyInt((long)(3L), k_tcp_reordering, this, false);
+				new PropertyInt(3L, k_tcp_reordering, this, false);
 
 			m_tcp_retrans_collapse =
-				new PropertyBool((bool)(true), k_tcp_retrans_collapse, this, false);
+				new PropertyBool(true, k_tcp_retrans_collapse, this, false);
 
 			m_tcp_retries1 =
-				new PropertyInt((long)(3L), k_tcp_retries1, this, false);
+				new PropertyInt(3L, k_tcp_retries1, this, false);
 
 			m_tcp_retries2 =
-				new PropertyInt((long)(15L), k_tcp_retries2, this, false);
+				new PropertyInt(15L, k_tcp_retries2, this, false);
 
 			m_tcp_rfc1337 =
-				new PropertyBool((bool)(false), k_tcp_rfc1337, this, false);
+				new PropertyBool(false, k_tcp_rfc1337, this, false);
 
 			// The receive buffer defaults keep min ≤ default ≤ max: 4096 ≤ 32768 ≤ 174760 bytes.
 			// All three lie inside the schema range 1..1048576. 174760 is 87380 × 2.
 			m_tcp_rmem_min =
-				new PropertyInt((long)(4096L), k_tcp_rmem_min, this, false);
+				new PropertyInt(4096L, k_tcp_rmem_min, this, false);
 
 			m_tcp_rmem_default =
-				new PropertyInt((long)(32768L), k_tcp_rmem_default, this, false);
+				new PropertyInt(32768L, k_tcp_rmem_default, this, false);
 
 			m_tcp_rmem_max =
-				new PropertyInt((long)(174760L), k_tcp_rmem_max, this, false);
+				new PropertyInt(174760L, k_tcp_rmem_max, this, false);
 
 			m_tcp_sack =
-				new PropertyBool((bool)(true), k_tcp_sack, this, false);
+				new PropertyBool(true, k_tcp_sack, this, false);
 
 			m_tcp_stdurg =
-				new PropertyBool((bool)(false), k_tcp_stdurg, this, false);
+				new PropertyBool(false, k_tcp_stdurg, this, false);
 
 			m_tcp_synack_retries =
-				new PropertyInt((long)(5L), k_tcp_synack_retries, this, false);
+				new PropertyInt(5L, k_tcp_synack_retries, this, false);
 
 			m_tcp_syn_retries =
-				new PropertyInt((long)(5L), k_tcp_syn_retries, this, false);
+				new PropertyInt(5L, k_tcp_syn_retries, this, false);
 
 			m_tcp_timestamps =
-				new PropertyBool((bool)(true), k_tcp_timestamps, this, false);
+				new PropertyBool(true, k_tcp_timestamps, this, false);
 
 			m_tcp_tw_recycle =
-				new PropertyBool((bool)(false), k_tcp_tw_recycle, this, false);
+				new PropertyBool(false, k_tcp_tw_recycle, this, false);
 
 			m_tcp_tw_reuse =
-				new PropertyBool((bool)(false), k_tcp_tw_reuse, this, false);
+				new PropertyBool(false, k_tcp_tw_reuse, this, false);
 
 			m_tcp_vegas_alpha =
-				new PropertyInt((long)(2L), k_tcp_vegas_alpha, this, false);
+				new PropertyInt(2L, k_tcp_vegas_alpha, this, false);
 
 			m_tcp_vegas_beta =
-				new PropertyInt((long)(6L), k_tcp_vegas_beta, this, false);
+				new PropertyInt(6L, k_tcp_vegas_beta, this, false);
 
 			m_tcp_vegas_cong_avoid =
-				new PropertyInt((long)(0L), k_tcp_vegas_cong_avoid, this, false);
+				new PropertyInt(0L, k_tcp_vegas_cong_avoid, this, false);
 
 			m_tcp_vegas_gamma =
-				new PropertyInt((long)(2L), k_tcp_vegas_gamma, this, false);
+				new PropertyInt(2L, k_tcp_vegas_gamma, this, false);
 
 			m_tcp_westwood =
-				new PropertyInt((long)(0L), k_tcp_westwood, this, false);
+				new PropertyInt(0L, k_tcp_westwood, this, false);
 
 			m_tcp_window_scaling =
-				new PropertyBool((bool)(true), k_tcp_window_scaling, this, false);
+				new PropertyBool(true, k_tcp_window_scaling, this, false);
 
 			// The send buffer defaults keep min ≤ default ≤ max: 4096 ≤ 16384 ≤ 131072 bytes,
 			// where 131072 is 128 KiB. All three lie inside the schema range 1..1048576.
 			m_tcp_wmem_min =
-				new PropertyInt((long)(4096L), k_tcp_wmem_min, this, false);
+				new PropertyInt(4096L, k_tcp_wmem_min, this, false);
 
 			m_tcp_wmem_default =
-				new PropertyInt((long)(16384L), k_tcp_wmem_default, this, false);
+				new PropertyInt(16384L, k_tcp_wmem_default, this, false);
 
 			m_tcp_wmem_max =
-				new PropertyInt((long)(131072L), k_tcp_wmem_max, this, false);
+				new PropertyInt(131072L, k_tcp_wmem_max, this, false);
 
 			m_tcp_ipfrag_time =
-				new PropertyInt((long)(30L), k_tcp_ipfrag_time, this, false);
+				new PropertyInt(30L, k_tcp_ipfrag_time, this, false);
 
 			// The default range is 32770..61000, which gives 28231 usable ports and sits inside
 			// the schema bounds 1024..65535. Nothing in this class forces min ≤ max when either
 			// value is set.
 			m_tcp_port_min =
-				new PropertyInt((long)(32770L), k_tcp_port_min, this, false);
+				new PropertyInt(32770L, k_tcp_port_min, this, false);
 
 			m_tcp_port_max =
-				new PropertyInt((long)(61000L), k_tcp_port_max, this, false);
+				new PropertyInt(61000L, k_tcp_port_max, this, false);
 
 			// 2621440 bytes is 2.5 MiB (2621440 / 1048576). It must stay inside the schema range
 			// 4096..16777216, where 16777216 is 16 MiB.
 			m_rmem_max =
-				new PropertyInt((long)(2621440L), k_rmem_max, this, false);
+				new PropertyInt(2621440L, k_rmem_max, this, false);
 
 			// 112640 bytes is 110 KiB (112640 / 1024). It has the same 4096..16777216 schema range
 			// as rmem_max.
 			m_wmem_max =
-				new PropertyInt((long)(112640L), k_wmem_max, this, false);
+				new PropertyInt(112640L, k_wmem_max, this, false);
 		}
 
 		///<summary>

@@ -57,13 +57,13 @@ namespace valdelin.clcs
         {
             // The initial values 0, "Test1" and "User" repeat the default elements of the schema.
             // Change both together.
-            m_mode = new PropertyInt((Int64)0, k_mode, (ClientObjectBase)this, false);
+            m_mode = new PropertyInt(0, k_mode, this, false);
             // statManager is a sub-node of type StatManager. It has no setter below.
-            m_statManager = new PropertySubNode(k_statManager, (ClientObjectBase)this, typeof(StatManager), false, false);
-            m_name = new PropertyString((String)"Test1", k_name, (ClientObjectBase)this, false);
-            m_userName = new PropertyString((String)"User", k_userName, (ClientObjectBase)this, false);
+            m_statManager = new PropertySubNode(k_statManager, this, typeof(StatManager), false, false);
+            m_name = new PropertyString("Test1", k_name, this, false);
+            m_userName = new PropertyString("User", k_userName, this, false);
             // No default is given here, matching the schema, which gives resultsFolderPath none.
-            m_resultsFolderPath = new PropertyString(k_resultsFolderPath, (ClientObjectBase)this, false);
+            m_resultsFolderPath = new PropertyString(k_resultsFolderPath, this, false);
         }
 
 

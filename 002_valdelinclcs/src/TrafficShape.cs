@@ -89,9 +89,9 @@ namespace valdelin.clcs
     private void init()
     {
       // The defaults 0, 20 and 0 match the schema's default values; change both places together.
-      m_standbyDuration = new PropertyInt(0L, k_standbyDuration, (ClientObjectBase) this, false);
-      m_sustainDuration = new PropertyInt(20L, k_sustainDuration, (ClientObjectBase) this, false);
-      m_offlineDuration = new PropertyInt(0L, k_offlineDuration, (ClientObjectBase) this, false);
+      m_standbyDuration = new PropertyInt(0L, k_standbyDuration, this, false);
+      m_sustainDuration = new PropertyInt(20L, k_sustainDuration, this, false);
+      m_offlineDuration = new PropertyInt(0L, k_offlineDuration, this, false);
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ namespace valdelin.clcs
         _Prefetch();
         // Value is cast to long, so it must hold a long; the int64-style property makes the cast
         // hold.
-        return (long) m_standbyDuration.Value;
+        return m_standbyDuration.Value;
       }
       set
       {
@@ -121,7 +121,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_sustainDuration.Value;
+        return m_sustainDuration.Value;
       }
       set
       {
@@ -138,7 +138,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_offlineDuration.Value;
+        return m_offlineDuration.Value;
       }
       set
       {

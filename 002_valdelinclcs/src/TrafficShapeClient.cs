@@ -88,11 +88,11 @@ namespace valdelin.clcs
     // init initializes the properties of TrafficShapeClient
     private void init()
     {
-      m_rampUpType = new PropertyInt(0L, k_rampUpType, (ClientObjectBase) this, false);
+      m_rampUpType = new PropertyInt(0L, k_rampUpType, this, false);
       // A default of 100 matches the schema; the schema minimum of 1 means zero is outside the
       // allowed range.
-      m_rampUpValue = new PropertyInt(100L, k_rampUpValue, (ClientObjectBase) this, false);
-      m_rampDownDuration = new PropertyInt(20L, k_rampDownDuration, (ClientObjectBase) this, false);
+      m_rampUpValue = new PropertyInt(100L, k_rampUpValue, this, false);
+      m_rampDownDuration = new PropertyInt(20L, k_rampDownDuration, this, false);
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_rampUpType.Value;
+        return m_rampUpType.Value;
       }
       set
       {
@@ -120,7 +120,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_rampUpValue.Value;
+        return m_rampUpValue.Value;
       }
       set
       {
@@ -137,7 +137,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_rampDownDuration.Value;
+        return m_rampDownDuration.Value;
       }
       set
       {

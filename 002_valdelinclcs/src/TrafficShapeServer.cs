@@ -66,7 +66,7 @@ namespace valdelin.clcs
     private void init()
     {
       // Starts at 1, the schema default; keep the two in step.
-      m_matchMode = new PropertyInt(1L, k_matchMode, (ClientObjectBase) this, false);
+      m_matchMode = new PropertyInt(1L, k_matchMode, this, false);
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ namespace valdelin.clcs
       get
       {
         _Prefetch();
-        return (long) m_matchMode.Value;
+        return m_matchMode.Value;
       }
       set
       {

@@ -70,13 +70,13 @@ namespace valdelin.clcs
 		/// </summary>
 		public static long ParseLong(string i_str, long i_def)
 		{
-			long result = (long)i_def;
+			long result = i_def;
 			try
 			{
 				result = XmlConvert.ToInt64(i_str);
 			}
 			catch {}
-			return (long)result;
+			return result;
 		}
 	}
 }

@@ -60,7 +60,7 @@ namespace valdelin.clcs
 			m_stringVar = new PropertyString ( "default string", k_stringVar, this, false);
 			// The (byte) cast only types the literal zero; the property itself is read and written
 			// as Int64.
-			m_intVar = new PropertyInt ( (byte)0, k_intVar, this, false);
+			m_intVar = new PropertyInt ( 0, k_intVar, this, false);
 			m_boolVar = new PropertyBool ( k_boolVar, this, false);
 			m_doubleVar = new PropertyDouble ( 0, k_doubleVar, this, false);
 			m_intList = new PropertyIntList ( k_intList, this, false);
@@ -201,7 +201,7 @@ namespace valdelin.clcs
 		}
 		public void GetTestString(string o_v, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("GetTestString");
@@ -244,7 +244,7 @@ namespace valdelin.clcs
 		}
 		public void SetTestString(string i_v, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("SetTestString");
@@ -269,7 +269,7 @@ namespace valdelin.clcs
 		}
 		public void GetTestInt(Int64 o_v, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("GetTestInt");
@@ -298,7 +298,7 @@ namespace valdelin.clcs
 		}
 		public void GetTestBool(bool o_v, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("GetTestBool");
@@ -325,7 +325,7 @@ namespace valdelin.clcs
 		}
 		public void GetTestDouble(double o_v, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("GetTestDouble");
@@ -425,7 +425,7 @@ namespace valdelin.clcs
 		}
 		public void TestSimpleEvent(string i_aString, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("TestSimpleEvent");
@@ -512,7 +512,7 @@ namespace valdelin.clcs
 		}
 		public void TestEventNoArgs(ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("TestEventNoArgs");
@@ -536,7 +536,7 @@ namespace valdelin.clcs
 		}
 		public void TestEvent(sbyte i_anInt8, Int16 i_anInt16, Int32 i_anInt32, Int64 i_anInt64, bool i_aBool, double i_aDouble, string i_aString, byte[] i_anOctets, eUnitTestEnum i_anEnum, UnitTestStruct i_aStruct, UnitTestList i_aList, ArgumentsCallback i_callBack)
 		{
-			IXProtocolRequest req = _Context.CreateProtocolRequest((XProtocolObject)this);
+			IXProtocolRequest req = _Context.CreateProtocolRequest(this);
 			req.Callback = i_callBack;
 			req.BeginRequest();
 			req.AddMethod("TestEvent");

@@ -293,7 +293,7 @@ namespace valdelin.clcs
 
                 // The callback always gets an array, empty when the response is null or has no
                 // outputs, and a null exception.
-                m_callBack((object[]) arrList.ToArray(), null);
+                m_callBack(arrList.ToArray(), null);
             }
         }
 

@@ -394,7 +394,7 @@ namespace valdelin.clcs
 
         private void pushState(kState i_st)
         {
-            m_states.Push((Object)(m_currentState = i_st));
+            m_states.Push(m_currentState = i_st);
         }
 
         /// <summary>

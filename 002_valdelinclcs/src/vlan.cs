@@ -81,15 +81,15 @@ public class Vlan : XProtocolObject
     {
        m_enabled = new PropertyBool(false, k_enabled, this, false);
     
-       m_id = new PropertyInt((long) 0, k_id, this, false);
+       m_id = new PropertyInt(0, k_id, this, false);
     
-       m_priority = new PropertyInt((long) 0, k_priority, this, false);
+       m_priority = new PropertyInt(0, k_priority, this, false);
     
        // With the defaults of stepSize 10 and incrementBy 1, the ID goes up by 1 after each step
        // of 10, so id 0 becomes 1 after that step.
-       m_stepSize = new PropertyInt((long) 10, k_stepSize, this, false);
+       m_stepSize = new PropertyInt(10, k_stepSize, this, false);
     
-       m_incrementBy = new PropertyInt((long) 1, k_incrementBy, this, false);
+       m_incrementBy = new PropertyInt(1, k_incrementBy, this, false);
     
     }
 

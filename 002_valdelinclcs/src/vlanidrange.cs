@@ -134,39 +134,39 @@ public class VlanIdRange : XProtocolObject
        m_enable = new PropertyBool(false, k_enable, this, false);
     
        // The schema range for both first IDs is 0 to 4094.
-       m_firstId = new PropertyInt((long) 1, k_firstId, this, false);
+       m_firstId = new PropertyInt(1, k_firstId, this, false);
     
        // Per the schema, the step counts IP addresses per ID change. For example, incrementStep 10
        // with increment 2 and firstId 1 gives ID 1 for the first 10 addresses, then 3 for the next
        // 10. The schema also allows 0 for the step.
-       m_incrementStep = new PropertyInt((long) 1, k_incrementStep, this, false);
+       m_incrementStep = new PropertyInt(1, k_incrementStep, this, false);
     
        // The schema caps increment at 4093, one less than the largest ID.
-       m_increment = new PropertyInt((long) 1, k_increment, this, false);
+       m_increment = new PropertyInt(1, k_increment, this, false);
     
        // The schema range for uniqueCount is 1 to 4094, so unlike firstId it never allows 0. The
        // default of 4094 equals the top of that range.
-       m_uniqueCount = new PropertyInt((long) 4094, k_uniqueCount, this, false);
+       m_uniqueCount = new PropertyInt(4094, k_uniqueCount, this, false);
     
        // The schema bounds priority to 0..7, the 802.1Q priority range, and the inner priority
        // uses the same bounds.
-       m_priority = new PropertyInt((long) 1, k_priority, this, false);
+       m_priority = new PropertyInt(1, k_priority, this, false);
     
        m_innerEnable = new PropertyBool(false, k_innerEnable, this, false);
     
-       m_innerFirstId = new PropertyInt((long) 1, k_innerFirstId, this, false);
+       m_innerFirstId = new PropertyInt(1, k_innerFirstId, this, false);
     
-       m_innerIncrementStep = new PropertyInt((long) 1, k_innerIncrementStep, this, false);
+       m_innerIncrementStep = new PropertyInt(1, k_innerIncrementStep, this, false);
     
-       m_innerIncrement = new PropertyInt((long) 1, k_innerIncrement, this, false);
+       m_innerIncrement = new PropertyInt(1, k_innerIncrement, this, false);
     
-       m_innerUniqueCount = new PropertyInt((long) 4094, k_innerUniqueCount, this, false);
+       m_innerUniqueCount = new PropertyInt(4094, k_innerUniqueCount, this, false);
     
-       m_innerPriority = new PropertyInt((long) 1, k_innerPriority, this, false);
+       m_innerPriority = new PropertyInt(1, k_innerPriority, this, false);
     
        // Per the schema choices, 0 means outer VLAN first, 1 means inner first and 2 means both.
        // The default of 2 matches the schema default.
-       m_idIncrMode = new PropertyInt((long) 2, k_idIncrMode, this, false);
+       m_idIncrMode = new PropertyInt(2, k_idIncrMode, this, false);
     
        // The EtherType is kept as a hex string, such as "0x8100" or "0x88A8", not as a number. The
        // schema choices give the accepted spellings, so compare as strings and keep the "0x"

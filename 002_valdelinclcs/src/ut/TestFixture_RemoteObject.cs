@@ -945,7 +945,7 @@ namespace valdelin.clcs.ut
 			unitTestOrig.RegisterMyEvent(new XPUnitTest.MyEventHandler(_TestEventCallback));
 			unitTestOrig._Context.SyncAll();
 
-			unitTestOrig.TestEvent((sbyte)5, (short)6, 7, 8L, (bool)true, (double)5.5, (string)"abc", TestFixture_Communication.ToBytes("def"), anEnum, aStruct, list);
+			unitTestOrig.TestEvent(5, 6, 7, 8L, true, (double)5.5, "abc", TestFixture_Communication.ToBytes("def"), anEnum, aStruct, list);
 
 			// wait a moment
 			Thread.Sleep(2000);
@@ -956,7 +956,7 @@ namespace valdelin.clcs.ut
 			unitTestOrig._Context.SyncAll();
 			bCalled = false;
 
-			unitTestOrig.TestEvent((sbyte)5, (short)6, 7, 8L, (bool)true, (double)5.5, (string)"abc", TestFixture_Communication.ToBytes("def"), anEnum, aStruct, list);
+			unitTestOrig.TestEvent(5, 6, 7, 8L, true, (double)5.5, "abc", TestFixture_Communication.ToBytes("def"), anEnum, aStruct, list);
 
 			// wait a moment
 			Thread.Sleep(2000);
