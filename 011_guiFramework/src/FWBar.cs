@@ -271,7 +271,7 @@ namespace guiFramework
 					// base.Visible is read or written only while this bar's form is active;
 					// otherwise the value is kept in m_visible and applied later by activate or
 					// update.
-					if( (Control) Manager.Form==Form.ActiveForm )
+					if( Manager.Form==Form.ActiveForm )
 						return base.Visible;
 					else
 						return m_visible;
@@ -284,7 +284,7 @@ namespace guiFramework
 				else
 				{
 					m_visible = value;
-					if( (Control) Manager.Form==Form.ActiveForm )
+					if( Manager.Form==Form.ActiveForm )
 						base.Visible = value;
 				}
 			}

@@ -192,10 +192,10 @@ namespace guiFramework
 					// A panel with no parent panel sits directly on the form, so the active parent
 					// is the form's main region. Otherwise the parent panel's Tag holds the owning
 					// region.
-					if((Control)m_dockPanel.ParentPanel == null) 
+					if(m_dockPanel.ParentPanel == null) 
 						return m_dockPanel.ParentForm as IMainRegion;
 					else
-						return (IRegion)((Control)m_dockPanel.ParentPanel).Tag; 
+						return (IRegion)m_dockPanel.ParentPanel.Tag; 
 				}
 			}
 		}
@@ -498,10 +498,10 @@ namespace guiFramework
 					m_dockPanel.ParentPanel.Size.Height > 0)
 				{
 					m_sizePercentage = new double[2];
-					m_sizePercentage[0] = (double)m_dockPanel.Size.Width /
-						(double)m_dockPanel.ParentPanel.Size.Width;
-					m_sizePercentage[1] = (double)m_dockPanel.Size.Height /
-						(double)m_dockPanel.ParentPanel.Size.Height;
+					m_sizePercentage[0] = m_dockPanel.Size.Width /
+						m_dockPanel.ParentPanel.Size.Width;
+					m_sizePercentage[1] = m_dockPanel.Size.Height /
+						m_dockPanel.ParentPanel.Size.Height;
 				}
 			}
 		}
@@ -996,7 +996,7 @@ namespace guiFramework
 			Docking = dock;
 			Tabbed = tabbed;
 			AllowDock = GetAllowDock(allowDock);
-			DockButtons = (eDockButtons)GetDockButtons(dockButtons);
+			DockButtons = GetDockButtons(dockButtons);
 		}
 
 		/// <summary>
@@ -1236,7 +1236,7 @@ namespace guiFramework
 			m_dockPanel.ControlContainer.Controls.Add(m_Panel.Ctrl);
 			// The form's bounds are copied only in the Normal state. A maximized or minimized size
 			// would become the float size.
-			if ((int)m_formView.WindowState == (int)FormWindowState.Normal)
+			if (m_formView.WindowState == (int)FormWindowState.Normal)
 			{
 				m_dockPanel.FloatLocation = m_formView.Location;
 				m_dockPanel.FloatSize = m_formView.Size;

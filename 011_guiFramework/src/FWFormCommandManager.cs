@@ -401,7 +401,7 @@ namespace guiFramework
 						// it orders toolbars by side, then row, then column; e.g. style 1, row 2,
 						// col 3 gives 10000 + 200 + 3 = 10203. The packing only keeps that order
 						// while rows and columns stay below 100.
-						int index = 10000 * (int) bar.DockStyle + 100 * (int) bar.DockRow + (int) bar.DockCol;
+						int index = 10000 * (int) bar.DockStyle + 100 * bar.DockRow + bar.DockCol;
 
 						bool inserted = true;
 						// Inserts before the first entry with a strictly larger key, so bars with

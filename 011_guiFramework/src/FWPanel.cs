@@ -243,7 +243,7 @@ namespace guiFramework
 				NavBarGroup navGroup = navControl.ActiveGroup;
 				// Reference comparison, because focus belongs to this panel only when its group is
 				// the nav bar's active group.
-				if ((object)navGroup == (object)m_activeParent) // only when the nav-panel is the selected group
+				if (navGroup == m_activeParent) // only when the nav-panel is the selected group
 				{
 					DockPanel dock = (DockPanel)navControl.Parent.Parent;
 					return dock.ContainsFocus;

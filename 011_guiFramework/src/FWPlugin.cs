@@ -173,13 +173,13 @@ namespace guiFramework
 			shared.module.IModule module=null;
 			// The Type element must carry a value attribute, and each Param element needs both a
 			// name and a value attribute.
-			m_typeName=((XmlNode)i_typeElm.Attributes[XML_ATTR_VALUE]).Value;
+			m_typeName=(i_typeElm.Attributes[XML_ATTR_VALUE]).Value;
   			Hashtable moduleParams= new Hashtable();
 			for (XmlNode moduleNode = i_typeElm.FirstChild; moduleNode != null; moduleNode = moduleNode.NextSibling)
 				if (moduleNode.NodeType == XmlNodeType.Element)
 					if (moduleNode.Name == XML_TAG_PARAM)
-						moduleParams[((XmlNode)moduleNode.Attributes [XML_ATTR_NAME]).Value ]=
-							((XmlNode)moduleNode.Attributes [XML_ATTR_VALUE]).Value ;
+						moduleParams[(moduleNode.Attributes [XML_ATTR_NAME]).Value ]=
+							(moduleNode.Attributes [XML_ATTR_VALUE]).Value ;
 			this.CreateModule(m_typeName,moduleParams);
 
 			return module;

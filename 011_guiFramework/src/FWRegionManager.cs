@@ -35,7 +35,7 @@ namespace guiFramework
 
         public guiFramework.shared.framework.INavBarRegion GetNavBarRegion()
         {
-            return (guiFramework.shared.framework.INavBarRegion) m_navBarRegion;
+            return m_navBarRegion;
         }
 
         public guiFramework.shared.framework.ITabsRegion CreateTabsRegion(string i_id)
@@ -78,7 +78,7 @@ namespace guiFramework
         
         public guiFramework.shared.framework.IMainRegion GetMainRegion()
         {
-            return (guiFramework.shared.framework.IMainRegion)m_guiForm;
+            return m_guiForm;
         }
 
         private void OnRegisterDockPanel(object sender, DevExpress.XtraBars.Docking.DockPanelEventArgs e)
@@ -129,7 +129,7 @@ namespace guiFramework
                         // three children gives one container of three.
                         if (i_dockRegion == null)
                         {
-                            i_mainRegion.AddChild((guiFramework.shared.framework.IRegion) dockRegion, true);
+                            i_mainRegion.AddChild(dockRegion, true);
                             i_dockRegion = dockRegion;
                         }
                         else if (i_dockRegion.m_dockPanel.ParentPanel == null)
@@ -144,7 +144,7 @@ namespace guiFramework
                         dockRegion.m_tmpActive = IsActiveRegion(xmlElement);
                         dockRegion.m_tmpFloating = IsFloatingRegion(xmlElement);
 
-                        LoadDocRegion(i_mainRegion, xmlElement, (FWDockRegion) dockRegion, level + 1);
+                        LoadDocRegion(i_mainRegion, xmlElement, dockRegion, level + 1);
                         // Reloading the container once it holds exactly two children reapplies its
                         // saved attributes after the split, which can resize it.
                         if (i_dockRegion.m_dockPanel.ParentPanel != null && i_dockRegion.m_dockPanel.ParentPanel.Count == 2)
@@ -161,7 +161,7 @@ namespace guiFramework
                             i_dockRegion.m_tmpActive = IsActiveRegion(i_xmlElement);
                             i_dockRegion.m_tmpFloating = IsFloatingRegion(i_xmlElement);
                             
-                            i_mainRegion.AddChild((guiFramework.shared.framework.IRegion) i_dockRegion, true);
+                            i_mainRegion.AddChild(i_dockRegion, true);
                         }
                         if (xmlElement.Name == "Panel")
                         { 

@@ -87,7 +87,7 @@ namespace guiFramework
 					IRegion	region = m_Panel.GetParent(i);
 					// Every other region sharing the panel is hidden, so the panel is shown in one
 					// place at a time.
-					if(region == (IRegion)this)
+					if(region == this)
 					{
 						// A page detached by Hide has no Parent; it is re-inserted and given the
 						// panel control again before being selected.

@@ -153,7 +153,7 @@ namespace guiFramework
 					((GuiForm)m_activeParent).SelectChild(this);
 				else
 				{
-					((IRegion)m_activeParent).Show();
+					m_activeParent.Show();
 					base.Show();
 				}
 			}

@@ -600,7 +600,7 @@ namespace guiFramework
 				{
 					Delegate_getTag delegateFunc = new Delegate_getTag(getTag);
 					object[] param = new object[] {};
-					return (object)m_TreeView.Invoke(delegateFunc, param);
+					return m_TreeView.Invoke(delegateFunc, param);
 				}
 				return base.Tag;
 			}

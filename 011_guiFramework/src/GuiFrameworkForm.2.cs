@@ -83,7 +83,7 @@ namespace guiFramework
 			: this(i_FrameworkManager, i_id, i_frameworkInfo, i_icon, i_icon, cmdLineParams)   
 		{}
 
-		private nint             m_wrapperObj = (nint)0;
+		private nint             m_wrapperObj = 0;
 		public GuiFrameworkForm(IFrameworkManager i_FrameworkManager, Guid i_id, 
 			FrameworkLoader.FrameworkInfo i_frameworkInfo, Icon i_icon, Icon i_subFormIcon, Hashtable cmdLineParams)
 		{
