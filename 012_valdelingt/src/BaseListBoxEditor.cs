@@ -133,7 +133,7 @@ namespace valdelin.gt
 							if (newValue != null && newValue != String.Empty)
 							{
 								// <None> turns into String.Empty, not null.
-								value = (string)newValue;
+								value = newValue;
 							}
 						}
 						else if (listBox.SelectedItem.ToString() == noneItem)

@@ -412,8 +412,8 @@ namespace valdelin.gt
 			foreach (UInt16 hexval in wordarray)
 			{
 				// Each word is written high byte first, so 0xABCD becomes bytes AB and CD.
-				int high = (int) (hexval & 0xff00) >> 8;
-				int low = (int) (hexval & 0xff);
+				int high = (hexval & 0xff00) >> 8;
+				int low = hexval & 0xff;
 				resultAddress.SetValue(startindex, high);
 				resultAddress.SetValue(startindex+1, low);
 				startindex = startindex + 2;

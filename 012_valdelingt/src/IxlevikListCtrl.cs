@@ -81,7 +81,7 @@ namespace valdelin.gt
 			{
 				// The value is written by absolute index, so this works even if the column is
 				// hidden or moved.
-				node.SetValue(checkCol.AbsoluteIndex, (object)!currentCheckValue);
+				node.SetValue(checkCol.AbsoluteIndex, !currentCheckValue);
 			}
 			EndUpdate();
 		}

@@ -169,7 +169,7 @@ namespace valdelin.gt
 					foreach (int col in keys)
 					{
 						// Record a column.
-						allCols[col] = (object)1;
+						allCols[col] = 1;
 					}
 				}
 			}
