@@ -133,15 +133,15 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
        // The literal defaults passed here repeat the schema's default elements and must be changed
        // together with them. Booleans are given 0 to match the schema's "0", and stringVar3 is
        // given "" to match its empty default.
-       m_intVar1 = new PropertyInt (2, (Schema)_propMap["intVar1"], (ServerObjectBase)this);          
-       m_intVar2 = new PropertyInt (0, (Schema)_propMap["intVar2"], (ServerObjectBase)this);          
-       m_booleanVar1 = new PropertyBool (0, (Schema)_propMap["booleanVar1"], (ServerObjectBase)this);          
-       m_booleanVar2 = new PropertyBool (0, (Schema)_propMap["booleanVar2"], (ServerObjectBase)this);          
-       m_doubleVar1 = new PropertyDouble (300.5, (Schema)_propMap["doubleVar1"], (ServerObjectBase)this);          
-       m_doubleVar2 = new PropertyDouble (300.5, (Schema)_propMap["doubleVar2"], (ServerObjectBase)this);          
-       m_stringVar1 = new PropertyString ("2", (Schema)_propMap["stringVar1"], (ServerObjectBase)this);          
-       m_stringVar2 = new PropertyString ("0", (Schema)_propMap["stringVar2"], (ServerObjectBase)this);          
-       m_stringVar3 = new PropertyString ("", (Schema)_propMap["stringVar3"], (ServerObjectBase)this);          
+       m_intVar1 = new PropertyInt (2, (Schema)_propMap["intVar1"], this);          
+       m_intVar2 = new PropertyInt (0, (Schema)_propMap["intVar2"], this);          
+       m_booleanVar1 = new PropertyBool (0, (Schema)_propMap["booleanVar1"], this);          
+       m_booleanVar2 = new PropertyBool (0, (Schema)_propMap["booleanVar2"], this);          
+       m_doubleVar1 = new PropertyDouble (300.5, (Schema)_propMap["doubleVar1"], this);          
+       m_doubleVar2 = new PropertyDouble (300.5, (Schema)_propMap["doubleVar2"], this);          
+       m_stringVar1 = new PropertyString ("2", (Schema)_propMap["stringVar1"], this);          
+       m_stringVar2 = new PropertyString ("0", (Schema)_propMap["stringVar2"], this);          
+       m_stringVar3 = new PropertyString ("", (Schema)_propMap["stringVar3"], this);          
        m_list = new MAINodeTestBList ((Schema)_propMap["list"], this);
        }
 
@@ -192,14 +192,14 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
 
          // Setting a value equal to the current one returns early, so neither event fires and the
          // stored value is not touched.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          // Changing fires synchronously before the store and is skipped when the context disables
          // events. Changed is queued through the context after the store and is not tested against
          // DisableEvents here.
          if (EventIntVar1Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventIntVar1Changing ( this, new ValueChangeEvent ( m_intVar1.Name, _oldValue, (object) value ));
+           EventIntVar1Changing ( this, new ValueChangeEvent ( m_intVar1.Name, _oldValue, value ));
 
          m_intVar1.v = value;
 
@@ -207,7 +207,7 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
          // value and the new one.
          if ( EventIntVar1Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventIntVar1Changed, this, 
-                                                     new ValueChangeEvent ( m_intVar1.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_intVar1.Name, _oldValue, value ));
        }
      }
 
@@ -225,17 +225,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
 
          // Same rule as intVar1: an equal value fires no event. For long values, object.Equals
          // compares the boxed numbers, so 5 equals 5.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventIntVar2Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventIntVar2Changing ( this, new ValueChangeEvent ( m_intVar2.Name, _oldValue, (object) value ));
+           EventIntVar2Changing ( this, new ValueChangeEvent ( m_intVar2.Name, _oldValue, value ));
 
          m_intVar2.v = value;
 
          if ( EventIntVar2Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventIntVar2Changed, this, 
-                                                     new ValueChangeEvent ( m_intVar2.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_intVar2.Name, _oldValue, value ));
        }
      }
 
@@ -252,17 +252,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
          object _oldValue = m_booleanVar1.v;
 
          // Boxed bools compare by value, so setting true over true is a no-op.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventBooleanVar1Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventBooleanVar1Changing ( this, new ValueChangeEvent ( m_booleanVar1.Name, _oldValue, (object) value ));
+           EventBooleanVar1Changing ( this, new ValueChangeEvent ( m_booleanVar1.Name, _oldValue, value ));
 
          m_booleanVar1.v = value;
 
          if ( EventBooleanVar1Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventBooleanVar1Changed, this, 
-                                                     new ValueChangeEvent ( m_booleanVar1.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_booleanVar1.Name, _oldValue, value ));
        }
      }
 
@@ -278,17 +278,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
        {
          object _oldValue = m_booleanVar2.v;
 
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventBooleanVar2Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventBooleanVar2Changing ( this, new ValueChangeEvent ( m_booleanVar2.Name, _oldValue, (object) value ));
+           EventBooleanVar2Changing ( this, new ValueChangeEvent ( m_booleanVar2.Name, _oldValue, value ));
 
          m_booleanVar2.v = value;
 
          if ( EventBooleanVar2Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventBooleanVar2Changed, this, 
-                                                     new ValueChangeEvent ( m_booleanVar2.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_booleanVar2.Name, _oldValue, value ));
        }
      }
 
@@ -306,17 +306,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
 
          // Doubles compare by boxed value. NaN set over NaN counts as equal under Double.Equals,
          // so it raises no event.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventDoubleVar1Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventDoubleVar1Changing ( this, new ValueChangeEvent ( m_doubleVar1.Name, _oldValue, (object) value ));
+           EventDoubleVar1Changing ( this, new ValueChangeEvent ( m_doubleVar1.Name, _oldValue, value ));
 
          m_doubleVar1.v = value;
 
          if ( EventDoubleVar1Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventDoubleVar1Changed, this, 
-                                                     new ValueChangeEvent ( m_doubleVar1.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_doubleVar1.Name, _oldValue, value ));
        }
      }
 
@@ -332,17 +332,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
        {
          object _oldValue = m_doubleVar2.v;
 
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventDoubleVar2Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventDoubleVar2Changing ( this, new ValueChangeEvent ( m_doubleVar2.Name, _oldValue, (object) value ));
+           EventDoubleVar2Changing ( this, new ValueChangeEvent ( m_doubleVar2.Name, _oldValue, value ));
 
          m_doubleVar2.v = value;
 
          if ( EventDoubleVar2Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventDoubleVar2Changed, this, 
-                                                     new ValueChangeEvent ( m_doubleVar2.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_doubleVar2.Name, _oldValue, value ));
        }
      }
 
@@ -359,17 +359,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
          object _oldValue = m_stringVar1.v;
 
          // String comparison is by content, and null over null counts as equal.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventStringVar1Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventStringVar1Changing ( this, new ValueChangeEvent ( m_stringVar1.Name, _oldValue, (object) value ));
+           EventStringVar1Changing ( this, new ValueChangeEvent ( m_stringVar1.Name, _oldValue, value ));
 
          m_stringVar1.v = value;
 
          if ( EventStringVar1Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventStringVar1Changed, this, 
-                                                     new ValueChangeEvent ( m_stringVar1.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_stringVar1.Name, _oldValue, value ));
        }
      }
 
@@ -385,17 +385,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
        {
          object _oldValue = m_stringVar2.v;
 
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventStringVar2Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventStringVar2Changing ( this, new ValueChangeEvent ( m_stringVar2.Name, _oldValue, (object) value ));
+           EventStringVar2Changing ( this, new ValueChangeEvent ( m_stringVar2.Name, _oldValue, value ));
 
          m_stringVar2.v = value;
 
          if ( EventStringVar2Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventStringVar2Changed, this, 
-                                                     new ValueChangeEvent ( m_stringVar2.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_stringVar2.Name, _oldValue, value ));
        }
      }
 
@@ -411,17 +411,17 @@ public abstract class DDGTestSkeleton : DataDrivenFormBase
        {
          object _oldValue = m_stringVar3.v;
 
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          if (EventStringVar3Changing != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventStringVar3Changing ( this, new ValueChangeEvent ( m_stringVar3.Name, _oldValue, (object) value ));
+           EventStringVar3Changing ( this, new ValueChangeEvent ( m_stringVar3.Name, _oldValue, value ));
 
          m_stringVar3.v = value;
 
          if ( EventStringVar3Changed != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventStringVar3Changed, this, 
-                                                     new ValueChangeEvent ( m_stringVar3.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_stringVar3.Name, _oldValue, value ));
        }
      }
 

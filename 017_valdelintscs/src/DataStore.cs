@@ -42,7 +42,7 @@ namespace valdelin.tscs
 		{
 			InitVars();
 			// Starts at 0:00, then takes its hour and minute from the input.
-			valdelin.ds.archive.ArchiveTimeOfDay time = new valdelin.ds.archive.ArchiveTimeOfDay((short)0, (short)0);
+			valdelin.ds.archive.ArchiveTimeOfDay time = new valdelin.ds.archive.ArchiveTimeOfDay(0, 0);
 			time.hour = i_timeOfDay.hour;
 			time.minute = i_timeOfDay.minute;
 			

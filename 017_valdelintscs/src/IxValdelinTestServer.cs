@@ -100,7 +100,7 @@ namespace valdelin.tscs
             {
                 // Setter order: skip if unchanged, raise Changing, store, then raise Changed. A
                 // Changing handler that throws leaves the old value in place.
-                object oldObject = (object) m_defaultImportExportDirectory.v;
+                object oldObject = m_defaultImportExportDirectory.v;
                 // The static object.Equals is used because a string may be null. Setting null over
                 // null, or the same text again, raises no events.
                 if (object.Equals(oldObject, value)) { return; }
@@ -289,7 +289,7 @@ namespace valdelin.tscs
             {
                 // The boxed long is never null, so the instance Equals call is safe. Both sides
                 // box as long, so an equal value returns early without raising events.
-                object oldObject = (object) m_rampUpType.v;
+                object oldObject = m_rampUpType.v;
                 if (oldObject.Equals(value)) { return; }
                 if (m_EventRampUpTypeChanging != null && !ExecContext.CurrentContext.DisableEvents) { m_EventRampUpTypeChanging(this, new ValueChangeEvent(m_rampUpType.Name, oldObject, value)); }
                 m_rampUpType.v = value;
@@ -302,7 +302,7 @@ namespace valdelin.tscs
             get { return m_rampUpValue.v; }
             set
             {
-                object oldObject = (object) m_rampUpValue.v;
+                object oldObject = m_rampUpValue.v;
                 if (oldObject.Equals(value)) { return; }
                 if (m_EventRampUpValueChanging != null && !ExecContext.CurrentContext.DisableEvents) { m_EventRampUpValueChanging(this, new ValueChangeEvent(m_rampUpValue.Name, oldObject, value)); }
                 m_rampUpValue.v = value;
@@ -315,7 +315,7 @@ namespace valdelin.tscs
             get { return m_rampDownDuration.v; }
             set
             {
-                object oldObject = (object) m_rampDownDuration.v;
+                object oldObject = m_rampDownDuration.v;
                 if (oldObject.Equals(value)) { return; }
                 if (m_EventRampDownDurationChanging != null && !ExecContext.CurrentContext.DisableEvents) { m_EventRampDownDurationChanging(this, new ValueChangeEvent(m_rampDownDuration.Name, oldObject, value)); }
                 m_rampDownDuration.v = value;
@@ -430,7 +430,7 @@ namespace valdelin.tscs
                 // The setter order is the same as the other properties: an unchanged value fires
                 // nothing, Changing can be suppressed by DisableEvents, and Changed always goes
                 // through ProcessEvent.
-                object oldObject = (object) m_matchMode.v;
+                object oldObject = m_matchMode.v;
                 if (oldObject.Equals(value)) { return; }
                 if (m_EventMatchModeChanging != null && !ExecContext.CurrentContext.DisableEvents) { m_EventMatchModeChanging(this, new ValueChangeEvent(m_matchMode.Name, oldObject, value)); }
                 m_matchMode.v = value;

@@ -51,7 +51,7 @@ public abstract class NodeTestASkeleton : XProtocolObject
      {
        System.Collections.SortedList _propMap = ms_metaSchema.GetPropertyMap();
        // The initial value "default string" must match the schema's default element.
-       m_stringVarA = new PropertyString ("default string", (valdelin.scs.Schema)_propMap["stringVarA"], (ServerObjectBase)this);          
+       m_stringVarA = new PropertyString ("default string", (valdelin.scs.Schema)_propMap["stringVarA"], this);          
        }
 
      public override void Dispose ( )
@@ -89,19 +89,19 @@ public abstract class NodeTestASkeleton : XProtocolObject
          object _oldValue = m_stringVarA.v;
 
          // An equal string raises no events and stores nothing.
-         if ( object.Equals (_oldValue, (object) value))
+         if ( object.Equals (_oldValue, value))
            return;
 
          // Changing is skipped when the context disables events. Changed below goes through
          // ProcessEvent after the value is stored.
          if (EventStringVarAChanging != null  && ! ExecContext.CurrentContext.DisableEvents ) 
-           EventStringVarAChanging ( this, new ValueChangeEvent ( m_stringVarA.Name, _oldValue, (object) value ));
+           EventStringVarAChanging ( this, new ValueChangeEvent ( m_stringVarA.Name, _oldValue, value ));
 
          m_stringVarA.v = value;
 
          if ( EventStringVarAChanged != null ) 
            ExecContext.CurrentContext.ProcessEvent ( EventStringVarAChanged, this, 
-                                                     new ValueChangeEvent ( m_stringVarA.Name, _oldValue, (object) value ));
+                                                     new ValueChangeEvent ( m_stringVarA.Name, _oldValue, value ));
        }
      }
 

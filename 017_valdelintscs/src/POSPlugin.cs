@@ -76,7 +76,7 @@ public class POSPlugin : POSPluginSkeleton
 				{
 				// Only the first child is checked, and the cast throws if it is not a
 				// StackElementPlugin.
-				StackElementPlugin s = (StackElementPlugin)childrenList[0];
+				StackElementPlugin s = childrenList[0];
 				if (s is IpV4V6Plugin)
 				{
 					IpV4V6Plugin ipplugin = (IpV4V6Plugin)s;

@@ -586,7 +586,7 @@ namespace valdelin.tscs
                 }
                 set
                 {
-                    base[i_index] = (valdelin.ct.ServerObjectBase)value;
+                    base[i_index] = value;
                 }
             }
             public void Insert(int i_index, SnmpStatVariable i_value)

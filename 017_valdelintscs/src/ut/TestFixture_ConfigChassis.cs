@@ -131,7 +131,7 @@ namespace valdelin.tscs.ut
             // The connection to the master is opened first, because the version and topology
             // queries below are both addressed by the master IP.
             configchassis.EstablishConnection(masterIP);
-            string apiVersion = (string)configchassis.GetIxOSVersion(masterIP);
+            string apiVersion = configchassis.GetIxOSVersion(masterIP);
             Console.WriteLine("API Version :" + apiVersion);
             // Get All ports in chassis connected to master IP
             valdelin.IChassisConfigPackage.chCard[] card_port = new valdelin.IChassisConfigPackage.chCard[1];
