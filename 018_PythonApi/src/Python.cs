@@ -363,7 +363,7 @@ namespace PythonApi
 				else
 				{
 					Incref(ret);
-					objret = (object)ret;
+					objret = ret;
 				}
 
 				Decref(the_args);
