@@ -646,7 +646,7 @@ namespace RendaBex
                 else if (pInfo.PropertyType == typeof(uint))
                     args[0] = (uint)RawPython.PyInt_AsLong(value);
                 else if (pInfo.PropertyType == typeof(int))
-                    args[0] = (int)RawPython.PyInt_AsLong(value);
+                    args[0] = RawPython.PyInt_AsLong(value);
                 else if (strAction == "SelectedNode1")
                 {
                     // These named properties take a C# object. The Python wrapper's integer
@@ -1096,7 +1096,7 @@ namespace RendaBex
                     // Int32 maps to a Python long, and Int64, double and string each map to their
                     // Python counterparts.
                     if (Args[ii].GetType() == typeof(Int32))
-                        pArg = RawPython.PyLong_FromLong((int)(Int32)(Args[ii]));
+                        pArg = RawPython.PyLong_FromLong((Int32)(Args[ii]));
                     if (Args[ii].GetType() == typeof(Int64))
                         pArg = RawPython.PyLong_FromLongLong((Int64)(Args[ii]));
                     if (Args[ii].GetType() == typeof(double))
