@@ -76,7 +76,7 @@ namespace ixlevik.netmanager {
             }
             System.Collections.Generic.List<AFMPortAndFilterInfo> _l3 = new System.Collections.Generic.List<AFMPortAndFilterInfo>();
             for (int _i3 = 0; _i3 < _o3; ++_i3) {
-                _l3.Add((AFMPortAndFilterInfo)ixlevik.netmanager.AFMPortAndFilterInfoHelper.read(inpStream));
+                _l3.Add(ixlevik.netmanager.AFMPortAndFilterInfoHelper.read(inpStream));
             }
             value = _l3.ToArray();
 

@@ -46,7 +46,7 @@ namespace ixlevik.netmanager {
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>
         public static CPDConfig read(Middsol.CORBA.portable.InputStream inpStream) {
-            return (CPDConfig)CPDConfigHelper.narrow(inpStream.read_Object());
+            return CPDConfigHelper.narrow(inpStream.read_Object());
         }
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>

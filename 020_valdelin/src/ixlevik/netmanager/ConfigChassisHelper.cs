@@ -47,7 +47,7 @@ namespace ixlevik.netmanager {
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>
         public static ConfigChassis read(Middsol.CORBA.portable.InputStream inpStream) {
-            return (ConfigChassis)ConfigChassisHelper.narrow(inpStream.read_Object());
+            return ConfigChassisHelper.narrow(inpStream.read_Object());
         }
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>

@@ -46,7 +46,7 @@ namespace ixlevik.netmanager {
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>
         public static ConfigOffChassis read(Middsol.CORBA.portable.InputStream inpStream) {
-            return (ConfigOffChassis)ConfigOffChassisHelper.narrow(inpStream.read_Object());
+            return ConfigOffChassisHelper.narrow(inpStream.read_Object());
         }
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>

@@ -69,7 +69,7 @@ public class FileSegmentHelper
 
 	public static byte[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		if (_l_result0 < 0)
 		{

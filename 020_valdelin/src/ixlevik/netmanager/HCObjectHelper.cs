@@ -49,7 +49,7 @@ namespace ixlevik.netmanager
         /// </summary>
         public static void write(Middsol.CORBA.portable.OutputStream outpStream, HCObject s)
         {
-            outpStream.write_Object((Middsol.CORBA.Object) s);
+            outpStream.write_Object(s);
         }
 
         /// <summary>

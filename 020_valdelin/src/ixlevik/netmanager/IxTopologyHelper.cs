@@ -46,7 +46,7 @@ namespace ixlevik.netmanager {
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>
         public static IxTopology read(Middsol.CORBA.portable.InputStream inpStream) {
-            return (IxTopology)IxTopologyHelper.narrow(inpStream.read_Object());
+            return IxTopologyHelper.narrow(inpStream.read_Object());
         }
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>

@@ -46,7 +46,7 @@ namespace ixlevik.netmanager {
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>
         public static MultiNic read(Middsol.CORBA.portable.InputStream inpStream) {
-            return (MultiNic)MultiNicHelper.narrow(inpStream.read_Object());
+            return MultiNicHelper.narrow(inpStream.read_Object());
         }
 
         /// <throws> Middsol.CORBA.BAD_PARAM </throws>

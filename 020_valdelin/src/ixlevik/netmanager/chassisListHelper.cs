@@ -70,7 +70,7 @@ public class chassisListHelper
 
 	public static chassisChain[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative count means a corrupt stream and raises BAD_PARAM.
 		if (_l_result0 < 0)

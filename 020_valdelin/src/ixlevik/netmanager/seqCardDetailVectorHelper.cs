@@ -68,7 +68,7 @@ public class seqCardDetailVectorHelper
 
 	public static CardDetail[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative count can only come from a bad stream, so it is rejected before any element
 		// is read.

@@ -68,7 +68,7 @@ public class seqCardListHelper
 
 	public static int[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative length cannot be valid, so BAD_PARAM is raised.
 		if (_l_result0 < 0)

@@ -69,7 +69,7 @@ public class seqChassisPackageListHelper
 
 	public static chassisPackageInfo[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative count signals a corrupt stream and raises BAD_PARAM before any element is
 		// read.

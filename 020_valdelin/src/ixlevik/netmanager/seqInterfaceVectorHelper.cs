@@ -76,7 +76,7 @@ namespace ixlevik.netmanager {
             }
             System.Collections.Generic.List<stInterfaces> _l6 = new System.Collections.Generic.List<stInterfaces>();
             for (int _i6 = 0; _i6 < _o6; ++_i6) {
-                _l6.Add((stInterfaces)ixlevik.netmanager.stInterfacesHelper.read(inpStream));
+                _l6.Add(ixlevik.netmanager.stInterfacesHelper.read(inpStream));
             }
             value = _l6.ToArray();
 

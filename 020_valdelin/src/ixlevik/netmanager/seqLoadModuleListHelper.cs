@@ -69,7 +69,7 @@ public class seqLoadModuleListHelper
 
 	public static stLoadModule[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative count is rejected before any module is read.
 		if (_l_result0 < 0)

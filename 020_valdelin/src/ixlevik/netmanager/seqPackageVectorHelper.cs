@@ -76,7 +76,7 @@ namespace ixlevik.netmanager {
             }
             System.Collections.Generic.List<stPackage> _l23 = new System.Collections.Generic.List<stPackage>();
             for (int _i23 = 0; _i23 < _o23; ++_i23) {
-                _l23.Add((stPackage)ixlevik.netmanager.stPackageHelper.read(inpStream));
+                _l23.Add(ixlevik.netmanager.stPackageHelper.read(inpStream));
             }
             value = _l23.ToArray();
 

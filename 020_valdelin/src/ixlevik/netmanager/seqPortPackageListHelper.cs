@@ -69,7 +69,7 @@ public class seqPortPackageListHelper
 
 	public static portPackage[] read(Middsol.CORBA.portable.InputStream inpStream)
 	{
-		int _l_result0 = (int)0;
+		int _l_result0 = 0;
 		_l_result0 = inpStream.read_long();
 		// A negative count is refused as a malformed stream.
 		if (_l_result0 < 0)

@@ -39,7 +39,7 @@ namespace valdelin.ct {
         public GlobalPluginSkeleton() {
             SortedList propsMap;
             // The map is fetched but unused, because this type declares no properties.
-            propsMap = (SortedList) ms_metaSchema.GetPropertyMap();
+            propsMap = ms_metaSchema.GetPropertyMap();
         }
 
         public override void Dispose() {

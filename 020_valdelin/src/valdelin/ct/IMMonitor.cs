@@ -73,7 +73,7 @@ namespace valdelin.ct
 				{
 					try
 					{
-					portDesc = (PortDescription)directive._portDescription;
+					portDesc = directive._portDescription;
 		    
 					if(portDesc!=null)
 					{
@@ -382,7 +382,7 @@ namespace valdelin.ct
 
 							XmlAttributeCollection attributes = requestNode.Attributes;
 							XmlAttribute requestIdAttr = 
-								(XmlAttribute)attributes["request-id"];
+								attributes["request-id"];
 
 							string requestId = requestIdAttr.Value;
 

@@ -17,7 +17,7 @@ namespace valdelin.ct
 		public ServerWriteLock(ServerObjectBase i_object, int i_timeout)
 		{
 			IWriteOwner owner;
-			WriteLockable.eLockResult r = i_object.Lock((IWriteOwner) XPServer.Instance, out owner, i_timeout);
+			WriteLockable.eLockResult r = i_object.Lock(XPServer.Instance, out owner, i_timeout);
 			if (r == WriteLockable.eLockResult.kFailed) {
 				throw new ServerException("Valdelin.TestServer.FailedToGetWriteLock", i_object.typeName, i_object.objectId, owner.LockOwnerId);
 			}
@@ -31,7 +31,7 @@ namespace valdelin.ct
 			if (!m_disposed) {
 				m_disposed = true;
 				if (m_object != null) {
-					m_object.ReleaseLock((IWriteOwner) XPServer.Instance);
+					m_object.ReleaseLock(XPServer.Instance);
 				}
 			}
 		}

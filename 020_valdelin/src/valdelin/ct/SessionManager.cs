@@ -286,7 +286,7 @@ namespace valdelin.ct
       if(l_responsebuf[1] != 0x00)
       {
         // Reply codes above 9 would index past the table.
-        throw new ConnectionException(errorMsgs[(int) l_responsebuf[1]]);
+        throw new ConnectionException(errorMsgs[l_responsebuf[1]]);
       }
 
       traceF("proxy connection: proxy '{0}' port '{1}'. target '{2}' port '{3}'",

@@ -192,7 +192,7 @@ namespace valdelin.ct
 			{
 				for (int i = 0; i < childrencount; i++)
 				{
-					StackElementPlugin child = (StackElementPlugin) childrenList[i];
+					StackElementPlugin child = childrenList[i];
 					try
 					{
 						child.Visit(i_visitFirst, this, i_delegate, i_args);
@@ -653,7 +653,7 @@ namespace valdelin.ct
 			{
 			StackElementPlugin parent = (StackElementPlugin)GetAncestor(typeof(StackElementPlugin));
 			Assert.Verify(parent != null);
-			int ix = ((PropertyObjectList)parent.childrenList).IndexOf(this.objectId);
+			int ix = parent.childrenList.IndexOf(this.objectId);
 
 			// Create new stack plugin object.
 			StackElementPlugin newPlugin = (StackElementPlugin)PackageManager.CreateObject(i_pluginType);

@@ -268,14 +268,14 @@ namespace valdelin.ds
 
 				while (dataReader.Read())
 				{
-					o_TestName = (string)dataReader.GetString(0);
-					o_UserName = (string)dataReader.GetString(1);
+					o_TestName = dataReader.GetString(0);
+					o_UserName = dataReader.GetString(1);
 					o_AppId = dataReader.GetInt32(2);
 
 					if(!i_loadProxy)
 					{
-						o_Xml = (string)dataReader.GetString(3);
-						o_AppXml = (string)dataReader.GetString(4);
+						o_Xml = dataReader.GetString(3);
+						o_AppXml = dataReader.GetString(4);
 					}
 				}
 			}

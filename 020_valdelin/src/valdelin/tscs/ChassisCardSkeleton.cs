@@ -101,7 +101,7 @@ public abstract class ChassisCardSkeleton : XProtocolObject
     {
         get
         {
-             return (long)m_cardId.v; 
+             return m_cardId.v; 
         }
         set
         {
@@ -137,7 +137,7 @@ public abstract class ChassisCardSkeleton : XProtocolObject
     {
         get
         {
-             return (string)m_cardType.v; 
+             return m_cardType.v; 
         }
         set
         {

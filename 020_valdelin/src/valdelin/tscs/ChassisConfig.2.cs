@@ -37,7 +37,7 @@ namespace valdelin.tscs
 					cc = getNetManager((string)chassisEnumerator.Key);
 					failed = (cc == null);
 					if(!failed)
-						((ConfigChassisOperations)cc).GetPortsInformation(portAddrList,_userName(),out gotPorts);
+						cc.GetPortsInformation(portAddrList,_userName(),out gotPorts);
 				}
 				catch(valdelin.Error e)
 				{
@@ -212,7 +212,7 @@ namespace valdelin.tscs
 				toConnectTo = (stPortAddress[])port_enumerator.Value;
 				try {
 					Console.WriteLine("Username : "+_userName());
-					((ConfigChassisOperations)netManager).TakeOwnership(toConnectTo,forced,_userName());
+					netManager.TakeOwnership(toConnectTo,forced,_userName());
 				}
 				catch(Error e){
 					// Every level is checked because the status info and its parameters may be
@@ -271,7 +271,7 @@ namespace valdelin.tscs
 					failed = (netManager == null);
 					Console.WriteLine("Username : "+_userName());
 					if(!failed)
-						((ConfigChassisOperations)netManager).TakeOwnership_V2(toConnectTo,forced,_userName(),out takenPorts);
+						netManager.TakeOwnership_V2(toConnectTo,forced,_userName(),out takenPorts);
 					for(int i=0; i<takenPorts.Length;i++)
 					{
 						string s = takenPorts[i].chassisIp+";"+takenPorts[i].cardId+";"+takenPorts[i].portId;						
@@ -342,7 +342,7 @@ namespace valdelin.tscs
 				try 
 				{
 					netManager = getNetManager((string)port_enumerator.Key);
-					((ConfigChassisOperations)netManager).ClearOwnership(fromConnectTo,forced,_userName());
+					netManager.ClearOwnership(fromConnectTo,forced,_userName());
 				}
 				catch(Error e)
 				{
@@ -390,7 +390,7 @@ namespace valdelin.tscs
 					failed = (netManager == null);
 					Console.WriteLine("Username : "+_userName());
 					if(!failed)
-						((ConfigChassisOperations)netManager).ClearOwnership_V2(fromConnectTo,forced,_userName(),out clearedPorts);
+						netManager.ClearOwnership_V2(fromConnectTo,forced,_userName(),out clearedPorts);
 					for(int i=0; i<clearedPorts.Length;i++)
 					{
 						string s = clearedPorts[i].chassisIp+";"+clearedPorts[i].cardId+";"+clearedPorts[i].portId;						
@@ -499,9 +499,9 @@ namespace valdelin.tscs
                     SyncObjectPackage.SyncStatus soStatus = SyncObjectPackage.SyncStatus.S_NOTSTARTED;
 					try 
 					{
-						so = ((ConfigChassisOperations)netManager).ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
+						so = netManager.ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
 
-						soStatus = ((SyncObjectOperations)so).Wait(1000);
+						soStatus = so.Wait(1000);
 						
 					}
 					catch(Error e)
@@ -523,7 +523,7 @@ namespace valdelin.tscs
 							case SyncObjectPackage.SyncStatus.S_COMPLETED_NO_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ABORTED:
-								((SyncObjectOperations)so).Destroy();
+								so.Destroy();
 								break;
 						}
 					}
@@ -539,8 +539,8 @@ namespace valdelin.tscs
 					SyncObject so = null;
 					try 
 					{
-						so =((ConfigChassisOperations)netManager).ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
-                        ((SyncObjectOperations)so).Wait(1000);						        
+						so =netManager.ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
+                        so.Wait(1000);						        
                         bool connected = false;
                         for(int retryCount=0 ;retryCount < MAX_RETRIES_FOR_REBOOT; retryCount++)
                         {
@@ -661,10 +661,10 @@ namespace valdelin.tscs
                     SyncObjectPackage.SyncStatus soStatus = SyncObjectPackage.SyncStatus.S_NOTSTARTED;
 					try 
 					{
-						so = ((ConfigChassisOperations)netManager).ResetPortCpu_V2((stPortAddress[])port_enumerator.Value, _userName());
+						so = netManager.ResetPortCpu_V2((stPortAddress[])port_enumerator.Value, _userName());
 
-						soStatus = ((SyncObjectOperations)so).Wait(1000);
-						((SyncObjectOperations)so).getPortList(out portAddrList);
+						soStatus = so.Wait(1000);
+						so.getPortList(out portAddrList);
 						for(int i = 0; i<portAddrList.Length; i++){
 							string s = portAddrList[i].chassisIp+";"+portAddrList[i].cardId+";"+portAddrList[i].portId;						
 							al.Add(s);
@@ -685,7 +685,7 @@ namespace valdelin.tscs
 							case SyncObjectPackage.SyncStatus.S_COMPLETED_NO_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ABORTED:
-								((SyncObjectOperations)so).Destroy();
+								so.Destroy();
 								break;
 						}
 					}
@@ -702,10 +702,10 @@ namespace valdelin.tscs
 
 					try 
 					{
-						so =((ConfigChassisOperations)netManager).ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
+						so =netManager.ResetPortCpu((stPortAddress[])port_enumerator.Value, _userName());
 
-						((SyncObjectOperations)so).Wait(1000);
-						((SyncObjectOperations)so).getPortList(out portAddrList);
+						so.Wait(1000);
+						so.getPortList(out portAddrList);
 						for(int i = 0; i<portAddrList.Length; i++){
 							string s = portAddrList[i].chassisIp+";"+portAddrList[i].cardId+";"+portAddrList[i].portId;						
 							al.Add(s);
@@ -825,9 +825,9 @@ namespace valdelin.tscs
 					SyncObjectPackage.SyncStatus soStatus = SyncObjectPackage.SyncStatus.S_NOTSTARTED;
 					try 
 					{
-						so = ((ConfigChassisOperations)netManager).ResetPortCpu_Parallel_Sync((stPortAddress[])port_enumerator.Value, _userName());
-						soStatus = ((SyncObjectOperations)so).Wait(1000);
-						((SyncObjectOperations)so).getPortList(out portAddrList);
+						so = netManager.ResetPortCpu_Parallel_Sync((stPortAddress[])port_enumerator.Value, _userName());
+						soStatus = so.Wait(1000);
+						so.getPortList(out portAddrList);
 						for(int i = 0; i<portAddrList.Length; i++){
 							string s = portAddrList[i].chassisIp+";"+portAddrList[i].cardId+";"+portAddrList[i].portId;						
 							al.Add(s);
@@ -848,7 +848,7 @@ namespace valdelin.tscs
 							case SyncObjectPackage.SyncStatus.S_COMPLETED_NO_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ABORTED:
-								((SyncObjectOperations)so).Destroy();
+								so.Destroy();
 								break;
 						}
 					}
@@ -890,8 +890,8 @@ namespace valdelin.tscs
 					SyncObjectPackage.SyncStatus soStatus = SyncObjectPackage.SyncStatus.S_NOTSTARTED;
 					try 
 					{
-						so = ((ConfigChassisOperations)netManager).SetFactoryDefaults((stPortAddress[])port_enumerator.Value, _userName());
-						soStatus = ((SyncObjectOperations)so).Wait(1000);
+						so = netManager.SetFactoryDefaults((stPortAddress[])port_enumerator.Value, _userName());
+						soStatus = so.Wait(1000);
 					}
 					catch(Error e)
 					{
@@ -910,7 +910,7 @@ namespace valdelin.tscs
 							case SyncObjectPackage.SyncStatus.S_COMPLETED_NO_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ERROR:
 							case SyncObjectPackage.SyncStatus.S_ABORTED:
-								((SyncObjectOperations)so).Destroy();
+								so.Destroy();
 								break;
 						}
 					}

@@ -177,10 +177,10 @@ namespace valdelin.tscs
             FileStream srvrFile = null;
             BinaryWriter writer = null;
 
-            string local_exportFileName = (string)exportFileName;
+            string local_exportFileName = exportFileName;
 
             string[] strlist = new string[1];
-            strlist[0] = (string)a_port;
+            strlist[0] = a_port;
             Hashtable chassisPorts = getSplitPortAddressesArray(strlist);
             IDictionaryEnumerator en = chassisPorts.GetEnumerator();
             while (en.MoveNext())
@@ -252,7 +252,7 @@ namespace valdelin.tscs
                     break;
             }
             string[] strlist = new string[1];
-            strlist[0] = (string)a_port;
+            strlist[0] = a_port;
             Hashtable chassisPorts = getSplitPortAddressesArray(strlist);
             IDictionaryEnumerator en = chassisPorts.GetEnumerator();
             while (en.MoveNext())
@@ -303,7 +303,7 @@ namespace valdelin.tscs
         public void GetPortMemory(string a_port, out int mbytes)
         {
             string[] strlist = new string[1];
-            strlist[0] = (string)a_port;
+            strlist[0] = a_port;
             Hashtable chassisPorts = getSplitPortAddressesArray(strlist);
             IDictionaryEnumerator en = chassisPorts.GetEnumerator();
             mbytes = -1;

@@ -57,7 +57,7 @@ SessionSkeleton.SupportedCardList cardsSupportedByApplication
                 ixlevik.netmanager.stChassis cs = new ixlevik.netmanager.stChassis(0, "", "", "", 1, aCard,false);
 
                        try {
-                           ( (CfgNetworkManager.ConfigChassisOperations) hwmProxy).GetChassisTopology( chassisIp, _userName(), out cs);
+                           ( hwmProxy).GetChassisTopology( chassisIp, _userName(), out cs);
                            // when successfully gotten topology, memorize in cache
                            chassisIp                    = i_chassisIp;
 

@@ -886,7 +886,7 @@ namespace valdelin.tscs
             {
                 // The cast to ServerObjectBase picks the base IndexOf overload that takes a server
                 // object. Without it, the call would bind back to this method.
-                return base.IndexOf((ServerObjectBase)i_value);
+                return base.IndexOf(i_value);
             }
 
             public void Remove(Chassis i_value)

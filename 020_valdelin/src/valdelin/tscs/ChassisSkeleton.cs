@@ -120,13 +120,13 @@ namespace valdelin.tscs {
          // property.
          SortedList l_propertyList = ms_metaSchema.GetPropertyMap();
          // Defaults repeat the ones in kMetaSchema, so a default must be changed in both places.
-         m_dns = new PropertyString((string) "UNDEFINED-CHASSIS-NAME", (Schema) l_propertyList["dns"], this);
+         m_dns = new PropertyString("UNDEFINED-CHASSIS-NAME", (Schema) l_propertyList["dns"], this);
          m_cableLength = new PropertyDouble((double) 0.0, (Schema) l_propertyList["cableLength"], this);
-         m_physicalChain = new PropertyBool((bool) false, (Schema) l_propertyList["physicalChain"], this);
-         m_masterChassis = new PropertyString((string) "UNDEFINED-CHASSIS-NAME", (Schema) l_propertyList["masterChassis"], this);
-         m_managementIP = new PropertyString((string) "0.0.0.0", (Schema) l_propertyList["managementIP"], this);
+         m_physicalChain = new PropertyBool(false, (Schema) l_propertyList["physicalChain"], this);
+         m_masterChassis = new PropertyString("UNDEFINED-CHASSIS-NAME", (Schema) l_propertyList["masterChassis"], this);
+         m_managementIP = new PropertyString("0.0.0.0", (Schema) l_propertyList["managementIP"], this);
          // The schema gives no default for chassisType, so an empty string is used here.
-         m_chassisType = new PropertyString((string) "", (Schema) l_propertyList["chassisType"], this);
+         m_chassisType = new PropertyString("", (Schema) l_propertyList["chassisType"], this);
          m_cardList = new MAIChassisCardList((Schema) l_propertyList["cardList"], this);
       }
       /// <summary>

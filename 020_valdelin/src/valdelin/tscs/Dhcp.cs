@@ -168,7 +168,7 @@ namespace valdelin.tscs
 					continue;
 
 				IpInfo ipInfo = (IpInfo) i_map[key];
-				int theIndex = (int) ipInfo.rangeId;
+				int theIndex = ipInfo.rangeId;
 				Hashtable descSizes = (Hashtable) rangeListOffsetToRangeAndDescSizeInfo[ theIndex ];
 				foreach (PortDescription pd in descSizes.Keys) 
 				{
@@ -405,7 +405,7 @@ namespace valdelin.tscs
 			}
 
 			DhcpTimerEventData eventData = new DhcpTimerEventData(true, "all");
-			IMMonitor.SetTimer((IMMonitorInterface) this, eventData, maxTimeoutForDhcp);
+			IMMonitor.SetTimer(this, eventData, maxTimeoutForDhcp);
 		
 			int whenToTell = -1;
 			// Spins with no sleep until every interface has reported a lease or the overall timer
@@ -814,7 +814,7 @@ namespace valdelin.tscs
 				{
 					DhcpTimerEventData eventData = 
 						new DhcpTimerEventData(false, interfaceId);
-					IMMonitor.SetTimer((IMMonitorInterface)this,
+					IMMonitor.SetTimer(this,
 						eventData, 
 						WAIT_PER_ADD);
 				}

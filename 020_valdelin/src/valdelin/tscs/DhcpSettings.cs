@@ -151,7 +151,7 @@ namespace valdelin.tscs {
         /// </summary>
         public DhcpSettingsSkeleton() {
             SortedList propsMap;
-            propsMap = (SortedList) ms_metaSchema.GetPropertyMap();
+            propsMap = ms_metaSchema.GetPropertyMap();
             m_dhcpServerIp = new PropertyString("0.0.0.0", (Schema)propsMap["dhcpServerIp"], this);
             // The long literal matches PropertyInt, whose value is read back as a long by timeOut;
             // the schema min of 1 rejects zero.

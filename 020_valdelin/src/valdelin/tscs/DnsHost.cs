@@ -172,7 +172,7 @@ namespace valdelin.tscs {
 
         public DnsHostSkeleton() {
             SortedList propsMap;
-            propsMap = (SortedList) ms_metaSchema.GetPropertyMap();
+            propsMap = ms_metaSchema.GetPropertyMap();
             // Unlike dhcpServerIp, the hostIP regex uses word boundaries instead of anchors, so
             // surrounding text may still match.
             m_hostIP = new PropertyString("127.0.0.1", (Schema)propsMap["hostIP"], this);

@@ -80,7 +80,7 @@ namespace valdelin.tscs {
 
         public DnsNameServerSkeleton() {
             SortedList propsMap;
-            propsMap = (SortedList) ms_metaSchema.GetPropertyMap();
+            propsMap = ms_metaSchema.GetPropertyMap();
             m_nameServer = new PropertyString("127.0.0.1", (Schema)propsMap["nameServer"], this);
         }
 

@@ -35,7 +35,7 @@ namespace valdelin.tscs {
             // The literal 5 repeats the schema's <default>5</default>. Change both together, or a
             // new object and one built from the schema defaults will start with different
             // timeouts.
-            m_timeout = new PropertyInt((Int64)5, (valdelin.scs.Schema)propertyMap["timeout"], this);
+            m_timeout = new PropertyInt(5, (valdelin.scs.Schema)propertyMap["timeout"], this);
             // Each list gets the schema of its own property name. If a name such as
             // "nameServerList" is misspelled here, the indexer returns null and the list is built
             // with no schema.

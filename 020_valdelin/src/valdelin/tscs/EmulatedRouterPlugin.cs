@@ -182,7 +182,7 @@ namespace valdelin.tscs
 
 			if (rangeList.Count != 0)
 			{
-				range = ((IpV4V6Range)rangeList[0]).RedirectedVlan;
+				range = (rangeList[0]).RedirectedVlan;
 			}
 			return range;
 		}
@@ -199,7 +199,7 @@ namespace valdelin.tscs
 
 			if (rangeList.Count != 0)
 			{
-				range = (IpV4V6Range)rangeList[0];
+				range = rangeList[0];
 			}
 			return range;
 		}
@@ -212,7 +212,7 @@ namespace valdelin.tscs
 
 			for(int x=0; x < rangeList.Count; x++)
 			{
-				IpV4V6Range ipR		= (IpV4V6Range) rangeList[x];
+				IpV4V6Range ipR		= rangeList[x];
 				// Ranges that still have the schema's default name may repeat. Only explicitly
 				// named ranges must be unique.
 				if (nameHash.ContainsKey(ipR.name) && ipR.name != defaultName) 
@@ -500,7 +500,7 @@ namespace valdelin.tscs
 			{
 				string stringAddress	= Address.IpV4.NumberToAddress(currentAddress);
 
-				ReservedRange resultRange	= i_reservedRange.CreateSubRange((int)i, 1);
+				ReservedRange resultRange	= i_reservedRange.CreateSubRange(i, 1);
 				ArrayList ids				= resultRange.Expand();
 				ReservedResource id			= (ReservedResource) ids[0];
 				
@@ -550,7 +550,7 @@ namespace valdelin.tscs
 			{
 				string stringAddress	= Address.IpV6.NumberToAddress(currentAddress);
 
-				ReservedRange resultRange	= i_reservedRange.CreateSubRange((int)i, 1);
+				ReservedRange resultRange	= i_reservedRange.CreateSubRange(i, 1);
 				ArrayList ids				= resultRange.Expand();
 				ReservedResource id			= (ReservedResource) ids[0];
 				
@@ -845,7 +845,7 @@ namespace valdelin.tscs
 		/// <returns></returns>
 		private IpV4V6Range				getEnabledRange(int i_index)
 		{
-			IpV4V6Range result				= (IpV4V6Range) rangeList[i_index];
+			IpV4V6Range result				= rangeList[i_index];
 			if (!result.enabled)
 			{
 				return null;
@@ -907,7 +907,7 @@ namespace valdelin.tscs
 				// result in that order.
 				for (int i = sLength-1; i >= 0; i--)
 				{
-					StackElementPlugin childElement = (StackElementPlugin)stackElement.childrenList[i];
+					StackElementPlugin childElement = stackElement.childrenList[i];
 					getChildRequirements(childElement, i_context, result);
 				}
 			}
@@ -1097,7 +1097,7 @@ namespace valdelin.tscs
 					// rangeId is the index into rangeList recorded by expandRange. It is used to
 					// find the range's type, gateway, mss and prefix. This relies on rangeList not
 					// being reordered between building the map and this loop.
-					IpV4V6Range range		= (IpV4V6Range) rangeList[rangeId];
+					IpV4V6Range range		= rangeList[rangeId];
 					string rangeType			= range.ipType;
 					// Both IPv4 and IPv6 partial directives are always opened above, so this
 					// lookup succeeds for either type. For any other type, docArg is null and only

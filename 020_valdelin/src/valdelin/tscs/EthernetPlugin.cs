@@ -91,7 +91,7 @@ namespace valdelin.tscs {
             // let new reservations reuse ids or count past the real use.
             im_ResetInterfaceIds();
             for (int i = 0; i < macRangeList.Count; i++) {
-                MacRange m = (MacRange)macRangeList[i];
+                MacRange m = macRangeList[i];
                 m.allocated = 0;
             }
             foreach (VlanIdRange v in vlanRangeList) {
@@ -436,7 +436,7 @@ namespace valdelin.tscs {
             // Unlike the obsolete getters, this always leaves at least one range in the list.
             ensureOneRange();
             Assert.Verify(macRangeList.Count > 0, "There must be at least one MacRange defined.");
-            return (MacRange)macRangeList[0];
+            return macRangeList[0];
         }
 
         /// <summary>

@@ -549,14 +549,14 @@ namespace valdelin.tscs
             // The defaults given here repeat the defaults in kMetaSchema: enabled true,
             // autoNegotiate 1, speed k100FD, and every advertise flag 1. When a default changes,
             // both places must be changed together.
-            m_autoNegotiate = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "autoNegotiate" ], this);
+            m_autoNegotiate = new PropertyBool(1, ( Schema ) propertyMap[ "autoNegotiate" ], this);
             // k100FD must be one of the speed choices listed in the schema.
             m_speed = new PropertyString("k100FD", ( Schema ) propertyMap[ "speed" ], this);
-            m_advertise10Half = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "advertise10Half" ], this);
-            m_advertise10Full = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "advertise10Full" ], this);
-            m_advertise100Half = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "advertise100Half" ], this);
-            m_advertise100Full = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "advertise100Full" ], this);
-            m_advertise1000Full = new PropertyBool(( int ) 1, ( Schema ) propertyMap[ "advertise1000Full" ], this);
+            m_advertise10Half = new PropertyBool(1, ( Schema ) propertyMap[ "advertise10Half" ], this);
+            m_advertise10Full = new PropertyBool(1, ( Schema ) propertyMap[ "advertise10Full" ], this);
+            m_advertise100Half = new PropertyBool(1, ( Schema ) propertyMap[ "advertise100Half" ], this);
+            m_advertise100Full = new PropertyBool(1, ( Schema ) propertyMap[ "advertise100Full" ], this);
+            m_advertise1000Full = new PropertyBool(1, ( Schema ) propertyMap[ "advertise1000Full" ], this);
         }
 
         /// <summary>
@@ -1038,7 +1038,7 @@ namespace valdelin.tscs
             {
                 // The cast to ServerObjectBase selects the base overload taking a server object,
                 // not this method, so the call does not recurse.
-                return base.IndexOf(( ServerObjectBase ) i_value);
+                return base.IndexOf(i_value);
             }
 
             /// <summary>
@@ -1140,7 +1140,7 @@ namespace valdelin.tscs
             {
                 // The cast selects the base overload taking a ServerObjectBase, so this method
                 // does not call itself.
-                return base.IndexOf(( ServerObjectBase ) i_value);
+                return base.IndexOf(i_value);
             }
 
             /// <summary>

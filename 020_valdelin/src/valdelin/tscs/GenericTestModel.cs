@@ -150,9 +150,9 @@ namespace valdelin.tscs
         {
             m_testContext = new Hashtable();
             ms_runSerialNumber = 0;
-            m_testContext[(Object)"RunSerialNumber"] = ms_runSerialNumber;
+            m_testContext["RunSerialNumber"] = ms_runSerialNumber;
             m_machine = new GTMMachine(this, GTMState.StateUnconfigured);
-            m_testContext[(Object)"Notifier"] = new Notifier(Thread.CurrentThread);
+            m_testContext["Notifier"] = new Notifier(Thread.CurrentThread);
 
             initActionBehaviors();
         }
@@ -1002,11 +1002,11 @@ namespace valdelin.tscs
             string portIdString = null;
             for (int j = 0; j < portGroupList.Count; j++)
             {
-                PortGroup portGroup = (PortGroup)portGroupList[j];
+                PortGroup portGroup = portGroupList[j];
 
                 for (int k = 0; k < portGroup.portList.Count; k++)
                 {
-                    portIdString = (string)portGroup.portList[k];
+                    portIdString = portGroup.portList[k];
                     if (portIdString != null)
                         portWatch.portList.Add(portIdString);
                 }
@@ -1056,7 +1056,7 @@ namespace valdelin.tscs
             if (i_phase == _ConfigPhase.ePhaseMain)
             {
                 ms_runSerialNumber++;
-                i_context[(Object)"RunSerialNumber"] = ms_runSerialNumber;
+                i_context["RunSerialNumber"] = ms_runSerialNumber;
 
                 valdelin.ct.ValidationException vInfo = new valdelin.ct.ValidationException();
                 XProtocolObjectSkeleton.eValidateMode mode = XProtocolObjectSkeleton.eValidateMode.kDefaultValidation;
@@ -1067,21 +1067,21 @@ namespace valdelin.tscs
                 }
             }            
             // Set the chassis config object
-            i_context[(Object)"ChassisConfig"] = chassisConfig;
+            i_context["ChassisConfig"] = chassisConfig;
 
             // Create a list of failed ports
             ArrayList layer1FailedPorts = new ArrayList();
-            i_context[(Object)"Layer1FailedPorts"] = layer1FailedPorts;
+            i_context["Layer1FailedPorts"] = layer1FailedPorts;
 
             // Create a hashtable that tracks all ports. The key is the portDescription, the item is the port object.
             Hashtable xmlPortMap = new Hashtable();
-            i_context[(Object)"XmlPortMap"] = xmlPortMap;
+            i_context["XmlPortMap"] = xmlPortMap;
 
             // A TestDuration value already set by the caller is kept. Only a missing one is filled
             // from testDuration.
-            if (!i_context.ContainsKey((Object)"TestDuration"))
+            if (!i_context.ContainsKey("TestDuration"))
             {
-                i_context[(Object)"TestDuration"] = testDuration;
+                i_context["TestDuration"] = testDuration;
             }
             
             // The step count is the largest count reported by any port group. Each step walks
@@ -1098,12 +1098,12 @@ namespace valdelin.tscs
             {
                 for (int i = 0; i < portGroupList.Count; ++i)
                 {
-                    PortGroup portGroup = (PortGroup)portGroupList[i];
+                    PortGroup portGroup = portGroupList[i];
 
                     // We may already have this plugged in, due to an outer recursion of TestConfigure.
-                    if (!i_context.ContainsKey((Object)"PortGroup"))
+                    if (!i_context.ContainsKey("PortGroup"))
                     {
-                        i_context.Add((Object)"PortGroup", portGroup);
+                        i_context.Add("PortGroup", portGroup);
                     }
                     try
                     {
@@ -1152,7 +1152,7 @@ namespace valdelin.tscs
                     }
                     finally
                     {
-                        i_context.Remove((Object)"PortGroup");
+                        i_context.Remove("PortGroup");
                     }
                 }
             }
@@ -1163,7 +1163,7 @@ namespace valdelin.tscs
             if (i_phase == _ConfigPhase.ePhasePhysical)
             {
                 // Handle physical configuration in a shot
-                Hashtable portMap = (Hashtable)i_context[(Object)"XmlPortMap"];
+                Hashtable portMap = (Hashtable)i_context["XmlPortMap"];
 
                 string[] layer1FailedPortIdList;
                 chassisConfig.ConfigurePhysical_V3(portMap, out layer1FailedPortIdList);
@@ -1177,14 +1177,14 @@ namespace valdelin.tscs
                 this.chassisConfig.SetLayer1V2FailedPortList(failedPortList);
             }
 
-            i_context.Remove((Object)"Layer1FailedPorts");
-            i_context.Remove((Object)"ChassisConfig");
-            i_context.Remove((Object)"XmlPortMap");
+            i_context.Remove("Layer1FailedPorts");
+            i_context.Remove("ChassisConfig");
+            i_context.Remove("XmlPortMap");
 
             // configure source stat providers
             for (int i = 0; i < statSourcesList.Count; ++i)
             {
-                GenericStatSource statSource = (GenericStatSource)statSourcesList[i];
+                GenericStatSource statSource = statSourcesList[i];
                 try
                 {
                     // Stat sources are configured only in the main phase. Post does nothing here,
@@ -1294,7 +1294,7 @@ namespace valdelin.tscs
 
             for (int i = portGroupList.Count - 1; i >= 0; i--)
             {
-                PortGroup portGroup = (PortGroup)portGroupList[i];
+                PortGroup portGroup = portGroupList[i];
                 int stepCount = portGroup.GetDeconfigureStepCount();
                 if (stepCount > deconfigureStepCount)
                 {
@@ -1309,7 +1309,7 @@ namespace valdelin.tscs
         {
             for( int i = portGroupList.Count - 1; i >= 0; i-- )
             {
-                PortGroup portGroup = (PortGroup)portGroupList[i];
+                PortGroup portGroup = portGroupList[i];
                 if (portGroup.RequireLinksUp()) return true; 
             }
             return false;
@@ -1321,7 +1321,7 @@ namespace valdelin.tscs
 
             for (int i = portGroupList.Count - 1; i >= 0; i--)
             {
-                PortGroup portGroup = (PortGroup)portGroupList[i];
+                PortGroup portGroup = portGroupList[i];
                 int stepCount = portGroup.GetConfigureStepCount();
                 if (stepCount > configureStepCount)
                 {
@@ -1344,7 +1344,7 @@ namespace valdelin.tscs
             // Backing chassis Config object acts as a resource manager. Thus, still need to know
             // what a ports are reserved.  Please note that currently the InvalidatePorts action
             // will do a more through job and unreserve the ports.
-            i_context[(Object)"ChassisConfig"] = chassisConfig;
+            i_context["ChassisConfig"] = chassisConfig;
 
             
             // Deconfigure runs its steps from highest to lowest and its groups in reverse list
@@ -1353,8 +1353,8 @@ namespace valdelin.tscs
             {           
                 for (int i = portGroupList.Count - 1; i >= 0; i--)
                 {
-                    PortGroup portGroup = (PortGroup)portGroupList[i];
-                    i_context.Add((Object)"PortGroup", portGroup);
+                    PortGroup portGroup = portGroupList[i];
+                    i_context.Add("PortGroup", portGroup);
                     try
                     {
                         portGroup.TestDeconfigure(i_context, step);
@@ -1366,7 +1366,7 @@ namespace valdelin.tscs
                     }
                     finally
                     {
-                        i_context.Remove((Object)"PortGroup");
+                        i_context.Remove("PortGroup");
                     }
                 }
             }
@@ -1374,7 +1374,7 @@ namespace valdelin.tscs
             // deconfigure source stat providers
             for (int i = 0; i < statSourcesList.Count; ++i)
             {
-                GenericStatSource statSource = (GenericStatSource)statSourcesList[i];
+                GenericStatSource statSource = statSourcesList[i];
                 try
                 {
                     statSource.Deconfigure();
@@ -1388,7 +1388,7 @@ namespace valdelin.tscs
             // Cleanup
             packageToPortGroupList.Clear();
 
-            i_context.Remove((Object)"ChassisConfig");
+            i_context.Remove("ChassisConfig");
         }
 
         public void TestReset(Hashtable i_context)
@@ -1402,7 +1402,7 @@ namespace valdelin.tscs
             {
                 try
                 {
-                    PortGroup portGroup = (PortGroup)portGroupList[i];
+                    PortGroup portGroup = portGroupList[i];
                     portGroup.TestReset(i_context);
                 }
                 catch (System.Exception x)
@@ -1424,7 +1424,7 @@ namespace valdelin.tscs
             {
                 try
                 {
-                    PortGroup portGroup = (PortGroup) portGroupList[i];
+                    PortGroup portGroup = portGroupList[i];
                     portGroup.TestConfigurePhysical( i_context );
                 }
                 catch( System.Exception x )
@@ -1442,7 +1442,7 @@ namespace valdelin.tscs
         {
             // The serial number is bumped before any group resets, so allocations from earlier
             // runs can be told apart by this number.
-            m_testContext[(Object)"RunSerialNumber"] = ++ms_runSerialNumber;
+            m_testContext["RunSerialNumber"] = ++ms_runSerialNumber;
             
             for( int i = portGroupList.Count - 1; i >= 0; i-- )
             {
@@ -1478,7 +1478,7 @@ namespace valdelin.tscs
             base.Start();
             for( int i = 0; i < statSourcesList.Count; ++i )
             {
-                GenericStatSource _statSource = (GenericStatSource)(statSourcesList[i]);
+                GenericStatSource _statSource = statSourcesList[i];
                 try
                 {
                     _statSource.Start();
@@ -1495,7 +1495,7 @@ namespace valdelin.tscs
             base.Stop();
             for( int i = 0; i < statSourcesList.Count; ++i )
             {
-                GenericStatSource _statSource = (GenericStatSource)(statSourcesList[i]);
+                GenericStatSource _statSource = statSourcesList[i];
                 try
                 {
                     _statSource.Stop();
@@ -1511,7 +1511,7 @@ namespace valdelin.tscs
         {
             for (int i = portGroupList.Count - 1; i >= 0; i--)
             {
-                PortGroup portGroup = (PortGroup)portGroupList[i];
+                PortGroup portGroup = portGroupList[i];
                 ArrayList portDescriptions = portGroup.GetPortDescriptions();
 
                 if (portDescriptions.Count == 0)

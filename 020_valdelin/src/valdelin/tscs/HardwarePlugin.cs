@@ -66,7 +66,7 @@ public class HardwarePlugin : HardwarePluginSkeleton
                 for (int i = last; i >= 0; i--)
                 {
                     StackElementPlugin child;
-                    child = (StackElementPlugin)childrenList[i];
+                    child = childrenList[i];
                     HardwarePlugin.getChildRequirements(child, i_context, tempPortList);
                 }
             }

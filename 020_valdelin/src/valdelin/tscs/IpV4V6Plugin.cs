@@ -629,7 +629,7 @@ namespace valdelin.tscs
         // IP getter
         private IpV4V6Range getEnabledRange(int i_index)
         {
-            IpV4V6Range range = (IpV4V6Range)rangeList[i_index];
+            IpV4V6Range range = rangeList[i_index];
 
             // The range may have been disabled
             if (range.enabled == false)
@@ -642,7 +642,7 @@ namespace valdelin.tscs
         {
             // This reads the first entry in rangeList even if it is disabled. An empty list
             // throws.
-            IpV4V6Range range = (IpV4V6Range)rangeList[0];
+            IpV4V6Range range = rangeList[0];
             return range.ipType;
         }
 
@@ -698,7 +698,7 @@ namespace valdelin.tscs
                 string gateway = i_range.gatewayAddress;
                 // An IPv6 gateway is sent as "::0" when IsValidAddress returns anything other than
                 // null or when the gateway converts to the number zero.
-                if(i_range.ipType == "IPv6" && (Address.IpV6.IsValidAddress(i_range.gatewayAddress) != (string)null || Address.IpV6.AddressToNumber(i_range.gatewayAddress) == (BigInteger)0 ))
+                if(i_range.ipType == "IPv6" && (Address.IpV6.IsValidAddress(i_range.gatewayAddress) != null || Address.IpV6.AddressToNumber(i_range.gatewayAddress) == (BigInteger)0 ))
                 {
                     gateway = "::0";
                 }
@@ -1448,7 +1448,7 @@ namespace valdelin.tscs
             {
                 i_context.Add( "PortGroup", getPortGroupInterface() );
             }
-            ArrayList ipDistributionInfo = (ArrayList) im_GetDistributionInfoList( i_context );
+            ArrayList ipDistributionInfo = im_GetDistributionInfoList( i_context );
 
             Hashtable portInterfaceCounts = new Hashtable();
             foreach ( IpDistributionInfo info in ipDistributionInfo )

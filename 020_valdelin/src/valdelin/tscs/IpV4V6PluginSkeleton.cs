@@ -78,13 +78,13 @@ public abstract class IpV4V6PluginSkeleton : StackElementPlugin {
             // in place. Changed goes through the current ExecContext after the store.
             if(EventDhcpChanging != null) {
                 EventDhcpChanging(this, new ValueChangeEvent(
-                    "dhcp", oldValue, (Dhcp)value));
+                    "dhcp", oldValue, value));
             }
             m_dhcp.Value = value;
             if(EventDhcpChanged != null) {
                 ExecContext.CurrentContext.ProcessEvent(
                     EventDhcpChanged, this,
-                    new ValueChangeEvent(m_dhcp.Name, oldValue, (Dhcp)value)); 
+                    new ValueChangeEvent(m_dhcp.Name, oldValue, value)); 
             }
         }
     }

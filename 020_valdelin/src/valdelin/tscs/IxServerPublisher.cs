@@ -1080,7 +1080,7 @@ namespace valdelin.tscs
 				// flows) flows get one extra frame so the parts always sum to the total. Example:
 				// 10 frames over 3 flows gives 4, 3, 3. A stream with no flows would divide by
 				// zero, but StreamInfo refuses to build a stream with no PGID.
-				long avgFrames = (long)(i_frames.IntValue / num);
+				long avgFrames = i_frames.IntValue / num;
 				int numOfExtra = (int)(i_frames.IntValue % num);
 				
 				for (int i = 0; i < num; i++)
@@ -1373,7 +1373,7 @@ namespace valdelin.tscs
 
 			protected virtual void GetValueFrameLoss()
 			{
-				StatValue value = (StatValue)m_flowValue.GetRxValue(m_rxIndex).FramesLoss;
+				StatValue value = m_flowValue.GetRxValue(m_rxIndex).FramesLoss;
 
 				m_value.intValue = value.IntValue;
 				m_value.timestamp = value.TimeStamp;
@@ -3179,7 +3179,7 @@ namespace valdelin.tscs
 
 			for (int pp = 0; pp < portPairs; pp++)
 			{
-				string portPair = (string)i_portPairs[pp];
+				string portPair = i_portPairs[pp];
 
 				foreach (StreamInfo stream in i_streams)
 				{
@@ -3204,7 +3204,7 @@ namespace valdelin.tscs
 
 			for (int f = 0; f < flows; f++)
 			{
-				string flow = (string)i_flows[f];
+				string flow = i_flows[f];
 				ArrayList pgids = i_flowTable.GetPgid(flow);
 
 				if (pgids != null && pgids.Count > 0)
@@ -3237,7 +3237,7 @@ namespace valdelin.tscs
 
 			for (int f = 0; f < flows; f++)
 			{
-				string flow = (string)i_flows[f];
+				string flow = i_flows[f];
 				ArrayList pgids = i_flowTable.GetPgid(flow);
 
 				if (pgids != null && pgids.Count > 0)
@@ -3277,7 +3277,7 @@ namespace valdelin.tscs
 
 			for (int f = 0; f < flows; f++)
 			{
-				string flow = (string)i_flows[f];
+				string flow = i_flows[f];
 				ArrayList pgids = i_flowTable.GetPgid(flow);
 
 				if (pgids != null && pgids.Count > 0)
@@ -3313,7 +3313,7 @@ namespace valdelin.tscs
 
 			for (int pp = 0; pp < numPortPairs; pp++)
 			{
-				string portPair = (string)i_portPairs[pp];
+				string portPair = i_portPairs[pp];
 
 				foreach (StreamInfo stream in i_streams)
 				{
@@ -3367,7 +3367,7 @@ namespace valdelin.tscs
 				m_labels.Clear();
 				m_requestId = i_requestId;
 				// register Publisher
-				m_statManager.RegisterLabelPublisher(m_requestId, (ILabelPublisher)this);
+				m_statManager.RegisterLabelPublisher(m_requestId, this);
 			}
 		}
 
@@ -3468,7 +3468,7 @@ namespace valdelin.tscs
 					ArrayList addedChanges = new ArrayList();
 					ArrayList addedResults = new ArrayList();
 
-					StatConsumerSkeleton.StatChange preChange = (StatConsumerSkeleton.StatChange)io_statSet.changes[changeNum-1];
+					StatConsumerSkeleton.StatChange preChange = io_statSet.changes[changeNum-1];
 
 					// Engine change indexes are assumed ascending; the last one fixes where
 					// appended rows begin.
@@ -3481,7 +3481,7 @@ namespace valdelin.tscs
 						{
 							bool resultAdded = false;
 
-							statChange = (StatConsumerSkeleton.StatChange)io_statSet.changes[index];
+							statChange = io_statSet.changes[index];
 
 							StatLabel label = getStatLabel((int)statChange.statSpecIndex);
 							if (label != null)
@@ -3606,7 +3606,7 @@ namespace valdelin.tscs
 					{
 						for (int index = 0; index < changeNum; index++)
 						{
-							statChange = (StatConsumerSkeleton.StatChange)io_statSet.changes[index];
+							statChange = io_statSet.changes[index];
 							// alter change label
 							alterChangeSetLabel(ref statChange);
 						}

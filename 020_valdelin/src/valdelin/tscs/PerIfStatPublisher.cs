@@ -204,7 +204,7 @@ namespace valdelin.tscs
       StatFilter ipFilter = i_statFilterGroup.FindFilter("IP");
       for (int i = 0; i < ipFilter.valueList.Count; i++)
       {
-        string filter = (string)ipFilter.valueList[i];
+        string filter = ipFilter.valueList[i];
         string[] tokens = filter.Split('/');
         string id = tokens[0];
         // Each filter value is "id/CardN/PortM/addr", as built in populateCommonStatFilterList;

@@ -816,7 +816,7 @@ namespace valdelin.tscs {
 
 			for (int i = 0; i < branchToNicMap.Count; i++)
 			{
-				BranchToNic btn = (BranchToNic)branchToNicMap[i];
+				BranchToNic btn = branchToNicMap[i];
 				if (btn.firstPluginId == branchId)
 				{
 					foreach (NicDescription desc in i_nicList)
@@ -841,7 +841,7 @@ namespace valdelin.tscs {
 
 			for (int i = 0; i < branchToNicMap.Count; i++)
 			{
-				BranchToNic btn = (BranchToNic)branchToNicMap[i];
+				BranchToNic btn = branchToNicMap[i];
 				if (btn.firstPluginId == branchId)
 				{
 					foreach (PortDescription desc in i_portList)
@@ -1184,7 +1184,7 @@ namespace valdelin.tscs {
 				
 				if (!found && hostNames.ContainsKey(ip))
 				{
-					ip = (string)hostNames[ip];
+					ip = hostNames[ip];
 					found = ipInfo.ContainsKey(ip);
 				}
 				

@@ -260,7 +260,7 @@ namespace valdelin.tscs
             for (int i = 0; i < l_ports.Length; i++)
             {
                 PortGroupSkeleton.Port l_port = (PortGroupSkeleton.Port)l_chassis.chassisPorts[i];
-                l_ports[i] = new stPortAddress(l_port.chassis, (int)l_port.card, (int)l_port.port);
+                l_ports[i] = new stPortAddress(l_port.chassis, l_port.card, l_port.port);
             }
             netManager.RegisterPswClient(pscImpl._this(), i_needInitialValues);
             netManager.AddPswClientWatchInfo(pscImpl._this(), m_stateMask, l_ports);
@@ -591,7 +591,7 @@ namespace valdelin.tscs
                 l_port.chassis = i_chassisIp;
                 l_port.card = kHwManagerDownCard;
                 l_port.port = kHwManagerDownPort;
-                eEventType l_event = (eEventType)0;
+                eEventType l_event = 0;
                 l_event = eEventType.kLink;                                 // If chassis disconnects that is actually a link state event
                 Services.Log.Write(Log.eLevel.kTrace,
                     "PSW: Port: {0};{1};{2}; Event {3}; OldValue: {4}; NewValue: {5}",
@@ -613,7 +613,7 @@ namespace valdelin.tscs
                 l_port.chassis = i_chassisIp;
                 l_port.card = kIxServerDownCard;
                 l_port.port = kIxServerDownPort;
-                eEventType l_event = (eEventType)0;
+                eEventType l_event = 0;
                 l_event = eEventType.kLink;                                 // If chassis disconnects that is actually a link state event
                 Services.Log.Write(Log.eLevel.kTrace,
                     "PSW: Port: {0};{1};{2}; Event {3}; OldValue: {4}; NewValue: {5}",
@@ -635,7 +635,7 @@ namespace valdelin.tscs
                 l_port.chassis = i_chassisIp;
                 l_port.card = kHwManagerDownCard;
                 l_port.port = kHwManagerDownPort;
-                eEventType l_event = (eEventType)0;
+                eEventType l_event = 0;
                 l_event = eEventType.kLink;                                 // If chassis reconnects that is actually a link state event
                 Services.Log.Write(Log.eLevel.kTrace,
                     "PSW: Port: {0};{1};{2}; Event {3}; OldValue: {4}; NewValue: {5}",
@@ -656,7 +656,7 @@ namespace valdelin.tscs
                 l_port.chassis = i_chassisIp;
                 l_port.card = kIxServerDownCard;
                 l_port.port = kIxServerDownPort;
-                eEventType l_event = (eEventType)0;
+                eEventType l_event = 0;
                 l_event = eEventType.kLink;                                 // If chassis reconnects that is actually a link state event
                 Services.Log.Write(Log.eLevel.kTrace,
                     "PSW: Port: {0};{1};{2}; Event {3}; OldValue: {4}; NewValue: {5}",
@@ -669,7 +669,7 @@ namespace valdelin.tscs
         #region in-class support for manipulating _chassis array. _chassis maps <chassis> -> <chassisInfo>
         protected PortWatchSkeleton.eEventType getEventFromPswState(PSWState i_event)
         {
-            PortWatchSkeleton.eEventType l_event = (PortWatchSkeleton.eEventType)0;
+            PortWatchSkeleton.eEventType l_event = 0;
 
             switch (i_event)
             {

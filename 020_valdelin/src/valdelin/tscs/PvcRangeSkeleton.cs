@@ -366,7 +366,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (string) m_name.v;
+                return m_name.v;
             }        
             set
             {
@@ -411,7 +411,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vpiFirstId.v;
+                return m_vpiFirstId.v;
             }        
             set
             {
@@ -453,7 +453,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vpiIncrementStep.v;
+                return m_vpiIncrementStep.v;
             }        
             set
             {
@@ -488,7 +488,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vpiIncrement.v;
+                return m_vpiIncrement.v;
             }        
             set
             {
@@ -523,7 +523,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vpiUniqueCount.v;
+                return m_vpiUniqueCount.v;
             }        
             set
             {
@@ -558,7 +558,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vciFirstId.v;
+                return m_vciFirstId.v;
             }        
             set
             {
@@ -596,7 +596,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vciIncrementStep.v;
+                return m_vciIncrementStep.v;
             }        
             set
             {
@@ -631,7 +631,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vciIncrement.v;
+                return m_vciIncrement.v;
             }        
             set
             {
@@ -666,7 +666,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_vciUniqueCount.v;
+                return m_vciUniqueCount.v;
             }        
             set
             {
@@ -701,7 +701,7 @@ namespace valdelin.tscs
         {
             get
             {
-                return (long) m_incrementMode.v;
+                return m_incrementMode.v;
             }        
             set
             {

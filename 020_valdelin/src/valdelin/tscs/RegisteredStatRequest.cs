@@ -140,7 +140,7 @@ namespace valdelin.tscs
 			{
 				uint ms = m_request.GetPeriod();
 
-				double sec = (double)ms / 1000.0;
+				double sec = ms / 1000.0;
 
                 return sec;
 			}

@@ -417,7 +417,7 @@ namespace valdelin.tscs
 
 		public void CloseTest()
 		{
-			((Test)editableTest).Close();
+			editableTest.Close();
 			editableTest = null;
 		}
 
@@ -454,7 +454,7 @@ namespace valdelin.tscs
 			for (int n=0; n < i_activityModels.Count; n++) 
 			{
 				valdelin.tscs.ActivityConfigSkeleton.ActivityModel activityModel = 
-					(valdelin.tscs.ActivityConfigSkeleton.ActivityModel)i_activityModels[n];
+					i_activityModels[n];
 
                 Console.WriteLine(String.Format("@ ActivityModel name={0} type={1}", activityModel.name, activityModel.type));
 

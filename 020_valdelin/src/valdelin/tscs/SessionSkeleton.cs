@@ -597,13 +597,13 @@ namespace valdelin.tscs
 		public SessionSkeleton()
 		{
 			System.Collections.SortedList metaPropList = ms_metaSchema.GetPropertyMap();
-			m_runningTest = new valdelin.ct.PropertyObject((valdelin.scs.Schema)metaPropList["runningTest"], typeof(Test), (valdelin.ct.ServerObjectBase)this);
-			m_editableTest = new valdelin.ct.PropertyObject((valdelin.scs.Schema)metaPropList["editableTest"], typeof(Test), (valdelin.ct.ServerObjectBase)this);
-			m_doWaitLinkUp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doWaitLinkUp"], (valdelin.ct.ServerObjectBase)this);
-			m_doGratArp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doGratArp"], (valdelin.ct.ServerObjectBase)this);
-			m_doInterfaceCheck = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doInterfaceCheck"], (valdelin.ct.ServerObjectBase)this);
+			m_runningTest = new valdelin.ct.PropertyObject((valdelin.scs.Schema)metaPropList["runningTest"], typeof(Test), this);
+			m_editableTest = new valdelin.ct.PropertyObject((valdelin.scs.Schema)metaPropList["editableTest"], typeof(Test), this);
+			m_doWaitLinkUp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doWaitLinkUp"], this);
+			m_doGratArp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doGratArp"], this);
+			m_doInterfaceCheck = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["doInterfaceCheck"], this);
 			m_serviceExtensionList = new MAIServiceExtensionList((valdelin.scs.Schema)metaPropList["serviceExtensionList"], this);
-			m_waitForLinkUp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["waitForLinkUp"], (valdelin.ct.ServerObjectBase)this);
+			m_waitForLinkUp = new valdelin.ct.PropertyBool(false, (valdelin.scs.Schema)metaPropList["waitForLinkUp"], this);
 		}
 
 		override public void Dispose() 
@@ -860,7 +860,7 @@ namespace valdelin.tscs
 			}
 			public int IndexOf(ServiceExtension i_value) 
 			{
-				return base.IndexOf((valdelin.ct.ServerObjectBase)i_value);
+				return base.IndexOf(i_value);
 			}
 			public void Remove(ServiceExtension i_value) 
 			{
@@ -1626,7 +1626,7 @@ namespace valdelin.tscs
 		public class TestInfo : valdelin.ct.Udt1Struct
 		{
 			
-			private int m_id = (int)0;
+			private int m_id = 0;
 
 			public int id { get {return m_id; } set {m_id = value; } }
 
@@ -1638,7 +1638,7 @@ namespace valdelin.tscs
 
 			public string userName { get {return m_userName; } set {m_userName = value; } }
 
-			private long m_dateTime = (long)0;
+			private long m_dateTime = 0;
 
 			public long dateTime { get {return m_dateTime; } set {m_dateTime = value; } }
 		}
@@ -1679,7 +1679,7 @@ namespace valdelin.tscs
 		public class EventData : valdelin.ct.Udt1Struct
 		{
 			
-			private SessionSkeleton.eEventType m_eventType = (SessionSkeleton.eEventType)SessionSkeleton.eEventType.kFsmEnteredStateUnconfigured;
+			private SessionSkeleton.eEventType m_eventType = SessionSkeleton.eEventType.kFsmEnteredStateUnconfigured;
 
 			public SessionSkeleton.eEventType eventType { get {return m_eventType; } set {m_eventType = value; } }
 

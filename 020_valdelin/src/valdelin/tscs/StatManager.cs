@@ -373,7 +373,7 @@ namespace valdelin.tscs
                  // silently, and actions other than add, remove and enable are ignored.
                  for (int changeIndex = 0; changeIndex < i_changeList.Count; changeIndex++)
                  {
-                    ViewChange change = (ViewChange)i_changeList[changeIndex];
+                    ViewChange change = i_changeList[changeIndex];
                     Console.WriteLine("["+changeIndex+"]"+change.action+" : "+change.caption);
                     StatView view = null;
                     switch (change.action)
@@ -432,7 +432,7 @@ namespace valdelin.tscs
                  // registered.
                  for (int changeIndex = 0; !statRequestRefreshNeeded && changeIndex < i_changeList.Count; changeIndex++)
                  {
-                    ViewChange change = (ViewChange)i_changeList[changeIndex];
+                    ViewChange change = i_changeList[changeIndex];
                     Console.WriteLine("["+changeIndex+"]"+change.action+" : "+change.caption);
                     switch (change.action)
                     {

@@ -381,7 +381,7 @@ namespace valdelin.tscs
             public int IndexOf (StatCatalogItem i_value) {
                 // The cast to ServerObjectBase picks the base IndexOf overload, so this call does
                 // not resolve back to this same method.
-                return base.IndexOf((ServerObjectBase)i_value);
+                return base.IndexOf(i_value);
                 }
             public void Remove (StatCatalogItem i_value) {
                 base.Remove(i_value);
@@ -433,7 +433,7 @@ namespace valdelin.tscs
             public int IndexOf (StatWatch i_value) {
                 // As in the catalog list, the cast picks the base overload and avoids calling this
                 // method again.
-                return base.IndexOf((ServerObjectBase)i_value);
+                return base.IndexOf(i_value);
                 }
             public void Remove (StatWatch i_value) {
                 base.Remove(i_value);
@@ -1259,7 +1259,7 @@ namespace valdelin.tscs
             // methods of TreeNode are part of this schema as well.
             ms_metaSchema = new valdelin.scs.SchemaNode(
                     kMetaSchema,
-                    (SchemaNode)TreeNodeSkeleton.ms_metaSchema);
+                    TreeNodeSkeleton.ms_metaSchema);
             ms_Methods = null;
             // The table starts as a copy of the TreeNode table, so inherited remote methods stay
             // callable and adding entries here leaves the parent's table unchanged.

@@ -73,7 +73,7 @@ namespace valdelin.tscs
             {
                 for( i = 0; i < n; i++ )
                 {
-                    statFilter = (StatFilter)i_statFilterGroup.statFilterList[i];
+                    statFilter = i_statFilterGroup.statFilterList[i];
                     Console.WriteLine("FILTER " + statFilter.name);
 
                     valueCount = statFilter.valueList.Count;

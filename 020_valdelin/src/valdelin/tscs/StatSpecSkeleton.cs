@@ -292,9 +292,9 @@ namespace valdelin.tscs
             this.m_interpolated = new PropertyBool(true, (Schema)propMap["interpolated"], this);
             // The casts to long pick the PropertyInt overload that takes a starting value. Both
             // ends of the index range start at 0.
-            this.m_index = new PropertyInt((long)0, (Schema)propMap["index"], this);
-            this.m_indexLast = new PropertyInt((long)0, (Schema)propMap["indexLast"], this);
-            this.m_statType = new PropertyInt((long)0, (Schema)propMap["statType"], this);
+            this.m_index = new PropertyInt(0, (Schema)propMap["index"], this);
+            this.m_indexLast = new PropertyInt(0, (Schema)propMap["indexLast"], this);
+            this.m_statType = new PropertyInt(0, (Schema)propMap["statType"], this);
             this.m_yAxisRange = new PropertyString("Main", (Schema)propMap["yAxisRange"], this);
             // Both CSV labels start empty, which fits their schema minLength of 0.
             this.m_csvStatLabel = new PropertyString("", (Schema)propMap["csvStatLabel"], this);

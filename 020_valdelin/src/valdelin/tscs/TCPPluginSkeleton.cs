@@ -799,70 +799,70 @@ namespace valdelin.tscs
 
 			// The first argument is the starting value. It mirrors the schema <default>, for
 			// example 2 for tcp_adv_win_scale and 31 for tcp_app_win.
-			m_tcp_abort_on_overflow = new PropertyBool(false, (Schema)sl["tcp_abort_on_overflow"], (ServerObjectBase)this);
-			m_tcp_adv_win_scale = new PropertyInt(2, (Schema)sl["tcp_adv_win_scale"], (ServerObjectBase)this);
-			m_tcp_app_win = new PropertyInt(31, (Schema)sl["tcp_app_win"], (ServerObjectBase)this);
-			m_tcp_bic = new PropertyInt(0, (Schema)sl["tcp_bic"], (ServerObjectBase)this);
-			m_tcp_bic_fast_convergence = new PropertyInt(1, (Schema)sl["tcp_bic_fast_convergence"], (ServerObjectBase)this);
-			m_tcp_bic_low_window = new PropertyInt(14, (Schema)sl["tcp_bic_low_window"], (ServerObjectBase)this);
-			m_tcp_dsack = new PropertyBool(true, (Schema)sl["tcp_dsack"], (ServerObjectBase)this);
-			m_tcp_ecn = new PropertyBool(false, (Schema)sl["tcp_ecn"], (ServerObjectBase)this);
-			m_tcp_fack = new PropertyBool(true, (Schema)sl["tcp_fack"], (ServerObjectBase)this);
-			m_tcp_fin_timeout = new PropertyInt(60, (Schema)sl["tcp_fin_timeout"], (ServerObjectBase)this);
-			m_tcp_frto = new PropertyInt(0, (Schema)sl["tcp_frto"], (ServerObjectBase)this);
-			m_tcp_keepalive_intvl = new PropertyInt(75, (Schema)sl["tcp_keepalive_intvl"], (ServerObjectBase)this);
-			m_tcp_keepalive_probes = new PropertyInt(9, (Schema)sl["tcp_keepalive_probes"], (ServerObjectBase)this);
+			m_tcp_abort_on_overflow = new PropertyBool(false, (Schema)sl["tcp_abort_on_overflow"], this);
+			m_tcp_adv_win_scale = new PropertyInt(2, (Schema)sl["tcp_adv_win_scale"], this);
+			m_tcp_app_win = new PropertyInt(31, (Schema)sl["tcp_app_win"], this);
+			m_tcp_bic = new PropertyInt(0, (Schema)sl["tcp_bic"], this);
+			m_tcp_bic_fast_convergence = new PropertyInt(1, (Schema)sl["tcp_bic_fast_convergence"], this);
+			m_tcp_bic_low_window = new PropertyInt(14, (Schema)sl["tcp_bic_low_window"], this);
+			m_tcp_dsack = new PropertyBool(true, (Schema)sl["tcp_dsack"], this);
+			m_tcp_ecn = new PropertyBool(false, (Schema)sl["tcp_ecn"], this);
+			m_tcp_fack = new PropertyBool(true, (Schema)sl["tcp_fack"], this);
+			m_tcp_fin_timeout = new PropertyInt(60, (Schema)sl["tcp_fin_timeout"], this);
+			m_tcp_frto = new PropertyInt(0, (Schema)sl["tcp_frto"], this);
+			m_tcp_keepalive_intvl = new PropertyInt(75, (Schema)sl["tcp_keepalive_intvl"], this);
+			m_tcp_keepalive_probes = new PropertyInt(9, (Schema)sl["tcp_keepalive_probes"], this);
 			// The defaults of 7200 s idle time, 9 probes and a 75 s interval give 7200 + 9 × 75 =
 			// 7875 s before an idle peer is dropped. That is about 11 minutes after probing
 			// starts.
-			m_tcp_keepalive_time = new PropertyInt(7200, (Schema)sl["tcp_keepalive_time"], (ServerObjectBase)this);
-			m_tcp_low_latency = new PropertyInt(0, (Schema)sl["tcp_low_latency"], (ServerObjectBase)this);
-			m_tcp_max_orphans = new PropertyInt(8192, (Schema)sl["tcp_max_orphans"], (ServerObjectBase)this);
-			m_tcp_max_syn_backlog = new PropertyInt(256, (Schema)sl["tcp_max_syn_backlog"], (ServerObjectBase)this);
-			m_tcp_max_tw_buckets = new PropertyInt(16384, (Schema)sl["tcp_max_tw_buckets"], (ServerObjectBase)this);
+			m_tcp_keepalive_time = new PropertyInt(7200, (Schema)sl["tcp_keepalive_time"], this);
+			m_tcp_low_latency = new PropertyInt(0, (Schema)sl["tcp_low_latency"], this);
+			m_tcp_max_orphans = new PropertyInt(8192, (Schema)sl["tcp_max_orphans"], this);
+			m_tcp_max_syn_backlog = new PropertyInt(256, (Schema)sl["tcp_max_syn_backlog"], this);
+			m_tcp_max_tw_buckets = new PropertyInt(16384, (Schema)sl["tcp_max_tw_buckets"], this);
 			// The three tcp_mem values are page counts and are meant to rise in order: 6144 < 8192
 			// < 12288. Nothing in this class enforces that order.
-			m_tcp_mem_low = new PropertyInt(6144, (Schema)sl["tcp_mem_low"], (ServerObjectBase)this);
-			m_tcp_mem_pressure = new PropertyInt(8192, (Schema)sl["tcp_mem_pressure"], (ServerObjectBase)this);
-			m_tcp_mem_high = new PropertyInt(12288, (Schema)sl["tcp_mem_high"], (ServerObjectBase)this);
-			m_tcp_moderate_rcvbuf = new PropertyInt(0, (Schema)sl["tcp_moderate_rcvbuf"], (ServerObjectBase)this);
-			m_tcp_no_metrics_save = new PropertyBool(false, (Schema)sl["tcp_no_metrics_save"], (ServerObjectBase)this);
-			m_tcp_orphan_retries = new PropertyInt(0, (Schema)sl["tcp_orphan_retries"], (ServerObjectBase)this);
-			m_tcp_reordering = new PropertyInt(3, (Schema)sl["tcp_reordering"], (ServerObjectBase)this);
-			m_tcp_retrans_collapse = new PropertyBool(true, (Schema)sl["tcp_retrans_collapse"], (ServerObjectBase)this);
-			m_tcp_retries1 = new PropertyInt(3, (Schema)sl["tcp_retries1"], (ServerObjectBase)this);
-			m_tcp_retries2 = new PropertyInt(15, (Schema)sl["tcp_retries2"], (ServerObjectBase)this);
-			m_tcp_rfc1337 = new PropertyBool(false, (Schema)sl["tcp_rfc1337"], (ServerObjectBase)this);
-			m_tcp_rmem_min = new PropertyInt(4096, (Schema)sl["tcp_rmem_min"], (ServerObjectBase)this);
-			m_tcp_rmem_default = new PropertyInt(32768, (Schema)sl["tcp_rmem_default"], (ServerObjectBase)this);
+			m_tcp_mem_low = new PropertyInt(6144, (Schema)sl["tcp_mem_low"], this);
+			m_tcp_mem_pressure = new PropertyInt(8192, (Schema)sl["tcp_mem_pressure"], this);
+			m_tcp_mem_high = new PropertyInt(12288, (Schema)sl["tcp_mem_high"], this);
+			m_tcp_moderate_rcvbuf = new PropertyInt(0, (Schema)sl["tcp_moderate_rcvbuf"], this);
+			m_tcp_no_metrics_save = new PropertyBool(false, (Schema)sl["tcp_no_metrics_save"], this);
+			m_tcp_orphan_retries = new PropertyInt(0, (Schema)sl["tcp_orphan_retries"], this);
+			m_tcp_reordering = new PropertyInt(3, (Schema)sl["tcp_reordering"], this);
+			m_tcp_retrans_collapse = new PropertyBool(true, (Schema)sl["tcp_retrans_collapse"], this);
+			m_tcp_retries1 = new PropertyInt(3, (Schema)sl["tcp_retries1"], this);
+			m_tcp_retries2 = new PropertyInt(15, (Schema)sl["tcp_retries2"], this);
+			m_tcp_rfc1337 = new PropertyBool(false, (Schema)sl["tcp_rfc1337"], this);
+			m_tcp_rmem_min = new PropertyInt(4096, (Schema)sl["tcp_rmem_min"], this);
+			m_tcp_rmem_default = new PropertyInt(32768, (Schema)sl["tcp_rmem_default"], this);
 			// 174760 is 2 × 87380, following the rmem default described in the help text. It also
 			// sits inside the schema range of 1..1048576.
-			m_tcp_rmem_max = new PropertyInt(174760, (Schema)sl["tcp_rmem_max"], (ServerObjectBase)this);
-			m_tcp_sack = new PropertyBool(true, (Schema)sl["tcp_sack"], (ServerObjectBase)this);
-			m_tcp_stdurg = new PropertyBool(false, (Schema)sl["tcp_stdurg"], (ServerObjectBase)this);
-			m_tcp_synack_retries = new PropertyInt(5, (Schema)sl["tcp_synack_retries"], (ServerObjectBase)this);
-			m_tcp_syn_retries = new PropertyInt(5, (Schema)sl["tcp_syn_retries"], (ServerObjectBase)this);
-			m_tcp_timestamps = new PropertyBool(true, (Schema)sl["tcp_timestamps"], (ServerObjectBase)this);
-			m_tcp_tw_recycle = new PropertyBool(false, (Schema)sl["tcp_tw_recycle"], (ServerObjectBase)this);
-			m_tcp_tw_reuse = new PropertyBool(false, (Schema)sl["tcp_tw_reuse"], (ServerObjectBase)this);
-			m_tcp_vegas_alpha = new PropertyInt(2, (Schema)sl["tcp_vegas_alpha"], (ServerObjectBase)this);
-			m_tcp_vegas_beta = new PropertyInt(6, (Schema)sl["tcp_vegas_beta"], (ServerObjectBase)this);
-			m_tcp_vegas_cong_avoid = new PropertyInt(0, (Schema)sl["tcp_vegas_cong_avoid"], (ServerObjectBase)this);
-			m_tcp_vegas_gamma = new PropertyInt(2, (Schema)sl["tcp_vegas_gamma"], (ServerObjectBase)this);
-			m_tcp_westwood = new PropertyInt(0, (Schema)sl["tcp_westwood"], (ServerObjectBase)this);
-			m_tcp_window_scaling = new PropertyBool(true, (Schema)sl["tcp_window_scaling"], (ServerObjectBase)this);
-			m_tcp_wmem_min = new PropertyInt(4096, (Schema)sl["tcp_wmem_min"], (ServerObjectBase)this);
-			m_tcp_wmem_default = new PropertyInt(16384, (Schema)sl["tcp_wmem_default"], (ServerObjectBase)this);
-			m_tcp_wmem_max = new PropertyInt(131072, (Schema)sl["tcp_wmem_max"], (ServerObjectBase)this);
-			m_tcp_ipfrag_time = new PropertyInt(30, (Schema)sl["tcp_ipfrag_time"], (ServerObjectBase)this);
+			m_tcp_rmem_max = new PropertyInt(174760, (Schema)sl["tcp_rmem_max"], this);
+			m_tcp_sack = new PropertyBool(true, (Schema)sl["tcp_sack"], this);
+			m_tcp_stdurg = new PropertyBool(false, (Schema)sl["tcp_stdurg"], this);
+			m_tcp_synack_retries = new PropertyInt(5, (Schema)sl["tcp_synack_retries"], this);
+			m_tcp_syn_retries = new PropertyInt(5, (Schema)sl["tcp_syn_retries"], this);
+			m_tcp_timestamps = new PropertyBool(true, (Schema)sl["tcp_timestamps"], this);
+			m_tcp_tw_recycle = new PropertyBool(false, (Schema)sl["tcp_tw_recycle"], this);
+			m_tcp_tw_reuse = new PropertyBool(false, (Schema)sl["tcp_tw_reuse"], this);
+			m_tcp_vegas_alpha = new PropertyInt(2, (Schema)sl["tcp_vegas_alpha"], this);
+			m_tcp_vegas_beta = new PropertyInt(6, (Schema)sl["tcp_vegas_beta"], this);
+			m_tcp_vegas_cong_avoid = new PropertyInt(0, (Schema)sl["tcp_vegas_cong_avoid"], this);
+			m_tcp_vegas_gamma = new PropertyInt(2, (Schema)sl["tcp_vegas_gamma"], this);
+			m_tcp_westwood = new PropertyInt(0, (Schema)sl["tcp_westwood"], this);
+			m_tcp_window_scaling = new PropertyBool(true, (Schema)sl["tcp_window_scaling"], this);
+			m_tcp_wmem_min = new PropertyInt(4096, (Schema)sl["tcp_wmem_min"], this);
+			m_tcp_wmem_default = new PropertyInt(16384, (Schema)sl["tcp_wmem_default"], this);
+			m_tcp_wmem_max = new PropertyInt(131072, (Schema)sl["tcp_wmem_max"], this);
+			m_tcp_ipfrag_time = new PropertyInt(30, (Schema)sl["tcp_ipfrag_time"], this);
 			// The port pair defaults to 32770..61000. Both ends share the schema range
 			// 1024..65535. No setter here compares one end with the other.
-			m_tcp_port_min = new PropertyInt(32770, (Schema)sl["tcp_port_min"], (ServerObjectBase)this);
-			m_tcp_port_max = new PropertyInt(61000, (Schema)sl["tcp_port_max"], (ServerObjectBase)this);
+			m_tcp_port_min = new PropertyInt(32770, (Schema)sl["tcp_port_min"], this);
+			m_tcp_port_max = new PropertyInt(61000, (Schema)sl["tcp_port_max"], this);
 			// rmem_max and wmem_max have a wider schema range (4096..16777216) than the tcp_rmem_*
 			// and tcp_wmem_* values, whose limit is 1048576.
-			m_rmem_max = new PropertyInt(2621440, (Schema)sl["rmem_max"], (ServerObjectBase)this);
-			m_wmem_max = new PropertyInt(112640, (Schema)sl["wmem_max"], (ServerObjectBase)this);
+			m_rmem_max = new PropertyInt(2621440, (Schema)sl["rmem_max"], this);
+			m_wmem_max = new PropertyInt(112640, (Schema)sl["wmem_max"], this);
 		}
 
 		/// <summary>

@@ -97,7 +97,7 @@ namespace valdelin.tscs {
         protected PropertyBool m_txIgnoresRxLinkFaults = null;
 
         public TenGigabitWANPluginSkeleton() {
-            SortedList processedMap = (SortedList) (ms_metaSchema.GetPropertyMap());
+            SortedList processedMap = ms_metaSchema.GetPropertyMap();
             m_interfaceType = new PropertyString("kWANSonet", (Schema) processedMap["interfaceType"], this);
             m_c2Transmit = new PropertyInt(26L, (Schema) processedMap["c2Transmit"], this);
             m_c2Expected = new PropertyInt(26L, (Schema) processedMap["c2Expected"], this);

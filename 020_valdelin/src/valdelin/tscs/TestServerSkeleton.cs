@@ -175,7 +175,7 @@ namespace valdelin.tscs {
         /// </summary>
         public TestServerSkeleton() {
             System.Collections.SortedList processedMap = 
-                    (System.Collections.SortedList) (ms_metaSchema.GetPropertyMap());
+                    (ms_metaSchema.GetPropertyMap());
         }
 
         /// <summary>

@@ -238,7 +238,7 @@ namespace valdelin.tscs
 				// ProcessEvent instead.
 				if (EventModeChanging != null && !ExecContext.CurrentContext.DisableEvents)
 				{
-					EventModeChanging(this, new ValueChangeEvent(m_mode.Name, oldValue, (object)value));
+					EventModeChanging(this, new ValueChangeEvent(m_mode.Name, oldValue, value));
 				}
 
 				m_mode.v = value;
@@ -308,7 +308,7 @@ namespace valdelin.tscs
 
 				if (EventNameChanging != null && !ExecContext.CurrentContext.DisableEvents)
 				{
-					EventNameChanging(this, new ValueChangeEvent(m_name.Name, oldValue, (object)value));
+					EventNameChanging(this, new ValueChangeEvent(m_name.Name, oldValue, value));
 				}
 
 				m_name.v = value;
@@ -341,7 +341,7 @@ namespace valdelin.tscs
 
 				if (EventUserNameChanging != null && !ExecContext.CurrentContext.DisableEvents)
 				{
-					EventUserNameChanging(this, new ValueChangeEvent(m_userName.Name, oldValue, (object)value));
+					EventUserNameChanging(this, new ValueChangeEvent(m_userName.Name, oldValue, value));
 				}
 
 				m_userName.v = value;
@@ -374,7 +374,7 @@ namespace valdelin.tscs
 
 				if (EventResultsFolderPathChanging != null && !ExecContext.CurrentContext.DisableEvents)
 				{
-					EventResultsFolderPathChanging(this, new ValueChangeEvent(m_resultsFolderPath.Name, oldValue, (object)value));
+					EventResultsFolderPathChanging(this, new ValueChangeEvent(m_resultsFolderPath.Name, oldValue, value));
 				}
 
 				m_resultsFolderPath.v = value;

@@ -176,10 +176,10 @@ namespace valdelin.tscs
             {
                 ArrayList versions = new ArrayList();
                 versions.Add(
-                    new PackageManager.UserDefinedTypeVersion("TreeNode", (int)1, false));
+                    new PackageManager.UserDefinedTypeVersion("TreeNode", 1, false));
                 return new PackageManager.ClassInfo(
                     XProtocolObjectSkeleton._classInfo, typeof(TreeNode), "TreeNode",
-                    (int)1, false, versions, "");
+                    1, false, versions, "");
             }
         }
 	}

@@ -564,7 +564,7 @@ namespace valdelin.tscs
             {
                 ArrayList dependsArrayList = new ArrayList();
                 dependsArrayList.Add(new PackageManager.UserDefinedTypeVersion("VlanIdRange", 1, false));
-                return new PackageManager.ClassInfo((PackageManager.ClassInfo)XProtocolObjectSkeleton._classInfo, typeof(VlanIdRange), "VlanIdRange", 1, false, dependsArrayList, "");
+                return new PackageManager.ClassInfo(XProtocolObjectSkeleton._classInfo, typeof(VlanIdRange), "VlanIdRange", 1, false, dependsArrayList, "");
             }
         }
     }

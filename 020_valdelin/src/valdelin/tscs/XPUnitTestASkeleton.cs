@@ -137,16 +137,16 @@ public abstract class XPUnitTestASkeleton : XProtocolObject
 
         Object oldp = m_stringVar.v;
 
-        if (object.Equals(oldp,(Object)value))
+        if (object.Equals(oldp,value))
             return;
 
         if ((null != EventStringVarChanging) && (!ExecContext.CurrentContext.DisableEvents))
-            EventStringVarChanging(this,new ValueChangeEvent(m_stringVar.Name,(Object)oldp,(Object)value));
+            EventStringVarChanging(this,new ValueChangeEvent(m_stringVar.Name,oldp,value));
 
         m_stringVar.v = value;
 
         if (null != EventStringVarChanged)
-            ExecContext.CurrentContext.ProcessEvent(EventStringVarChanged,this,new ValueChangeEvent(m_stringVar.Name,(Object)oldp,(Object)value));
+            ExecContext.CurrentContext.ProcessEvent(EventStringVarChanged,this,new ValueChangeEvent(m_stringVar.Name,oldp,value));
     }
   }
 
@@ -163,16 +163,16 @@ public abstract class XPUnitTestASkeleton : XProtocolObject
 
         ServerObjectBase oldp = m_subNode.Value;
 
-        if (object.Equals((object)oldp,(object)value))
+        if (object.Equals(oldp,value))
             return;
 
         if (null != EventSubNodeChanging)
-            EventSubNodeChanging(this,new ValueChangeEvent("subNode",(Object)oldp,(Object)value));
+            EventSubNodeChanging(this,new ValueChangeEvent("subNode",oldp,value));
 
         m_subNode.Value = value;
 
         if (null != EventSubNodeChanged)
-            ExecContext.CurrentContext.ProcessEvent(EventSubNodeChanged,this,new ValueChangeEvent(m_subNode.Name,(Object)oldp,(Object)value));
+            ExecContext.CurrentContext.ProcessEvent(EventSubNodeChanged,this,new ValueChangeEvent(m_subNode.Name,oldp,value));
     }
   }
 
@@ -189,16 +189,16 @@ public abstract class XPUnitTestASkeleton : XProtocolObject
 
         ServerObjectBase oldp = m_secondReference.Value;
 
-        if (object.Equals((object)oldp,(object)value))
+        if (object.Equals(oldp,value))
             return;
 
         if (null != EventSecondReferenceChanging)
-            EventSecondReferenceChanging(this,new ValueChangeEvent("secondReference",(Object)oldp,(Object)value));
+            EventSecondReferenceChanging(this,new ValueChangeEvent("secondReference",oldp,value));
 
         m_secondReference.Value = value;
 
         if (null != EventSecondReferenceChanged)
-            ExecContext.CurrentContext.ProcessEvent(EventSecondReferenceChanged,this,new ValueChangeEvent(m_secondReference.Name,(Object)oldp,(Object)value));
+            ExecContext.CurrentContext.ProcessEvent(EventSecondReferenceChanged,this,new ValueChangeEvent(m_secondReference.Name,oldp,value));
     }
   }
 

@@ -106,16 +106,16 @@ public abstract class XPUnitTestBSkeleton : XPUnitTestA
 
         Object oldp = m_stringVarB.v;
 
-        if (object.Equals(oldp,(Object)value))
+        if (object.Equals(oldp,value))
             return;
 
         if ((null != EventStringVarBChanging) && (!ExecContext.CurrentContext.DisableEvents))
-            EventStringVarBChanging(this,new ValueChangeEvent(m_stringVarB.Name,(Object)oldp,(Object)value));
+            EventStringVarBChanging(this,new ValueChangeEvent(m_stringVarB.Name,oldp,value));
 
         m_stringVarB.v = value;
 
         if (null != EventStringVarBChanged)
-            ExecContext.CurrentContext.ProcessEvent(EventStringVarBChanged,this,new ValueChangeEvent(m_stringVarB.Name,(Object)oldp,(Object)value));
+            ExecContext.CurrentContext.ProcessEvent(EventStringVarBChanged,this,new ValueChangeEvent(m_stringVarB.Name,oldp,value));
     }
   }
 

@@ -105,16 +105,16 @@ public abstract class XPUnitTestCSkeleton : XPUnitTestA
 
         Object oldp = m_stringVarC.v;
 
-        if (object.Equals(oldp,(Object)value))
+        if (object.Equals(oldp,value))
             return;
 
         if ((null != EventStringVarCChanging) && (!ExecContext.CurrentContext.DisableEvents))
-            EventStringVarCChanging(this,new ValueChangeEvent(m_stringVarC.Name,(Object)oldp,(Object)value));
+            EventStringVarCChanging(this,new ValueChangeEvent(m_stringVarC.Name,oldp,value));
 
         m_stringVarC.v = value;
 
         if (null != EventStringVarCChanged)
-            ExecContext.CurrentContext.ProcessEvent(EventStringVarCChanged,this,new ValueChangeEvent(m_stringVarC.Name,(Object)oldp,(Object)value));
+            ExecContext.CurrentContext.ProcessEvent(EventStringVarCChanged,this,new ValueChangeEvent(m_stringVarC.Name,oldp,value));
     }
   }
 

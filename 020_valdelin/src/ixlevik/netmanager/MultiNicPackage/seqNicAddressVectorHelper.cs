@@ -76,7 +76,7 @@ namespace ixlevik.netmanager.MultiNicPackage {
             }
             System.Collections.Generic.List<stNicAddress> _l15 = new System.Collections.Generic.List<stNicAddress>();
             for (int _i15 = 0; _i15 < _o15; ++_i15) {
-                _l15.Add((stNicAddress)ixlevik.netmanager.MultiNicPackage.stNicAddressHelper.read(inpStream));
+                _l15.Add(ixlevik.netmanager.MultiNicPackage.stNicAddressHelper.read(inpStream));
             }
             value = _l15.ToArray();
 

@@ -76,7 +76,7 @@ namespace ixlevik.netmanager.MultiNicPackage {
             }
             System.Collections.Generic.List<stNic> _l7 = new System.Collections.Generic.List<stNic>();
             for (int _i7 = 0; _i7 < _o7; ++_i7) {
-                _l7.Add((stNic)ixlevik.netmanager.MultiNicPackage.stNicHelper.read(inpStream));
+                _l7.Add(ixlevik.netmanager.MultiNicPackage.stNicHelper.read(inpStream));
             }
             value = _l7.ToArray();
 

@@ -140,7 +140,7 @@ namespace valdelin.ct.Address
 
             //Bitwise AND of inverted mask and address
             //should give all 1's if it is a braodcast address
-            BigInteger aa = (BigInteger)((int)~i_maskNumber);
+            BigInteger aa = (BigInteger)(~i_maskNumber);
             // The host part is the inverse of the mask; a broadcast address has every host bit
             // set, e.g. x.x.x.255 for prefix 24.
             return (i_addressNumber & aa) == aa;

@@ -369,9 +369,9 @@ namespace valdelin.ct.Address
         //----------------------------------------------------------------------
         public enum e_AddressTypes
         {
-            unicast   =  (int)100, 
-            anycast   =  (int)200, 
-            multicast =  (int)300
+            unicast   =  100, 
+            anycast   =  200, 
+            multicast =  300
         };
 
         //"fixed" constants

@@ -100,7 +100,7 @@ namespace valdelin.ds.ut
                 // One DeliveryChangeInfo is reused for all three saves; only position, index, name
                 // and label change between them, so the other fields carry over from this first
                 // setup.
-                dci.position = (long)0;
+                dci.position = 0;
                 dci.resultIndex = 0;
                 dci.statSpecIndex = 0;
                 dci.statName = "Stat1";
@@ -115,7 +115,7 @@ namespace valdelin.ds.ut
                 m_results.SaveIIDMap(m_statConsumerId, ref dci, ref IIDMap);
 
                 // save another IIDmap to database
-                dci.position = (long)1;
+                dci.position = 1;
                 dci.resultIndex = 1;
                 dci.statSpecIndex = 1;
                 dci.statName = "Stat2";
@@ -123,7 +123,7 @@ namespace valdelin.ds.ut
                 m_results.SaveIIDMap(m_statConsumerId, ref dci, ref IIDMap);
 
                 // save another IIDmap to database
-                dci.position = (long)2;
+                dci.position = 2;
                 dci.resultIndex = 2;
                 dci.statSpecIndex = 2;
                 dci.statName = "Stat3";
@@ -184,8 +184,8 @@ namespace valdelin.ds.ut
             if (DataStore.UseDB)
             {
                 // check that CsvGenerator is a singleton
-                CsvGenerator csvGen1 = (CsvGenerator)m_application.GetCsvGenerator();
-                CsvGenerator csvGen2 = (CsvGenerator)m_application.GetCsvGenerator();
+                CsvGenerator csvGen1 = m_application.GetCsvGenerator();
+                CsvGenerator csvGen2 = m_application.GetCsvGenerator();
                 Assert.AreSame(csvGen1, csvGen2, "CsvGenerator must be a Singleton");
             }
         }
@@ -199,7 +199,7 @@ namespace valdelin.ds.ut
                 StreamReader rdr = null;
                 try
                 {
-                    csvGen = (CsvGenerator)m_application.GetCsvGenerator();
+                    csvGen = m_application.GetCsvGenerator();
                     // All four header kinds are switched on, so the line count checked below
                     // includes every header line along with the data lines.
                     csvGen.OutputColumnHeader = true;

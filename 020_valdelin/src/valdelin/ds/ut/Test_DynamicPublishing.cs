@@ -146,7 +146,7 @@ namespace valdelin.ds.ut
                for( long x = 0; x < NUMBER_OF_SAMPLES; x++ )
                {
                   StatConsumerSkeleton.StatSet statSet = new StatConsumerSkeleton.StatSet();
-                  statSet.timestamp = (long) ( now_time_span.Ticks / TimeSpan.TicksPerMillisecond );
+                  statSet.timestamp =  now_time_span.Ticks / TimeSpan.TicksPerMillisecond ;
                   now_time_span = now_time_span.Add( sample_time_span  );
 
                   statSet.stats     = new StatConsumerSkeleton.StatValueList();
@@ -201,7 +201,7 @@ namespace valdelin.ds.ut
                for( long x = 0; x < NUMBER_OF_SAMPLES; x++ )
                {
                   StatConsumerSkeleton.StatSet statSet = new StatConsumerSkeleton.StatSet();
-                  statSet.timestamp = (long) ( now_time_span.Ticks / TimeSpan.TicksPerMillisecond );
+                  statSet.timestamp =  now_time_span.Ticks / TimeSpan.TicksPerMillisecond ;
                   now_time_span = now_time_span.Add( sample_time_span  );
 
                   statSet.stats     = new StatConsumerSkeleton.StatValueList();
@@ -292,8 +292,8 @@ namespace valdelin.ds.ut
                Assert.AreEqual( 0, statSetList3.Count, "return 0 samples" );
 
                // test 3.  return only 3 samples
-               StatConsumerSkeleton.StatSetList statSetList4 = m_simpleStatView.GetStats( (long)(first_time_span.Ticks                            / TimeSpan.TicksPerMillisecond),
-                                                                                          (long)((first_time_span.Ticks + sample_time_span.Ticks + sample_time_span.Ticks) / TimeSpan.TicksPerMillisecond));
+               StatConsumerSkeleton.StatSetList statSetList4 = m_simpleStatView.GetStats( first_time_span.Ticks                            / TimeSpan.TicksPerMillisecond,
+                                                                                          ((first_time_span.Ticks + sample_time_span.Ticks + sample_time_span.Ticks) / TimeSpan.TicksPerMillisecond));
                Assert.AreEqual( 3, statSetList4.Count, "return 3 samples" );
                StatConsumerSkeleton.StatSet statSet4 = statSetList4[0];
                Assert.AreEqual( NUMBER_OF_STATS+1, statSet4.stats.Count, "return 3 + 1 samples; NUMBER_OF_STATS" );

@@ -149,7 +149,7 @@ namespace valdelin.ds.ut
                     int svCount = m_test.statManager.statViewer.statViewList.Count;
                     m_test.statManager.statViewer.statViewList.Insert(0, new valdelin.tscs.StatView());
                     Assert.AreEqual(svCount + 1, m_test.statManager.statViewer.statViewList.Count);
-                    m_simpleStatView = (valdelin.tscs.StatView)m_test.statManager.statViewer.statViewList[0];
+                    m_simpleStatView = m_test.statManager.statViewer.statViewList[0];
                     m_simpleStatView.caption = "SimpleView";
                     // The view is linked to the stat manager before the stat consumer is created
                     // from it.
@@ -157,7 +157,7 @@ namespace valdelin.ds.ut
 
                     // StatView add csvHeaderField
                     m_simpleStatView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    valdelin.tscs.CsvHeaderField csvHeaderField = (valdelin.tscs.CsvHeaderField)m_simpleStatView.csvHeaderFieldList[0];
+                    valdelin.tscs.CsvHeaderField csvHeaderField = m_simpleStatView.csvHeaderFieldList[0];
                     csvHeaderField.fieldName = "CSVFormatID";
                     csvHeaderField.fieldValue = "ZalraRix-1001";
 
@@ -195,7 +195,7 @@ namespace valdelin.ds.ut
                         int svCount = m_test.statManager.statViewer.statViewList.Count;
                         m_test.statManager.statViewer.statViewList.Insert(0, new valdelin.tscs.StatView());
                         Assert.AreEqual(svCount + 1, m_test.statManager.statViewer.statViewList.Count);
-                        m_csvView = (valdelin.tscs.StatView)m_test.statManager.statViewer.statViewList[0];
+                        m_csvView = m_test.statManager.statViewer.statViewList[0];
                         m_csvView.caption = "CsvView";
 
                         // StatView turn on csvRequestOptions....
@@ -207,39 +207,39 @@ namespace valdelin.ds.ut
 
                         // StatView add csvHeaderField....
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        valdelin.tscs.CsvHeaderField csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[0];
+                        valdelin.tscs.CsvHeaderField csvHeaderField = m_csvView.csvHeaderFieldList[0];
                         csvHeaderField.fieldName = "CSVFormatID";
                         csvHeaderField.fieldValue = "ZalraRix-1001";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[1];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[1];
                         csvHeaderField.fieldName = "DoReports";
                         csvHeaderField.fieldValue = "1";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[2];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[2];
                         csvHeaderField.fieldName = "App";
                         csvHeaderField.fieldValue = "ZalraRix";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[3];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[3];
                         csvHeaderField.fieldName = "AppVersion";
                         csvHeaderField.fieldValue = "2.0.0.291";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[4];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[4];
                         csvHeaderField.fieldName = "RecordedOn";
                         csvHeaderField.fieldValue = "05/18/2005 10:21";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[5];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[5];
                         csvHeaderField.fieldName = "AgentName";
                         csvHeaderField.fieldValue = "Protocol_HTTP";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[6];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[6];
                         csvHeaderField.fieldName = "AgentType";
                         csvHeaderField.fieldValue = "Client";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[7];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[7];
                         csvHeaderField.fieldName = "AgentInstanceName";
                         csvHeaderField.fieldValue = "N/A";
                         m_csvView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                        csvHeaderField = (valdelin.tscs.CsvHeaderField)m_csvView.csvHeaderFieldList[8];
+                        csvHeaderField = m_csvView.csvHeaderFieldList[8];
                         csvHeaderField.fieldName = "Community";
                         csvHeaderField.fieldValue = "N/A";
 
@@ -305,7 +305,7 @@ namespace valdelin.ds.ut
                     int svCount = m_test.statManager.statViewer.statViewList.Count;
                     m_test.statManager.statViewer.statViewList.Insert(0, new valdelin.tscs.StatView());
                     Assert.AreEqual(svCount + 1, m_test.statManager.statViewer.statViewList.Count);
-                    m_statView = (valdelin.tscs.StatView)m_test.statManager.statViewer.statViewList[0];
+                    m_statView = m_test.statManager.statViewer.statViewList[0];
                     m_statView.caption = "HttpClient.LoggedLive";
 
                     // StatView turn on csvRequestOptions....
@@ -317,39 +317,39 @@ namespace valdelin.ds.ut
 
                     // StatView add csvHeaderField....
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    valdelin.tscs.CsvHeaderField csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[0];
+                    valdelin.tscs.CsvHeaderField csvHeaderField = m_statView.csvHeaderFieldList[0];
                     csvHeaderField.fieldName = "CSVFormatID";
                     csvHeaderField.fieldValue = "ZalraRix-1001";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[1];
+                    csvHeaderField = m_statView.csvHeaderFieldList[1];
                     csvHeaderField.fieldName = "DoReports";
                     csvHeaderField.fieldValue = "1";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[2];
+                    csvHeaderField = m_statView.csvHeaderFieldList[2];
                     csvHeaderField.fieldName = "App";
                     csvHeaderField.fieldValue = "ZalraRix";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[3];
+                    csvHeaderField = m_statView.csvHeaderFieldList[3];
                     csvHeaderField.fieldName = "AppVersion";
                     csvHeaderField.fieldValue = "2.0.0.291";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[4];
+                    csvHeaderField = m_statView.csvHeaderFieldList[4];
                     csvHeaderField.fieldName = "RecordedOn";
                     csvHeaderField.fieldValue = "05/18/2005 10:21";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[5];
+                    csvHeaderField = m_statView.csvHeaderFieldList[5];
                     csvHeaderField.fieldName = "AgentName";
                     csvHeaderField.fieldValue = "Protocol_HTTP";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[6];
+                    csvHeaderField = m_statView.csvHeaderFieldList[6];
                     csvHeaderField.fieldName = "AgentType";
                     csvHeaderField.fieldValue = "Client";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[7];
+                    csvHeaderField = m_statView.csvHeaderFieldList[7];
                     csvHeaderField.fieldName = "AgentInstanceName";
                     csvHeaderField.fieldValue = "N/A";
                     m_statView.csvHeaderFieldList.Add(new valdelin.tscs.CsvHeaderField());
-                    csvHeaderField = (valdelin.tscs.CsvHeaderField)m_statView.csvHeaderFieldList[8];
+                    csvHeaderField = m_statView.csvHeaderFieldList[8];
                     csvHeaderField.fieldName = "Community";
                     csvHeaderField.fieldValue = "N/A";
 
@@ -457,7 +457,7 @@ namespace valdelin.ds.ut
                     // below is expected to return none.
                     fetchStatSetList = m_simpleStatView.GetStats(0, 0);
                     Assert.AreEqual(NUMBER_OF_SAMPLES, fetchStatSetList.Count, "return all samples; NUMBER_OF_SAMPLES");
-                    valdelin.tscs.StatConsumerSkeleton.StatSet fetchStatSet = (valdelin.tscs.StatConsumerSkeleton.StatSet)fetchStatSetList[0];
+                    valdelin.tscs.StatConsumerSkeleton.StatSet fetchStatSet = fetchStatSetList[0];
                     Assert.AreEqual(NUMBER_OF_STATS, fetchStatSet.stats.Count, "return all samples; NUMBER_OF_STATS");
 
                     // get back some part logged data
@@ -468,7 +468,7 @@ namespace valdelin.ds.ut
                     // 0, 2000 and 4000 give a count of 3.
                     fetchStatSetList = m_simpleStatView.GetStats(firstTime.Ticks / TimeSpan.TicksPerMillisecond, (firstTime.Ticks + gap.Ticks + gap.Ticks) / TimeSpan.TicksPerMillisecond);
                     Assert.AreEqual(3, fetchStatSetList.Count, "return 3 samples");
-                    fetchStatSet = (valdelin.tscs.StatConsumerSkeleton.StatSet)fetchStatSetList[0];
+                    fetchStatSet = fetchStatSetList[0];
                     Assert.AreEqual(NUMBER_OF_STATS, fetchStatSet.stats.Count, "return 3 samples; NUMBER_OF_STATS");
 
                     //

@@ -103,7 +103,7 @@ namespace valdelin.tscs.stateMachine
 			}
 			else
 			{
-				context = new ExecContext((ISession)m_session);
+				context = new ExecContext(m_session);
 				context.SessionContext = m_session.sessionContext;
 			}
 			using (context)
