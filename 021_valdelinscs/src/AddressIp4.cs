@@ -37,7 +37,7 @@ namespace valdelin.scs
 				}
 			}
 
-			RawAddress = (uint)temp;
+			RawAddress = temp;
 		}
 			
 		public AddressIp4 (uint asint)
