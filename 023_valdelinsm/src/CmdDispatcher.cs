@@ -85,7 +85,7 @@ namespace valdelin.sm
 						// 'stack' is the only mandatory property, creation by hand is required.
 						if (newGroup.stack == null) 
 						{
-							newGroup.stack = (StackElementPlugin)(EthernetPlugin._Create(m_plugin.RemoteContext.Context));
+							newGroup.stack = EthernetPlugin._Create(m_plugin.RemoteContext.Context);
 						}
 
 						newGroup.name = "New Group";

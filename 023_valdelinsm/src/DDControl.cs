@@ -272,11 +272,11 @@ namespace valdelin.sm
             // load keep the peer's current values.
             if(m_peer.Anchor != (AnchorStyles.Left|AnchorStyles.Top))
             {
-                i_writer.WriteAttributeString(ms_anchorTag, ((AnchorStyles)m_peer.Anchor).ToString());
+                i_writer.WriteAttributeString(ms_anchorTag, m_peer.Anchor.ToString());
             }
             if(m_peer.Dock != DockStyle.None)
             {
-                i_writer.WriteAttributeString(ms_dockTag, ((DockStyle)m_peer.Dock).ToString());
+                i_writer.WriteAttributeString(ms_dockTag, m_peer.Dock.ToString());
             }
 
             // call the control (internal) serializer.

@@ -787,7 +787,7 @@ namespace valdelin.sm
             {
                 // Each choice must be a Schema.Choice, or the cast throws.
                 Schema.Choice valuepair = (Schema.Choice)choices[n];
-                combo.AddChoice((Schema.Choice)valuepair);
+                combo.AddChoice(valuepair);
             }
         }
 

@@ -51,7 +51,7 @@ namespace valdelin.sm
 			}
 			set
 			{
-				this.Name = (string) value;
+				this.Name = value;
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace valdelin.sm
 			}
 			set
 			{
-				this.Name = (string) value;
+				this.Name = value;
 			}
 		}
 

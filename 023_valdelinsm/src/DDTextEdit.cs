@@ -39,7 +39,7 @@ namespace valdelin.sm
 			}
 			set
 			{
-				this.Name = (string) value;
+				this.Name = value;
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace valdelin.sm
 
         public object Default(System.Type i_type)
         {
-            return (int)0;
+            return 0;
         }
 
         public void Serialize(System.Xml.XmlTextWriter i_writer, object i_value)

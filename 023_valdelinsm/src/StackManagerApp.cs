@@ -176,7 +176,7 @@ namespace valdelin.sm
             if (m_dialog.DialogResult == DialogResult.Cancel)
             {
                 string newXmlConfig = null;
-                m_genericTest._GetXml((valdelin.clcs.XProtocolObject.eSerializationDepth)(valdelin.clcs.XProtocolObject.eSerializationDepth.kDeep), false, ref newXmlConfig);
+                m_genericTest._GetXml(valdelin.clcs.XProtocolObject.eSerializationDepth.kDeep, false, ref newXmlConfig);
                 if (newXmlConfig != m_oldXmlConfig)
                 {
                     string s = "The configuration has changed" + "\n\r" +

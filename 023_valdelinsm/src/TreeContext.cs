@@ -420,7 +420,7 @@ namespace valdelin.sm
 				}
 				else
 				{
-					m_plugin.ViewContext.Select((PortGroup)null);
+					m_plugin.ViewContext.Select(null);
 				}
 
 				// If we selected a new StackElement we need to populate the forms.
