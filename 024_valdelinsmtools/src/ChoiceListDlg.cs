@@ -36,7 +36,7 @@ namespace valdelin.sm.tools {
             // Required for Windows Form Designer support
             //
 		    InitializeComponent();
-            valdelin.sm.tools.AppConfig.LoadPosition((Form)this);
+            valdelin.sm.tools.AppConfig.LoadPosition(this);
 
             // Help key, e.g. i_type "Port" gives "valdelin.sm.tools.ChoiceListDlg.Port".
             m_choiceType = this.GetType() + "." + i_type;
@@ -85,7 +85,7 @@ namespace valdelin.sm.tools {
 
         protected override void OnClosed(EventArgs e)
         {
-            valdelin.sm.tools.AppConfig.WritePosition((Form)this);
+            valdelin.sm.tools.AppConfig.WritePosition(this);
             base.OnClosed (e);
         }
 

@@ -95,7 +95,7 @@ namespace valdelin.sm.tools
         {
             try
             {
-                XmlNode tempHelp = (XmlNode)ms_xmlHelpMap.CreateElement("Topic");
+                XmlNode tempHelp = ms_xmlHelpMap.CreateElement("Topic");
                 ((XmlElement)tempHelp).SetAttribute("helpId", i_helpId);
                 ((XmlElement)tempHelp).SetAttribute("html", "");
                 // A new document gets a HelpMap root so the appended Topic has a parent.
