@@ -41,7 +41,7 @@ namespace valdelin.sep
             {
                 //if refs are available... return true
                 int iknt;
-                if (m_newRefs != (Object)null && m_newRefs.Count > 0)
+                if (m_newRefs != null && m_newRefs.Count > 0)
                     iknt = 1;
                 else
                     iknt = 0;
