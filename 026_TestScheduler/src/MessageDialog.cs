@@ -43,7 +43,7 @@ namespace TestScheduler
                 DataRow dr = dt.NewRow();
                 dr["ReportTime"] = mr.ReportTime;
                 // Codes from 200 up are left blank.
-                if ((int)mr.Code < 200) dr["Code"] = mr.Code;
+                if (mr.Code < 200) dr["Code"] = mr.Code;
                 else dr["Code"] = System.DBNull.Value;
                 dr["Message"] = mr.Message;
                 dt.Rows.Add(dr);
