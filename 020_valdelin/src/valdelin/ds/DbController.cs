@@ -1196,7 +1196,7 @@ namespace valdelin.ds
 			// Waits at most 1000 ms and ignores the result, so this returns after the timeout
 			// whether or not the writer signalled. The true argument exits the synchronization
 			// context for the wait.
-			m_blockFlushQueue.WaitOne(1000,true);
+			m_blockFlushQueue.WaitOne(kFlushBlockTimeout,true);
 		}
 		
 		private void UnblockQueueThread()
