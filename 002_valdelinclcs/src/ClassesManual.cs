@@ -169,10 +169,10 @@ namespace valdelin.clcs
 				newObj.m_deleted = false;
 
 				// if object has an element child, it is serialized (deep)
-				XmlElement granchild = Utilities.GetChildElement(child);
+				XmlElement grandchild = Utilities.GetChildElement(child);
 				// An item element with child elements carries full object data and is parsed
 				// deeply. A bare reference only links the object.
-				if (granchild != null)
+				if (grandchild != null)
 				{
 					newObj.Deserialize(child, i_markChanged);
 				}
