@@ -86,7 +86,7 @@ namespace guiFramework
 			// Events
 			//
  
-			this.ActiveGroupChanged += new NavBarGroupEventHandler(this.OnNavBarGroupAvtivated);			 
+			this.ActiveGroupChanged += new NavBarGroupEventHandler(this.OnNavBarGroupActivated);			 
 			this.MouseDown += new MouseEventHandler(this.OnMouseDown);
 			this.MouseMove += new MouseEventHandler(this.OnMouseMove);
 			this.MouseUp += new MouseEventHandler(this.OnMouseUp);
@@ -500,7 +500,7 @@ namespace guiFramework
 				}                 
          
 				newGuiForm.m_statMode = newGuiForm.m_currentMode;
-				// Suppresses OnNavBarGroupAvtivated, since the callback has already run above.
+				// Suppresses OnNavBarGroupActivated, since the callback has already run above.
 				newNavBarCtrl.m_disableButtonChangedEvent = true;  
 
 				newNavBarCtrl.ActiveGroup = newGroup;
@@ -518,7 +518,7 @@ namespace guiFramework
 		/// Forwards activation to the group's callback; an exception is logged and rethrown to the
 		/// caller.
 		/// </summary>
-		void OnNavBarGroupAvtivated(object sender, NavBarGroupEventArgs e)
+		void OnNavBarGroupActivated(object sender, NavBarGroupEventArgs e)
 		{				
 		  try
 		  {

@@ -44,7 +44,7 @@ namespace guiFramework
 		/// <summary>
 		/// All regions that contains the panel.
 		/// </summary>
-		volatile ArrayList m_parets = new ArrayList();
+		volatile ArrayList m_parents = new ArrayList();
 		/// <summary>
 		/// VisibleChanged event.
 		/// </summary>
@@ -122,7 +122,7 @@ namespace guiFramework
 		/// <returns>How many regions that contains this panel.</returns>
 		public int ParentCount()
 		{
-			return m_parets.Count;
+			return m_parents.Count;
 		}
 
 		/// <summary>
@@ -141,10 +141,10 @@ namespace guiFramework
 				return (IRegion)m_control.Invoke(new Delegate_GetParent(GetParent),new object []{i_index});
 			else
 			{
-				if(m_parets[i_index]==null)
+				if(m_parents[i_index]==null)
 					Console.WriteLine("Error: Parent Not Exist for Panel \""+m_id+"\"");
 				
-				return ((IRegion)m_parets[i_index]);
+				return ((IRegion)m_parents[i_index]);
 			}
 		}
 
@@ -158,7 +158,7 @@ namespace guiFramework
 			if (m_control!=null && m_control.InvokeRequired)
 				m_control.Invoke(new Delegate_SetParentsCaption(SetParentsCaption),new object []{i_caption});
 			else
-				foreach(IRegion inRegion in m_parets)
+				foreach(IRegion inRegion in m_parents)
 				{
 					// Only dock regions and tab pages have a caption to set. Any other region type
 					// in the list is skipped.
@@ -417,8 +417,8 @@ namespace guiFramework
 				m_control.Invoke(new Delegate_AddParent(AddParent),
 					new object []{i_parent});
 			else
-				if(!m_parets.Contains(i_parent))
-				  m_parets.Add(i_parent);
+				if(!m_parents.Contains(i_parent))
+				  m_parents.Add(i_parent);
 		}
 
 		/// <summary>
@@ -497,7 +497,7 @@ namespace guiFramework
 		internal void ClearParents()
 		{
 			// Only the list is emptied. m_activeParent is kept as it is.
-			m_parets.Clear();
+			m_parents.Clear();
 		}
 
         private delegate void Delegate_SetWrapperObj(IModule i_module, IntPtr i_wrapperObj);

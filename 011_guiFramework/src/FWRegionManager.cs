@@ -339,10 +339,10 @@ namespace guiFramework
         /// this form, then dock regions. Load reads children in document order, so this order is
         /// the restore order.
         /// </summary>
-        internal void SaveRegionLayout(GuiForm i_guiForm, System.Xml.XmlDocument i_xmlDoc, System.Xml.XmlNode i_nodeLayouy)
+        internal void SaveRegionLayout(GuiForm i_guiForm, System.Xml.XmlDocument i_xmlDoc, System.Xml.XmlNode i_nodeLayout)
         {
             System.Xml.XmlNode nodeLayoutFrm = i_xmlDoc.CreateNode(System.Xml.XmlNodeType.Element, XML_TAG_REGIONSLAYOUT, "");
-            i_nodeLayouy.AppendChild(nodeLayoutFrm);
+            i_nodeLayout.AppendChild(nodeLayoutFrm);
 
             System.Collections.ArrayList panelsChilds = i_guiForm.GetPanelChilds();
             foreach (FWPanel panel in panelsChilds)

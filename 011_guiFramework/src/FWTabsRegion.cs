@@ -26,7 +26,7 @@ namespace guiFramework
 		private	ICommandManager		m_commandManager;
 		private	Guid				m_frameworkId;
 		private	string				m_id;
-		private	ArrayList			m_parets = new ArrayList();
+		private	ArrayList			m_parents = new ArrayList();
 		/// <summary>
 		/// Region that contains this control; Show and Hide act through it, so both only log an
 		/// error while it is null.
@@ -216,8 +216,8 @@ namespace guiFramework
 		internal	void	AddParent( IRegion i_parent )
 		{
 			// Duplicate parents are ignored.
-			if(!m_parets.Contains(i_parent))
-				m_parets.Add(i_parent);
+			if(!m_parents.Contains(i_parent))
+				m_parents.Add(i_parent);
 		}
 
 		/// <summary>

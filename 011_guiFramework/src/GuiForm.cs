@@ -410,10 +410,10 @@ namespace guiFramework
 			MinimumSize = new Size(Convert.ToInt32(i_element.GetAttributeNode("width").Value), Convert.ToInt32(i_element.GetAttributeNode("height").Value));
 		}
 
-		private void SaveStartPosition(XmlDocument i_xmlDoc, XmlNode i_nodeLayouy)
+		private void SaveStartPosition(XmlDocument i_xmlDoc, XmlNode i_nodeLayout)
 		{
 			XmlElement xmlPos = (XmlElement)i_xmlDoc.CreateNode(XmlNodeType.Element, XML_TAG_STARTPOSITION, "");
-			i_nodeLayouy.AppendChild(xmlPos);
+			i_nodeLayout.AppendChild(xmlPos);
 			XmlAttribute state = i_xmlDoc.CreateAttribute("state");
 			xmlPos.SetAttributeNode(state);
 			switch(WindowState)
@@ -476,10 +476,10 @@ namespace guiFramework
 			return restoredRect;
 		}
 
-		private void SaveMinimumSize(XmlDocument i_xmlDoc, XmlNode i_nodeLayouy)
+		private void SaveMinimumSize(XmlDocument i_xmlDoc, XmlNode i_nodeLayout)
 		{
 			XmlElement xmlMinimumSize = (XmlElement)i_xmlDoc.CreateNode(XmlNodeType.Element, XML_TAG_MINIMUMSIZE, "");
-			i_nodeLayouy.AppendChild(xmlMinimumSize);
+			i_nodeLayout.AppendChild(xmlMinimumSize);
 			XmlAttribute width = i_xmlDoc.CreateAttribute("width");
 			width.Value = this.MinimumSize.Width.ToString();
 			xmlMinimumSize.SetAttributeNode(width);

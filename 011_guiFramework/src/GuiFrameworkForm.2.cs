@@ -67,7 +67,7 @@ namespace guiFramework
 
 		[DllImport("minidump.dll")] public static extern void InstallMiniDumpHook(string appName);
 		
-		int m_ModalDialogDeep = 0;
+		int m_ModalDialogDepth = 0;
 		public GuiFrameworkForm(FrameworkLoader.FrameworkInfo i_frameworkInfo)
 			: this(null, Guid.NewGuid(), i_frameworkInfo, null, ms_cmdLineParams)
 		{}	
@@ -207,15 +207,15 @@ namespace guiFramework
 						Console.WriteLine ("Overwrite current XML");
 						//Validate Configuration file
 
-						Stream appXmlShema = 
+						Stream appXmlSchema = 
 							Assembly.GetExecutingAssembly().GetManifestResourceStream ("guiFramework.Resources.guiFrameworkApp.xsd");
 
 						// Constructing the validator checks the default file against the embedded
 						// schema before it is copied over the user's layout.
 						XmlValidator xmlValidator = 
-							new XmlValidator(File.OpenRead (m_defaultAppConfig), appXmlShema, "urn:guiFrameworkApp-schema");
+							new XmlValidator(File.OpenRead (m_defaultAppConfig), appXmlSchema, "urn:guiFrameworkApp-schema");
 
-						appXmlShema.Close();
+						appXmlSchema.Close();
 
 
 						// The user layout folder may not exist yet on first run; File.Copy would
@@ -451,10 +451,10 @@ namespace guiFramework
 						SkinName = element.Attributes["name"].Value;
 				}
 		}
-		private void SaveLookAndFeel(XmlDocument i_xmlDoc, XmlNode i_nodeLayouy)
+		private void SaveLookAndFeel(XmlDocument i_xmlDoc, XmlNode i_nodeLayout)
 		{
 			XmlNode nodeLookAndFeel = i_xmlDoc.CreateNode (XmlNodeType.Element, XML_TAG_LOOKANDFEEL, "");
-			i_nodeLayouy.AppendChild(nodeLookAndFeel);
+			i_nodeLayout.AppendChild(nodeLookAndFeel);
 
 			//PaintStyle
 			XmlElement nodePaintStyle = (XmlElement) i_xmlDoc.CreateNode(XmlNodeType.Element, XML_TAG_PAINTSTYLE, "");
@@ -517,10 +517,10 @@ namespace guiFramework
 			XmlNode nodeTree = xmlDoc.CreateNode(XmlNodeType.Element, "TreeControl", "");
 			xmlDoc.DocumentElement.AppendChild(nodeTree);
 
-            XmlAttribute  nodeTreelAttr     = xmlDoc.CreateAttribute("supported");
+            XmlAttribute  nodeTreeAttr     = xmlDoc.CreateAttribute("supported");
 	
-			nodeTreelAttr.Value = m_TreeControlSupported ? "1" : "0";
-			((XmlElement) nodeTree).SetAttributeNode (nodeTreelAttr);
+			nodeTreeAttr.Value = m_TreeControlSupported ? "1" : "0";
+			((XmlElement) nodeTree).SetAttributeNode (nodeTreeAttr);
 
 			//plugs
 			SavePlugins(xmlDoc,  nodeApp);
@@ -1161,16 +1161,16 @@ namespace guiFramework
 		{
 			// Nested modal dialogs are counted; windows are enabled again only when the last one
 			// is released.
-			m_ModalDialogDeep++;
+			m_ModalDialogDepth++;
 			foreach (GuiForm guiForm in m_guiForms)
 				guiForm.Enabled = false;
 		}
 		internal void ReleaseModal()
 		{
 			// An unmatched release is ignored instead of making the count negative.
-			if (m_ModalDialogDeep > 0)
-				m_ModalDialogDeep--;
-			if (m_ModalDialogDeep == 0)
+			if (m_ModalDialogDepth > 0)
+				m_ModalDialogDepth--;
+			if (m_ModalDialogDepth == 0)
 			{
 				foreach (GuiForm guiForm in m_guiForms)
 					guiForm.Enabled = true;
