@@ -612,12 +612,12 @@ public static PackageManager.ClassInfo _classInfo
 {
   get 
     {
-    System.Collections.ArrayList hashings = new System.Collections.ArrayList();
-    hashings.Add( new PackageManager.UserDefinedTypeVersion ( "DDGTest", 1 , false) );
+    System.Collections.ArrayList udts = new System.Collections.ArrayList();
+    udts.Add( new PackageManager.UserDefinedTypeVersion ( "DDGTest", 1 , false) );
 
       // A new ClassInfo is built on every read and chained to the base class info. The type name
-      // and version 1 must stay in step with the entry in hashings.
-      return new PackageManager.ClassInfo ( DataDrivenFormBaseSkeleton._classInfo, typeof ( DDGTest ), "DDGTest", 1, false, hashings, "")  ;
+      // and version 1 must stay in step with the entry in udts.
+      return new PackageManager.ClassInfo ( DataDrivenFormBaseSkeleton._classInfo, typeof ( DDGTest ), "DDGTest", 1, false, udts, "")  ;
     }
 }
 

@@ -87,10 +87,10 @@ public static PackageManager.ClassInfo _classInfo
 {
   get 
     {
-    System.Collections.ArrayList hashings = new System.Collections.ArrayList();
-    hashings.Add( new PackageManager.UserDefinedTypeVersion ( "DodUnitTestPlugin", 1 , false) );
+    System.Collections.ArrayList udts = new System.Collections.ArrayList();
+    udts.Add( new PackageManager.UserDefinedTypeVersion ( "DodUnitTestPlugin", 1 , false) );
 
-      return new PackageManager.ClassInfo ( StackElementPluginSkeleton._classInfo, typeof ( DodUnitTestPlugin ), "DodUnitTestPlugin", 1, false, hashings, "")  ;
+      return new PackageManager.ClassInfo ( StackElementPluginSkeleton._classInfo, typeof ( DodUnitTestPlugin ), "DodUnitTestPlugin", 1, false, udts, "")  ;
     }
 }
 

@@ -136,10 +136,10 @@ public static PackageManager.ClassInfo _classInfo
 {
   get 
     {
-    System.Collections.ArrayList hashings = new System.Collections.ArrayList();
-    hashings.Add( new PackageManager.UserDefinedTypeVersion ( "NodeTestA", 1 , false) );
+    System.Collections.ArrayList udts = new System.Collections.ArrayList();
+    udts.Add( new PackageManager.UserDefinedTypeVersion ( "NodeTestA", 1 , false) );
 
-      return new PackageManager.ClassInfo ( XProtocolObjectSkeleton._classInfo, typeof ( NodeTestA ), "NodeTestA", 1, false, hashings, "")  ;
+      return new PackageManager.ClassInfo ( XProtocolObjectSkeleton._classInfo, typeof ( NodeTestA ), "NodeTestA", 1, false, udts, "")  ;
     }
 }
 
