@@ -11,11 +11,11 @@ namespace PythonApi
 		/// <summary>
 		/// This maps an item's m_sId to the unmatched attribute stored for it.
 		/// </summary>
-		private Hashtable m_pythonDeligates;
+		private Hashtable m_pythonDelegates;
 
 		public PythonProxy ()
 		{
-			m_pythonDeligates = new Hashtable();
+			m_pythonDelegates = new Hashtable();
 		}
 
 		
@@ -146,7 +146,7 @@ namespace PythonApi
 				}
 				// Items that share an m_sId overwrite each other. Items without one use the key
 				// "aaa".
-				m_pythonDeligates[delegateId] = lpvoid;
+				m_pythonDelegates[delegateId] = lpvoid;
 
 
 				// The item is written back because a value-type element is a boxed copy.
