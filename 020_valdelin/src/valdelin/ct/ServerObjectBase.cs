@@ -38,7 +38,7 @@ namespace valdelin.ct
         }
 
         public delegate bool ForeachHandler(object i_obj);
-        public delegate bool NodeVisitDelegate(object i_parentObject, object i_currenObject, params object[] i_args);
+        public delegate bool NodeVisitDelegate(object i_parentObject, object i_currentObject, params object[] i_args);
 
         public    const string                     kMetaSchema    = "";
         public    static readonly SchemaNode       ms_metaSchema  = null;

@@ -96,7 +96,7 @@ namespace valdelin.ct
     /// A null userName offers only "no authentication".
     /// </summary>
     public static SocketChannel ConnectToSocks5Proxy(
-        string proxyAdress,
+        string proxyAddress,
         ushort proxyPort,
         string destAddress,
         ushort destPort,
@@ -123,12 +123,12 @@ namespace valdelin.ct
       // Get the IP address of the proxy
       try
       {
-        l_proxyIP = System.Net.IPAddress.Parse(proxyAdress);
+        l_proxyIP = System.Net.IPAddress.Parse(proxyAddress);
       }
       catch(System.FormatException)
       {
         // A name that does not parse as an IP is resolved by DNS and the first address is used.
-        l_proxyIP = System.Net.Dns.GetHostByName(proxyAdress).AddressList[0];
+        l_proxyIP = System.Net.Dns.GetHostByName(proxyAddress).AddressList[0];
       }
 
       // Get the IP Address of the destination
@@ -161,7 +161,7 @@ namespace valdelin.ct
 
       if(destAddress == null)
       {
-        traceF("direct connection: address '{0}' port '{1}'",proxyAdress,proxyPort);
+        traceF("direct connection: address '{0}' port '{1}'",proxyAddress,proxyPort);
         return l_proxySocket;
       }
 
@@ -290,7 +290,7 @@ namespace valdelin.ct
       }
 
       traceF("proxy connection: proxy '{0}' port '{1}'. target '{2}' port '{3}'",
-        proxyAdress,proxyPort,destAddress,destPort);
+        proxyAddress,proxyPort,destAddress,destPort);
 
       return l_proxySocket;
     }

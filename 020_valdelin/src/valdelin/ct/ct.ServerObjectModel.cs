@@ -17,7 +17,7 @@ namespace valdelin.ct
       public int rangeId;
       public string mac;
       public string prefix;
-      public bool isConnectedInerface;
+      public bool isConnectedInterface;
       public VlanInfo vlanInfo;
       public tscs.PortGroupSkeleton.eIpAllocationMechanism allocationMechanism;
       public string peerIp;

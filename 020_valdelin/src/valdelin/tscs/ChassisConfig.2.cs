@@ -132,21 +132,21 @@ namespace valdelin.tscs
 		}
 		
 		private string[] stringListToStringArray(StringVector i_input){
-			string[] locIput = new string[i_input.Count];
+			string[] locInput = new string[i_input.Count];
 			int current = 0;
 			foreach(String s in i_input){
-				locIput[current++] = s;
+				locInput[current++] = s;
 			}
-			return locIput;
+			return locInput;
 		}
 
 		private long[] longListToLongArray(LongVector i_input){
-			long[] locIput = new long[i_input.Count];
+			long[] locInput = new long[i_input.Count];
 			int current = 0;
 			foreach(Int64 s in i_input){
-				locIput[current++] = s;
+				locInput[current++] = s;
 			}
-			return locIput;
+			return locInput;
 		}
 
 		/// <summary>
@@ -794,10 +794,10 @@ namespace valdelin.tscs
 
 		protected override void ResetPortCpu_V2_impl(StringVector i_ports, out StringVector o_ports){
 			o_ports = new StringVector();
-			string[] o_port_stauses;
-			ResetPortCpu_V2(stringListToStringArray(i_ports), out o_port_stauses);
-			for(int i=0; i < o_port_stauses.Length; i++){
-				o_ports.Add(o_port_stauses[i]);
+			string[] o_port_statuses;
+			ResetPortCpu_V2(stringListToStringArray(i_ports), out o_port_statuses);
+			for(int i=0; i < o_port_statuses.Length; i++){
+				o_ports.Add(o_port_statuses[i]);
 			}
 		}
 
@@ -861,10 +861,10 @@ namespace valdelin.tscs
 
 		protected override void RebootPortCpuAndBlockUntilReady_impl(StringVector i_ports, out StringVector o_ports){
 			o_ports = new StringVector();
-			string[] o_port_stauses;
-			RebootPortCpuAndBlockUntilReady(stringListToStringArray(i_ports), out o_port_stauses);
-			for(int i=0; i < o_port_stauses.Length; i++){
-				o_ports.Add(o_port_stauses[i]);
+			string[] o_port_statuses;
+			RebootPortCpuAndBlockUntilReady(stringListToStringArray(i_ports), out o_port_statuses);
+			for(int i=0; i < o_port_statuses.Length; i++){
+				o_ports.Add(o_port_statuses[i]);
 			}
 		}
 

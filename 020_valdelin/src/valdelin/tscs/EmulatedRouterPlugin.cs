@@ -510,7 +510,7 @@ namespace valdelin.tscs
 				ipInfoER.interfaceId						= id.interfaceId.ToString();
 				ipInfoER.mac								= id.mac;
 				ipInfoER.prefix								= i_range.prefix.ToString();
-				ipInfoER.isConnectedInerface				= true;
+				ipInfoER.isConnectedInterface				= true;
 				ipInfoER.allocationMechanism				= PortGroupSkeleton.eIpAllocationMechanism.kStatic;
 				ipInfoER.peerIp								= System.String.Empty;
 				ipInfoER.pluginType							= PortGroupSkeleton.ePluginType.kIp;
@@ -560,7 +560,7 @@ namespace valdelin.tscs
 				ipInfoER.interfaceId				= id.interfaceId.ToString();
 				ipInfoER.mac					= id.mac;
 				ipInfoER.prefix					= i_range.prefix.ToString();
-				ipInfoER.isConnectedInerface	= true;
+				ipInfoER.isConnectedInterface	= true;
 				ipInfoER.allocationMechanism	= PortGroupSkeleton.eIpAllocationMechanism.kStatic;
 				ipInfoER.peerIp					= System.String.Empty;
 				ipInfoER.pluginType				= PortGroupSkeleton.ePluginType.kIp;

@@ -397,61 +397,61 @@ namespace valdelin.tscs
             // Each property is bound to its schema entry by name, so every key looked up below
             // must match a name element in kMetaSchema exactly, or the cast receives a missing
             // entry.
-            SortedList kids = ms_metaSchema.GetPropertyMap();
+            SortedList propertyMap = ms_metaSchema.GetPropertyMap();
 
             // The defaults passed here repeat the defaults in kMetaSchema: reset, all set to true,
             // the three flags false and the five lists empty; changing one without the other lets
             // the object and its schema disagree.
             m_initialAction = new PropertyString(
                 "reset",
-                (Schema)kids["initialAction"],
+                (Schema)propertyMap["initialAction"],
                 this);
 
             m_all = new PropertyBool(
                 true,
-                (Schema)kids["all"],
+                (Schema)propertyMap["all"],
                 this);
 
             m_pppoecontrol = new PropertyBool(
                 false,
-                (Schema)kids["pppoecontrol"],
+                (Schema)propertyMap["pppoecontrol"],
                 this);
 
             m_pppoenetwork = new PropertyBool(
                 false,
-                (Schema)kids["pppoenetwork"],
+                (Schema)propertyMap["pppoenetwork"],
                 this);
 
             m_isis = new PropertyBool(
                 false,
-                (Schema)kids["isis"],
+                (Schema)propertyMap["isis"],
                 this);
 
             // An empty list is the starting value for every list property, so a new filter names
             // no IP protocols, ports, MAC types or ICMP types until they are set.
             m_ip = new PropertyString(
                 "",
-                (Schema)kids["ip"],
+                (Schema)propertyMap["ip"],
                 this);
 
             m_tcp = new PropertyString(
                 "",
-                (Schema)kids["tcp"],
+                (Schema)propertyMap["tcp"],
                 this);
 
             m_udp = new PropertyString(
                 "",
-                (Schema)kids["udp"],
+                (Schema)propertyMap["udp"],
                 this);
 
             m_mac = new PropertyString(
                 "",
-                (Schema)kids["mac"],
+                (Schema)propertyMap["mac"],
                 this);
 
             m_icmp = new PropertyString(
                 "",
-                (Schema)kids["icmp"],
+                (Schema)propertyMap["icmp"],
                 this);
         }
 

@@ -166,7 +166,7 @@ public class HardwarePlugin : HardwarePluginSkeleton
         {
             // Replacement entries are collected here and applied only after the loop, because the
             // list being enumerated must not be changed during the foreach.
-            System.Collections.ArrayList newIpAssignentTable = new System.Collections.ArrayList();
+            System.Collections.ArrayList newIpAssignmentTable = new System.Collections.ArrayList();
             System.Collections.ArrayList removeItems = new System.Collections.ArrayList();
             PortGroup portGroup = (PortGroup)i_context["PortGroup"];
 
@@ -215,7 +215,7 @@ public class HardwarePlugin : HardwarePluginSkeleton
                         NicDescription nicdescription = (NicDescription)nicAssign.portDesc;
                         nicAssign.nicId = nicdescription.nicId;
                         nicAssign.portDesc = nicdescription.GetPortDescription();
-                        newIpAssignentTable.Add(nicAssign);
+                        newIpAssignmentTable.Add(nicAssign);
                     }
                     removeItems.Add(AssignEntry);
                 }
@@ -226,7 +226,7 @@ public class HardwarePlugin : HardwarePluginSkeleton
                 // so the table's original order is not preserved for them.
                 ipDistTable.Remove(removeItem);
             }
-            foreach (IpDistributionInfo remNicAssign in newIpAssignentTable)
+            foreach (IpDistributionInfo remNicAssign in newIpAssignmentTable)
             {
                 ipDistTable.Add(remNicAssign);
             }

@@ -111,7 +111,7 @@ namespace valdelin.tscs
                 info.interfaceId = rrSlot.interfaceId.ToString();
                 info.mac = rrSlot.mac;
                 info.prefix = currentRange.prefix.ToString();
-                info.isConnectedInerface = !i_isEmulated;
+                info.isConnectedInterface = !i_isEmulated;
                 info.peerIp = string.Empty;
                 info.pluginType = PortGroupSkeleton.ePluginType.kIp;
                 info.protocol = PortGroupSkeleton.eProtocol.kIpv4;
@@ -190,7 +190,7 @@ namespace valdelin.tscs
                 info.interfaceId = rrSlot.interfaceId.ToString();
                 info.mac = rrSlot.mac;
                 info.prefix = currentRange.prefix.ToString();
-                info.isConnectedInerface = !i_isEmulated;
+                info.isConnectedInterface = !i_isEmulated;
                 info.peerIp = string.Empty;
                 info.pluginType = PortGroupSkeleton.ePluginType.kIp;
                 info.protocol = PortGroupSkeleton.eProtocol.kIpv6;

@@ -261,7 +261,7 @@ public class PortController : PortControllerSkeleton
     }
     
     internal void OnProcessMessageReceived(PortContext i_portContext, string i_processName,
-                                           string i_mesage)
+                                           string i_message)
     {
         using (new Lock(m_lock))
         {

@@ -116,12 +116,12 @@ namespace valdelin.tscs
 			}
 		}
 		
-		public string GetPortResult(IPort i_successfullPort)
+		public string GetPortResult(IPort i_successfulPort)
 		{
 			using (new Lock(this))
 			{
-				if (m_results.ContainsKey(i_successfullPort)) {
-					return (string)m_results[i_successfullPort];
+				if (m_results.ContainsKey(i_successfulPort)) {
+					return (string)m_results[i_successfulPort];
 				}
 				// Only ports that completed through OnPortResponse have a result. Asking for any
 				// other port throws.

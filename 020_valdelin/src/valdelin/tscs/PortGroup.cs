@@ -1476,7 +1476,7 @@ namespace valdelin.tscs {
 						ifInfo.ipAddress = ip;
 						ifInfo.prefix = info.prefix;
 						ifInfo.macAddress = info.mac;
-						ifInfo.isConnectedInterface = info.isConnectedInerface;
+						ifInfo.isConnectedInterface = info.isConnectedInterface;
 						ifInfo.vlanList = valdelin.ct.VlanInfo.GetVlanList(info.vlanInfo);
 						infoList.Add(ifInfo);
 					}
@@ -1607,7 +1607,7 @@ namespace valdelin.tscs {
 					info.ipAddress = ip;
 					info.prefix = x.prefix;
 					info.macAddress = x.mac;
-					info.isConnectedInterface = x.isConnectedInerface;
+					info.isConnectedInterface = x.isConnectedInterface;
 					info.vlanList = valdelin.ct.VlanInfo.GetVlanList(x.vlanInfo);
 				}
 			}

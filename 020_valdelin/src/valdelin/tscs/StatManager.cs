@@ -613,13 +613,13 @@ namespace valdelin.tscs
             o_resolvedStatList = new ResolvedStatList();
             foreach (IStatManagerPackage.ResolvedStat origResolvedStat in m_resolvedStatList)
             {
-                ResolvedStat newtResolvedStat = new ResolvedStat();
+                ResolvedStat newResolvedStat = new ResolvedStat();
                 foreach (string path in origResolvedStat.statPaths)
                 {
-                    newtResolvedStat.statPathList.Add(path);
+                    newResolvedStat.statPathList.Add(path);
                 }
-                newtResolvedStat.tag = origResolvedStat.tag;
-                o_resolvedStatList.Add(newtResolvedStat);
+                newResolvedStat.tag = origResolvedStat.tag;
+                o_resolvedStatList.Add(newResolvedStat);
             }
         }
         /// <summary>
