@@ -240,9 +240,9 @@ namespace valdelin.sm
             i_controls[i_control.Name] = i_control;
             Type type = i_control.GetType();
             PropertyInfo controlProperty = type.GetProperty("Controls");
-            DesignerSerializationVisibilityAttribute designVisVabilityAttribute
+            DesignerSerializationVisibilityAttribute designVisibilityAttribute
                 = (DesignerSerializationVisibilityAttribute)Attribute.GetCustomAttribute(controlProperty, typeof(DesignerSerializationVisibilityAttribute));
-            if ((designVisVabilityAttribute != null) && (designVisVabilityAttribute.Visibility == DesignerSerializationVisibility.Hidden))
+            if ((designVisibilityAttribute != null) && (designVisibilityAttribute.Visibility == DesignerSerializationVisibility.Hidden))
             {
                 return;
             }
@@ -255,9 +255,9 @@ namespace valdelin.sm
             AssignUniqueName(i_control);
             Type type = i_control.GetType();
             PropertyInfo controlProperty = type.GetProperty("Controls");
-            DesignerSerializationVisibilityAttribute designVisVabilityAttribute = (DesignerSerializationVisibilityAttribute)Attribute.GetCustomAttribute(
+            DesignerSerializationVisibilityAttribute designVisibilityAttribute = (DesignerSerializationVisibilityAttribute)Attribute.GetCustomAttribute(
                 controlProperty, typeof(DesignerSerializationVisibilityAttribute));
-            if ((designVisVabilityAttribute != null) && (designVisVabilityAttribute.Visibility == DesignerSerializationVisibility.Hidden))
+            if ((designVisibilityAttribute != null) && (designVisibilityAttribute.Visibility == DesignerSerializationVisibility.Hidden))
             {
                 return;
             }

@@ -400,14 +400,14 @@ namespace valdelin.sm
             m_propertiesCollection.Add(pd);
         }
 
-        private static string getColumnName(string i_parentProperyName, string i_properyName)
+        private static string getColumnName(string i_parentPropertyName, string i_propertyName)
         {
             string colName = "";
-            if (i_parentProperyName.Length != 0)
+            if (i_parentPropertyName.Length != 0)
             {
-                colName += i_parentProperyName + ".";
+                colName += i_parentPropertyName + ".";
             }
-            colName += i_properyName;
+            colName += i_propertyName;
             return colName;
         }
 
@@ -417,7 +417,7 @@ namespace valdelin.sm
             return result;
         }
 
-        private void addColumns(Type i_type, string i_properyName, int i_level)
+        private void addColumns(Type i_type, string i_propertyName, int i_level)
         {
             //for backward compatiblity
             if (i_level == 0)
@@ -429,7 +429,7 @@ namespace valdelin.sm
             PropertyInfo[] properties = i_type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
             foreach (PropertyInfo property in properties)
             {
-                string colName = getColumnName(i_properyName, property.Name);
+                string colName = getColumnName(i_propertyName, property.Name);
 
                 // Properties marked Browsable(false) produce neither a column nor a relation.
                 BrowsableAttribute attr = (BrowsableAttribute) Attribute.GetCustomAttribute(property,
