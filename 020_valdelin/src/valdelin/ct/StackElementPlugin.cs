@@ -628,8 +628,7 @@ namespace valdelin.ct
 
 		public virtual ArrayList GetDodPackageList(Hashtable i_context)
 		{
-			ArrayList list = new ArrayList();
-			return list;
+			return new ArrayList();
 		}
 		#endregion
 
