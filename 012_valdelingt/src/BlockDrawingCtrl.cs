@@ -350,9 +350,7 @@ namespace valdelin.gt
 
 		protected override bool IsInputChar(char charCode)
 		{
-			bool ret = base.IsInputChar (charCode);
-
-			return ret;
+			return base.IsInputChar (charCode);
 		}
 
 		/// <summary>
