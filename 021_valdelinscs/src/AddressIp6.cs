@@ -63,8 +63,7 @@ namespace valdelin.scs
 
 				fixed (byte *pByte = &Byte)
 				{
-					byte ret = pByte[which];
-					return ret;
+					return pByte[which];
 				}
 			}
 
@@ -76,8 +75,7 @@ namespace valdelin.scs
 				}
 				fixed (byte *pByte = &Byte)
 				{
-					byte ret = (pByte[which] = val);
-					return ret;
+					return pByte[which] = val;
 				}
 			}
 			public unsafe ulong GetLong(int which)
@@ -90,8 +88,7 @@ namespace valdelin.scs
 		
 				fixed (ulong *pLong = &Long)
 				{
-					ulong ret = pLong[which];
-					return ret;
+					return pLong[which];
 				}
 			}
 		
@@ -104,8 +101,7 @@ namespace valdelin.scs
 		
 				fixed (ulong *pLong = &Long)
 				{
-					ulong ret = (pLong[which] = val);
-					return ret;
+					return pLong[which] = val;
 				}
 			}
 		}
