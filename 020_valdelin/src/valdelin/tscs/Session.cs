@@ -153,7 +153,7 @@ namespace valdelin.tscs
 			{
 				constructTestBank();
 				o_test = editableTest;
-				(o_test as Test).SetInternalXML(xml, false);
+				o_test.SetInternalXML(xml, false);
 			} 
 			//else Datastore.Open prints relevant messages
 		}
@@ -172,7 +172,7 @@ namespace valdelin.tscs
 			{
 				constructTestBank();
 				o_test = editableTest;
-				(o_test as Test).SetInternalXML(xml, false);
+				o_test.SetInternalXML(xml, false);
 			} 
 			//else Datastore.Open prints relevant messages
 		}
@@ -190,12 +190,12 @@ namespace valdelin.tscs
 			{
 				constructTestBank();
 				o_test = editableTest;
-				(o_test as Test).SetInternalXML(xml, false);
-				(o_test as Test).DataStoreTestResult = dsResult;
+				o_test.SetInternalXML(xml, false);
+				o_test.DataStoreTestResult = dsResult;
 
 				// The StatManager was not correctly connected up to the DataStore.
 				// We compensate for that now that we have the correct connections
-				(o_test as Test).statManager.statViewer.ReconnectDataStoreStatConsumers(ref dsResult);
+				o_test.statManager.statViewer.ReconnectDataStoreStatConsumers(ref dsResult);
 			} 
 			//else Datastore.Open prints relevant messages
 		}
@@ -212,7 +212,7 @@ namespace valdelin.tscs
 			{
 				constructTestBank();
 				o_test = editableTest;
-				(o_test as Test).SetInternalXML(xml, false);
+				o_test.SetInternalXML(xml, false);
 			} 
 			//else Datastore.Open prints relevant messages
 		}

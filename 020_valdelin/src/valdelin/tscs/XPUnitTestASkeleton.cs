@@ -83,13 +83,13 @@ public abstract class XPUnitTestASkeleton : XProtocolObject
         // One time initialization
         SortedList sl = ms_metaSchema.GetPropertyMap();
         m_stringVar = new PropertyString("xyz", (Schema)sl["stringVar"],
-                                          this as ServerObjectBase);
+                                          this);
         m_subNode = new PropertyObject((Schema)sl["subNode"],
-                                       new XPUnitTestD() as ServerObjectBase,
-                                       this as ServerObjectBase); 
+                                       new XPUnitTestD(),
+                                       this); 
         m_secondReference = new PropertyObject((Schema)sl["secondReference"],
                                                 typeof (XPUnitTestD),
-                                                this as ServerObjectBase);
+                                                this);
         m_subNodeList = new MAIXPUnitTestDList((Schema)sl["subNodeList"],
                                                  this);
     }

@@ -67,7 +67,7 @@ public abstract class XPUnitTestBSkeleton : XPUnitTestA
         // One time initialization
         SortedList sl = ms_metaSchema.GetPropertyMap();
         m_stringVarB = new PropertyString("qrt", (Schema)sl["stringVarB"],
-                                          this as ServerObjectBase);
+                                          this);
     }
   
         //  Dispose of references to all properties

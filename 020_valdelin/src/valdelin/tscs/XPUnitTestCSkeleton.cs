@@ -66,7 +66,7 @@ public abstract class XPUnitTestCSkeleton : XPUnitTestA
         // One time initialization
         SortedList sl = ms_metaSchema.GetPropertyMap();
         m_stringVarC = new PropertyString("qrt", (Schema)sl["stringVarC"],
-                                          this as ServerObjectBase);
+                                          this);
     }
   
         //  Dispose of references to all properties
