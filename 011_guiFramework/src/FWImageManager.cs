@@ -46,8 +46,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_AddImage sd = new Delegate_AddImage(AddImage);
-				object[] argo = new object[2] {i_Image,i_Key};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[2] {i_Image,i_Key};		
+				m_framework.Invoke(sd, args);
 			}
 			else
 			{
@@ -64,8 +64,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_AddLargeImage sd = new Delegate_AddLargeImage(AddLargeImage);
-				object[] argo = new object[2] {i_image,i_key};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[2] {i_image,i_key};		
+				m_framework.Invoke(sd, args);
 			}
 			else
 			{
@@ -81,8 +81,8 @@ namespace guiFramework
             if (m_framework.InvokeRequired)
 			{
 				Delegate_AddFileImage sd = new Delegate_AddFileImage(AddImage);
-				object[] argo = new object[2] {i_FileName,i_Key};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[2] {i_FileName,i_Key};		
+				m_framework.Invoke(sd, args);
 			}
 			else
 			{
@@ -119,8 +119,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_AddLargeFileImage sd = new Delegate_AddLargeFileImage(AddLargeImage);
-				object[] argo = new object[2] {i_FileName,i_Key};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[2] {i_FileName,i_Key};		
+				m_framework.Invoke(sd, args);
 			}
 			else
 			{
@@ -145,8 +145,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				SetTransperentColorDelegate sd = new SetTransperentColorDelegate(SetTransperentColor);
-				object[] argo = new object[3] {i_Key,i_X,i_Y};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[3] {i_Key,i_X,i_Y};		
+				m_framework.Invoke(sd, args);
 			}
 			else if (m_ImageId[i_Key] != null)
 			{
@@ -164,8 +164,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_GetIndex sd = new Delegate_GetIndex(GetIndex);
-				object[] argo = new object[1] {i_Key};		
-				return (int)(m_framework.Invoke(sd, argo));
+				object[] args = new object[1] {i_Key};		
+				return (int)(m_framework.Invoke(sd, args));
 			}
 			else
 			{
@@ -186,8 +186,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_IsLargeImage sd = new Delegate_IsLargeImage(IsLargeImage);
-				object[] argo = new object[1] {i_Key};		
-				return (bool)(m_framework.Invoke(sd, argo));
+				object[] args = new object[1] {i_Key};		
+				return (bool)(m_framework.Invoke(sd, args));
 			}
 			else
 			{
@@ -202,8 +202,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_GetImage sd = new Delegate_GetImage(GetImage);
-				object[] argo = new object[1] {i_key};		
-				return (Image)(m_framework.Invoke(sd, argo));
+				object[] args = new object[1] {i_key};		
+				return (Image)(m_framework.Invoke(sd, args));
 			}
 			else
 				return ((FWImage)m_ImageId[i_key]).m_Image;

@@ -23,8 +23,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				Delegate_HasModule sd = new Delegate_HasModule(HasModule);
-				object[] argo = new object[1] {i_ModuleId};		
-				return (bool)(m_framework.Invoke(sd, argo));
+				object[] args = new object[1] {i_ModuleId};		
+				return (bool)(m_framework.Invoke(sd, args));
 			}
 			else
 				return (m_Modules[i_ModuleId] != null);
@@ -37,8 +37,8 @@ namespace guiFramework
 				SendDelegate sd = new SendDelegate(Send);
 				// Args is passed as one array element so the params array reaches the receiver
 				// unchanged.
-				object[] argo = new object[]{Sender,ReceiverModuleId,sCommand,Args};		
-				return m_framework.Invoke(sd, argo);
+				object[] args = new object[]{Sender,ReceiverModuleId,sCommand,Args};		
+				return m_framework.Invoke(sd, args);
 			}
 			else
 			{
@@ -62,8 +62,8 @@ namespace guiFramework
 			if (m_framework.InvokeRequired)
 			{
 				BroadcastDelegate sd = new BroadcastDelegate(Broadcast);
-				object[] argo = new object[]{Sender,sCommand,Args};		
-				m_framework.Invoke(sd, argo);
+				object[] args = new object[]{Sender,sCommand,Args};		
+				m_framework.Invoke(sd, args);
 			}
 			else
 			{

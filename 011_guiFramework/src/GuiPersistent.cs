@@ -109,9 +109,9 @@ namespace guiFramework
 			if (m_control != null && m_control.InvokeRequired)
 			{
 				Delegate_GetValue sd = new Delegate_GetValue(GetValue);
-				object[] argo = new object[1];
-				argo[0]=i_key;		
-				return m_control.Invoke(sd, argo);
+				object[] args = new object[1];
+				args[0]=i_key;		
+				return m_control.Invoke(sd, args);
 			}
 			else
 				return m_map[i_key];
@@ -122,10 +122,10 @@ namespace guiFramework
 			if (m_control != null && m_control.InvokeRequired)
 			{
 				Delegate_SetValue sd = new Delegate_SetValue(SetValue);
-				object[] argo = new object[2];
-				argo[0]=i_key;		
-				argo[1]=i_value;
-				m_control.Invoke(sd, argo);
+				object[] args = new object[2];
+				args[0]=i_key;		
+				args[1]=i_value;
+				m_control.Invoke(sd, args);
 			}
 			else
 				m_map[i_key] = i_value;
