@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using NUnit.Framework;
 
 
@@ -91,8 +92,7 @@ namespace valdelin.ds.ut
 		{
 			if(DataStore.UseDB)
 			{
-				string sql = "DELETE FROM IID WHERE TestResultId=" + 1001;
-				m_controller1.ExecuteSQL(sql);
+				deleteRows("DELETE FROM IID WHERE TestResultId = ?", 1001);
 				long iid = m_tblTestResultStatSet.SaveIID(1001, 88, 1, 25001);
 				// Every queued stat is stored once FlushStatsQueue returns.
 				for(int i = 0; i < 100; i++)
@@ -100,8 +100,25 @@ namespace valdelin.ds.ut
 					m_tblTestResultStatSet.QueueStat(iid, i, 123456789, true);
 				}
 				m_controller1.FlushStatsQueue();
-				sql = "DELETE FROM TestResultStats WHERE IID=" + iid;
-				Assert.AreEqual(100, m_controller1.ExecuteSQL(sql));
+				Assert.AreEqual(100, deleteRows("DELETE FROM TestResultStats WHERE IID = ?", iid));
+			}
+		}
+
+		/// <summary>
+		/// Runs a DELETE whose one parameter is i_value and returns the count of rows deleted.
+		/// </summary>
+		private int deleteRows(string i_sql, long i_value)
+		{
+			IDbCommand cmd = m_controller1.GetDbCommand();
+			cmd.CommandText = i_sql;
+			IDbDataParameter param = cmd.CreateParameter();
+			param.Value = i_value;
+			cmd.Parameters.Add(param);
+			using(IDbConnection conn = m_controller1.GetConnection(true))
+			{
+				cmd.Connection = conn;
+				conn.Open();
+				return cmd.ExecuteNonQuery();
 			}
 		}
 
