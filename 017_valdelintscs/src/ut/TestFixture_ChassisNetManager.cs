@@ -152,5 +152,30 @@ namespace valdelin.tscs.ut
                 delegate { m_chassisConfig.GetChassisTopology("nosuchchassis", ref chassis); });
             Assert.AreEqual("Valdelin.NetManagerProxy.CannotConnect", e.ExceptionId);
         }
+
+        [Test]
+        public void ImportedPortFileIsClosedAfterwards()
+        {
+            int session = 0;
+            m_chassisConfig.FileBeginDownLoad("ports.prt", ref session);
+            m_chassisConfig.FileUploadSegment(session, new byte[] { 1, 2, 3 });
+            m_chassisConfig.FileEndDownLoad(session);
+            bool imported = false;
+            m_chassisConfig.ImportPrtFile(ports("stubchassis;1;1"), session, ref imported);
+            Assert.IsTrue(imported);
+
+            // The server keeps the upload in its current folder, which is this one, as
+            // <name>_<session>; no process may still hold it open.
+            string upload = "ports.prt_" + session;
+            ProcessStartInfo info = new ProcessStartInfo("bash", "-c \"find /proc/[0-9]*/fd -lname '*/" + upload + "' 2>/dev/null\"");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (Process find = Process.Start(info))
+            {
+                string holders = find.StandardOutput.ReadToEnd();
+                System.IO.File.Delete(upload);
+                Assert.AreEqual("", holders);
+            }
+        }
     }
 }

@@ -648,6 +648,7 @@ namespace valdelin.tscs
                         buffTrans = br.ReadBytes(DeviceBufferSize);
                         chassis.fileUploadSegment(mySessionID, buffTrans);
                     }
+                    br.Close();
                     chassis.fileEndDownLoad(mySessionID);
                     chassis.importPrtFile((stPortAddress[])en.Value, mySessionID);
                 }
@@ -693,6 +694,7 @@ namespace valdelin.tscs
                         buffTrans = br.ReadBytes(DeviceBufferSize);
                         chassis.fileUploadSegment(mySessionID, buffTrans);
                     }
+                    br.Close();
                     chassis.fileEndDownLoad(mySessionID);
                     chassis.importPrtFile((stPortAddress[])en.Value, mySessionID);
                 }
