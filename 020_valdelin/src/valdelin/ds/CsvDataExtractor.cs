@@ -242,10 +242,8 @@ namespace valdelin.ds
 
 			try
 			{
-				using(dbConnection)
+				using(dbConnection = m_ctlr.GetConnection(i_testResultId))
 				{
-					dbConnection = m_ctlr.GetConnection(i_testResultId);
-
 					// The provider name must be one of these three, or the adapter stays null and
 					// the call below fails as a ServerException.
 					switch(m_ctlr.DataProvider)

@@ -492,9 +492,8 @@ namespace valdelin.ds
             WHERE i.TestResultId = " + i_TestResultId +
             " AND i.StatConsumerId = " + i_StatConsumerId + " ORDER BY i.SeqNum ASC";
 
-			using(oConnection)
+			using(oConnection = m_ctlr.GetConnection(i_TestResultId))
 			{
-				oConnection = m_ctlr.GetConnection(i_TestResultId);
 				switch(m_ctlr.DataProvider)
 				{
 					case "xDb_SqlClient":
@@ -532,9 +531,8 @@ namespace valdelin.ds
 			string iCommandText = "select ResultIndex, IID from IID where TestResultId = " + i_testResultId + " ORDER BY SeqNum ASC";
 			valdelin.ct.Services.Log.Write(iCommandText, ct.Log.eLevel.kTrace);
 
-			using(oConnection)
+			using(oConnection = m_ctlr.GetConnection(i_testResultId))
 			{
-				oConnection = m_ctlr.GetConnection(i_testResultId);
 				switch(m_ctlr.DataProvider)
 				{
 					case "xDb_SqlClient":
